@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data;
+using System.ComponentModel;
+
+namespace Freza.Helper
+{
+    public static class CommonValues
+    {
+        /// <summary>
+        /// дополняем строку до равной длине m. Дополняем (выравниваем) справа пробелами
+        /// </summary>
+        /// <param name="e"></param>
+        /// <param name="m"></param>
+        /// <returns></returns>
+        public static string FillRightBySpaces(string e, int m)
+        {
+            // Spaces are prepended, and the loop stops only once the length exceeds m. Example:
+            // "ab" with m = 4 becomes "   ab", five characters. A string already longer than m
+            // comes back unchanged.
+            for (; e.Length <= m; e = " " + e)
+            {
+            }
+            return e;
+        }
+
+        public static string RemoveLastAND(string e)
+        {
+            // Blank or whitespace-only input is returned as is, without trimming.
+            if (e.Trim() == "")
+            {
+                return e;
+            }
+            e = (e.Trim().Substring(e.Length - 4, 3) == "AND") ? e.Trim().Substring(0, e.Length - 4).Trim() : e.Trim();
+            return e.Trim();
+        }
+
+        /// <summary>
+        /// на основе поиска по бинарному делению выдать ближаЙщее к m значение из массива e
+        /// </summary>
+        /// <param name="e"></param>
+        /// <param name="m"></param>
+        /// <returns></returns>
+        public static double NearestArrayValue_Get(double[] e, double m)
+        {
+            // e must be sorted ascending for Array.BinarySearch. An empty array returns 0.0, and
+            // an exact hit returns m itself.
+            if (e.Length != 0)
+            {
+                int num = Array.BinarySearch<double>(e, m);
+                if (num < 0)
+                {
+                    // A miss returns the bitwise complement of the insertion index, and
+                    // Math.Abs(num) - 1 recovers that index. Example: e = {1, 2, 4, 8}, m = 3
+                    // gives -3, so num2 = 2 (value 4) and num3 = 1 (value 2).
+                    int num2 = Math.Abs(num) - 1;
+                    int num3 = num2 - 1;
+                    if (e.Length - 1 <= num2)
+                    {
+                        return e[e.Length - 1];
+                    }
+                    double num4 = e[num2];
+                    double num5 = (num3 < 0) ? num4 : e[num3];
+                    // On equal distance the upper neighbour wins. In that example 2 and 4 are both
+                    // 1 away, and 4 is returned.
+                    if (Math.Abs(num4 - m) > Math.Abs(m - num5))
+                    {
+                        return num5;
+                    }
+                    return num4;
+                }
+                return m;
+            }
+            return 0.0;
+        }
+        public static DataTable ConvertToDataTable<T>(IList<T> data)
+        {
+            // Adds one column per public property of T. Nullable properties get their underlying
+            // type, because DataTable columns reject Nullable<T>.
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
+            DataTable dataTable = new DataTable();
+            foreach (PropertyDescriptor propertyDescriptor in properties)
+            {
+                dataTable.Columns.Add(propertyDescriptor.Name, Nullable.GetUnderlyingType(propertyDescriptor.PropertyType) ?? propertyDescriptor.PropertyType);
+            }
+            foreach (T item in data)
+            {
+                DataRow dataRow = dataTable.NewRow();
+                foreach (PropertyDescriptor propertyDescriptor in properties)
+                {
+                    // Null property values are stored as DBNull.Value, which DataRow uses for
+                    // missing data.
+                    dataRow[propertyDescriptor.Name] = (propertyDescriptor.GetValue(item) ?? DBNull.Value);
+                }
+                dataTable.Rows.Add(dataRow);
+            }
+            return dataTable;
+        }
+
+        public static List<ErrorsToDisplay>
+            ErrorsListClear_Prepare(List<ErrorsToDisplay> sourseErrorList, List<ErrorsToDisplay> newErrorList)
+        {
+            // The matches are copied with ToList before any removal, because changing the list
+            // while enumerating it would throw. Contains uses Equals, and ErrorsToDisplay shows no
+            // override, so only the very same instances are removed. The source list is changed in
+            // place and also returned.
+            var toRemove = sourseErrorList.Where(n => newErrorList.Contains(n)).ToList();
+            foreach (var rem in toRemove)
+            {
+                sourseErrorList.Remove(rem);
+            }
+
+            return sourseErrorList;
+        }
+
+
+
+    }
+
+
+
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+
+namespace Freza.Helper
+{
+    public class FrezaCommon
+    {
+        /// <summary>
+        /// видає список слів довжиною m.
+        /// </summary>
+        /// <param name="e"></param>
+        /// <param name="m"></param>
+        /// <returns></returns>
+        public static List<string> WrapToList(string e, int m)
+        {
+            // Empty input returns an empty list, not a list holding one empty line. e must not be
+            // null.
+            if (e.Length == 0)
+            {
+                return new List<string>();
+            }
+            // Words are split on single spaces, so two spaces in a row give an empty word. A line
+            // is flushed when its length plus the next word would exceed m. The joining space is
+            // not counted, so a line can reach m + 1 characters. Example: "aa bb cc" with m = 5
+            // gives "aa bb" and "cc".
+            string[] n = e.Split(new char[] { ' ' });
+            List<string> q = new List<string>();
+            string b = "";
+            string[] array = n;
+            for (int i = 0; i < array.Length; i++)
+            {
+                string text = array[i];
+                if (b.Length > m || b.Length + text.Length > m)
+                {
+                    q.Add(b);
+                    b = "";
+                }
+                if (b.Length > 0)
+                {
+                    b = b + " " + text;
+                }
+                else
+                {
+                    b += text;
+                }
+            }
+            if (b.Length > 0)
+            {
+                q.Add(b);
+            }
+            return q;
+        }
+
+        /// <summary>
+        /// видає список слів довжиною m. 
+        /// </summary>
+        /// <param name="e"></param>
+        /// <param name="m"></param>
+        /// <returns></returns>
+        public static string Wrap(string e, int m)
+        {
+            if (e.Length == 0)
+            {
+                return string.Empty;
+            }
+            // Same line-breaking rule as WrapToList, but lines are joined with "\n": "aa bb cc"
+            // with m = 5 gives "aa bb\ncc".
+            string[] n = e.Split(new char[] { ' ' });
+            string text = string.Empty;
+            string text2 = "";
+            string[] array = n;
+            for (int i = 0; i < array.Length; i++)
+            {
+                string text3 = array[i];
+                if (text2.Length > m || text2.Length + text3.Length > m)
+                {
+                    text = text + text2 + "\n";
+                    text2 = "";
+                }
+                if (text2.Length > 0)
+                {
+                    text2 = text2 + " " + text3;
+                }
+                else
+                {
+                    text2 += text3;
+                }
+            }
+            if (text2.Length > 0)
+            {
+                text = text + text2 + "\n";
+            }
+            // Drops the "\n" that was appended after the last line.
+            text = text.Substring(0, text.LastIndexOf("\n"));
+            return text;
+        }
+
+        /// <summary>
+        /// Numbering starts at 1, so default(DrawingType), which is 0, matches no member.
+        /// </summary>
+        public enum DrawingType
+        {
+            HobGear = 1,
+            HobSplineLine,
+            HobArchimedWorm
+        }
+    }
+}

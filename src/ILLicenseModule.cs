@@ -1,0 +1,9 @@
+using System.Net.NetworkInformation;
+
+/// <summary>
+/// Declares no members.
+/// </summary>
+internal class ILLicenseModule
+{
+
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.IO.Packaging;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Xps;
+using System.Windows.Xps.Packaging;
+using Freza.ViewModel;
+
+namespace Freza.View {
+    public partial class HobForSplineLine : Page {
+        HobForSplineLineViewModel _VM;
+        public HobForSplineLine() {
+            InitializeComponent();
+            // DataContext must already be set by the XAML when InitializeComponent returns,
+            // otherwise _VM is null and the next line throws.
+            _VM = this.DataContext as HobForSplineLineViewModel;
+            // The drawing tab is enabled only once the view model reports a prepared drawing, then
+            // focused so it shows at once.
+            _VM.DrawingPrepared += (s, ea) => { DrawingTab.IsEnabled = true; DrawingTab.Focus(); };
+        }
+        private void DocumentTabSerg_OnGotFocus(object s ,KeyboardFocusChangedEventArgs s1)
+        {
+            string StrName = String.Empty;
+            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
+            {
+                StrName = "res/documents/SplineLine/serg_1.xps";
+            }
+            else
+            {
+                StrName = "res/documents/SplineLine/serg_1-en.xps";
+            }
+            // The English document is used for every culture other than Russian; the path is
+            // relative to the working directory.
+            XpsDocument _S = new XpsDocument(StrName, FileAccess.Read);
+            SergDocumentViewer.Document = _S.GetFixedDocumentSequence() as IDocumentPaginatorSource;
+            // The package is closed right after the sequence is handed to the viewer.
+            _S.Close();
+        }
+
+        private void HobTab_GotFocus(object sender, RoutedEventArgs e)
+        {
+            // The class letters compared here are Cyrillic, so Latin "A", "B" or "C" match no case
+            // and no flag is set.
+            switch(_VM.Hob.HobAccuracyClass)
+            {
+                case "А":
+                    _VM.Hob.HobAccuracyClassA = true;
+                    break;
+                case "В":
+                    _VM.Hob.HobAccuracyClassB = true;
+                    break;
+                case "С":
+                    _VM.Hob.HobAccuracyClassC = true;
+                    break;
+            }
+        }
+    }
+}

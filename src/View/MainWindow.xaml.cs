@@ -1,0 +1,118 @@
+using Freza.ViewModel;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Freza.View
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class HobForGear
+    {
+        private Freza.ViewModel.HobGearViewModel dataContext;
+        public HobForGear()
+        {
+            try
+            {
+                InitializeComponent();
+                dataContext = this.DataContext as HobGearViewModel;
+                // The view model is created by the XAML DataContext, so it exists only after
+                // InitializeComponent.
+                dataContext.GearChanged += (e, k) => PrepareData();
+                dataContext.DrawingPrepared += (e, k) => { TabItemRack.IsEnabled = true; TabItemRack.Focus(); };
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message+System.Environment.NewLine, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            }
+        }
+
+        private void PrepareData()
+        {
+            if (dataContext.DrawindName == null)
+                return;
+            string drName = dataContext.DrawindName;
+            string path = "Freza.BL.Instruments.Hob.Images." + drName + ".png";
+            try
+            {
+                System.Reflection.Assembly asm = System.Reflection.Assembly.LoadFrom("Freza.BL.dll");
+                // A missing image resource yields null here, which triggers the fallback to the
+                // description document for the current UI language.
+                System.IO.Stream stream = asm.GetManifestResourceStream(path);
+                if (stream == null)
+                {
+                    // Only "ru" and "en" cultures pick a fallback; any other language retries the
+                    // image path and leaves the picture empty.
+                    if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
+                    {
+                        path = "Freza.BL.DescriptionInformation.DescriptionRussian.description_safe.xps";
+                    }
+                    else if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "en")
+                    {
+                        path = "Freza.BL.DescriptionInformation.DescriptionEnglish.description_safe.xps";
+                    }
+
+                    stream = asm.GetManifestResourceStream(path);
+                }
+
+                // The fallback stream is an XPS package fed to BitmapImage, so decoding it can
+                // throw and land in the catch below.
+                if (stream != null)
+                    if (this.image != null)
+                    {
+                        var image = new System.Windows.Media.Imaging.BitmapImage();
+                        image.BeginInit();
+                        image.StreamSource = stream;
+                        image.EndInit();
+                        this.image.Source = image;
+                    }
+                // Clearing first means a profile with no matching resource key shows no text
+                // rather than the previous profile's description.
+                if (textBlock2 != null)
+                    textBlock2.Text = string.Empty;
+                System.Resources.ResourceManager resources = Freza.Properties.Resources.ResourceManager;
+                Model.CommonDB c = new Model.CommonDB();
+                // The description language comes from the stored App_Culture setting, not from
+                // CurrentCulture used for the image fallback.
+                var culture = c.Settings_GetStringParam("App_Culture");
+                // Passing true for tryParents falls back to neutral resources when the culture has
+                // no satellite set.
+                System.Resources.ResourceSet resourceSet = resources.GetResourceSet(new System.Globalization.CultureInfo(culture), true, true);
+                if (resourceSet != null)
+                {
+                    System.Collections.IDictionaryEnumerator enumerator = resourceSet.GetEnumerator();
+                    while (enumerator.MoveNext())
+                    {
+                        if (enumerator.Entry.Key.ToString() == drName)
+                            if (textBlock2 != null)
+                                textBlock2.Text = enumerator.Entry.Value.ToString();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message, "Error", System.Windows.MessageBoxButton.OK);
+            }
+        }
+
+        private void tabItem12_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            string path = string.Empty;
+            if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
+            {
+                path = Freza.BL.Path.HobXPS + @"\HobEng.xps";
+            }
+            else if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "en")
+            {
+                path = Freza.BL.Path.HobXPS + @"\HobEng.xps";
+            }
+            // Both branches open the same file; a culture other than "ru" or "en" leaves the path
+            // empty and the constructor throws, with no catch here.
+            var xpsDoc = new System.Windows.Xps.Packaging.XpsDocument(path, System.IO.FileAccess.Read);
+            documentViewer2.Document = xpsDoc.GetFixedDocumentSequence();
+            // Closing right after handing over the sequence relies on the viewer keeping the
+            // loaded pages.
+            xpsDoc.Close();
+        }
+    }
+}

@@ -1,0 +1,176 @@
+using Freza.Model;
+using Freza.Helper;
+using Freza.View;
+using System.Windows;
+using System;
+using System.ComponentModel;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.Messaging;
+using Freza.Properties;
+using System.Linq;
+using System.Globalization;
+
+namespace Freza.ViewModel
+{
+    public partial class HobArchimedWormViewModel : ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
+    {
+        public RelayCommand<object> SaveWormCommand
+        {
+            get
+            {
+                // Each command is created on first access and the same instance is reused
+                // afterwards.
+                return zxBwzEyjMl ?? (zxBwzEyjMl = new RelayCommand<object>(SaveWorm));
+            }
+        }
+
+        public RelayCommand<bool> RbHobChamferCommand
+        {
+            get
+            {
+                return RhVdoThSHg ?? (RhVdoThSHg = new RelayCommand<bool>(RbHobChamfer));
+            }
+        }
+
+        public RelayCommand<bool> RbRightSlopeCommand
+        {
+            get
+            {
+                return ed6dlNvder ?? (ed6dlNvder = new RelayCommand<bool>(RbRightSlope));
+            }
+        }
+
+        /// <summary>
+        /// Clears all six accuracy flags before setting one, so exactly one stays true. Any value
+        /// other than 6 to 10, including out-of-range input, falls through to accuracy 11.
+        /// </summary>
+        private ArchimedWormData.DegreeAccuracyEnum GetAccuracy(int m_p_D_q_)
+        {
+            DataArchimedWorm.Accuracy6 = false;
+            DataArchimedWorm.Accuracy7 = false;
+            DataArchimedWorm.Accuracy8 = false;
+            DataArchimedWorm.Accuracy9 = false;
+            DataArchimedWorm.Accuracy10 = false;
+            DataArchimedWorm.Accuracy11 = false;
+            if (m_p_D_q_ == 6) { DataArchimedWorm.Accuracy6 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy6; }
+            if (m_p_D_q_ == 7) { DataArchimedWorm.Accuracy7 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy7; }
+            if (m_p_D_q_ == 8) { DataArchimedWorm.Accuracy8 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy8; }
+            if (m_p_D_q_ == 9) { DataArchimedWorm.Accuracy9 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy9; }
+            if (m_p_D_q_ == 10) { DataArchimedWorm.Accuracy10 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy10; }
+            DataArchimedWorm.Accuracy11 = true;
+            return ArchimedWormData.DegreeAccuracyEnum.accuracy11;
+        }
+
+        private void CheckHelicalLineWormRightLeft()
+        {
+            // Lead angle is atan(m*n / (q*m)), in which the module cancels to atan(n/q). Example:
+            // n 1, q 10 gives about 5.71 degrees, and n 2, q 10 gives about 11.31 degrees, which
+            // triggers the warning.
+            double helicalLineWorkm_p = FrezaMath.RadToDeg(Math.Atan(DataArchimedWorm.Modul * DataArchimedWorm.NumberThreadWorm_n / (DataArchimedWorm.CoefficientWormDiameter_q * DataArchimedWorm.Modul)));
+            // Above 8 degrees the user is only warned and the calculation is not stopped.
+            if (helicalLineWorkm_p > 8)
+            {
+                MessageBox.Show(Resources.AngleHelicalLineWormMoreThen8 + Environment.NewLine + Resources.RecomendedKoneHobTangentialFeed, Resources.Warning, MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
+        }
+
+        private string GetNumberForDrawingByOptions()
+        {
+            string number = Resources.mnuHob_13_HobForArchimedesWorm;
+            // Drawing number is the base name plus R or L for thread hand, then C if a chamfer is
+            // present. Example: right hand with chamfer gives base + "RC".
+            number = DataArchimedWorm.IsHobSlopeHelicalLineTeethRight ? number + "R" : number + "L";
+            number = DataArchimedWorm.IsHobChamferPresent ? number + "C" : number;
+            return number;
+        }
+
+        private void FillCommonPartData(double m, double p, int z, double q, int alfx, double p_d, double Pk_min, double Pk_max, double dmin, double dmax, int iExit = 0)
+        {
+            ArchimedesWorm wormOrigin = null;
+            if (WormsShortCol != null)
+            {
+                // Worm lookup loosens step by step: all five fields, then without accuracy degree,
+                // then without gear connection marking, then by designation and module alone. The
+                // first match in collection order wins at each step.
+                wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
+                && (b.MARKING == DataArchimedWorm.WheelsGearConnections)
+                && (b.Module == DataArchimedWorm.Standarts)
+                && (b.NumberThreadWorm_n== DataArchimedWorm.NumberThreadWorm_n)
+                && (b.SketchFatLine == DataArchimedWorm.TransmissionAccuracyDegree))).FirstOrDefault();
+
+                if (wormOrigin == null)
+                {
+                    wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
+                    && (b.MARKING == DataArchimedWorm.WheelsGearConnections)
+                    && (b.Module == DataArchimedWorm.Standarts)
+                    && (b.NumberThreadWorm_n == DataArchimedWorm.NumberThreadWorm_n))).FirstOrDefault();
+                }
+                if (wormOrigin == null)
+                {
+                    wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
+                    && (b.Module == DataArchimedWorm.Standarts)
+                    && (b.NumberThreadWorm_n == DataArchimedWorm.NumberThreadWorm_n))).FirstOrDefault();
+                }
+                if (wormOrigin == null)
+                {
+                    wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
+                    && (b.Module == DataArchimedWorm.Standarts))).FirstOrDefault();
+                }
+            }
+
+            // With no matching worm, or with no collection loaded, the working face width b2 falls
+            // back to zero.
+            DataArchimedWorm.WormGearWorkFaceWidth_b2 = wormOrigin != null ? wormOrigin.WormGearWorkFaceWidth_b2 : 0;
+            // Listeners split this message on semicolons and rely on the field order. Invariant
+            // culture keeps the decimal point a dot, so a comma-decimal culture can't break the
+            // split. Example: m 2.5, p 7.854, z 1, q 10 gives "2.5;7.854;1;10;...".
+            string a = Convert.ToString(m, CultureInfo.InvariantCulture) + ";" +
+                           Convert.ToString(p, CultureInfo.InvariantCulture) + ";" +
+                           Convert.ToString(z, CultureInfo.InvariantCulture) + ";" +
+                           Convert.ToString(q, CultureInfo.InvariantCulture) + ";" +
+                           Convert.ToString(alfx, CultureInfo.InvariantCulture) + ";" +
+                           Convert.ToString(p_d, CultureInfo.InvariantCulture) + ";" +
+                          Convert.ToString(Pk_min, CultureInfo.InvariantCulture) + ";" +
+                          Convert.ToString(Pk_max, CultureInfo.InvariantCulture) + ";" +
+                          Convert.ToString(dmin, CultureInfo.InvariantCulture) + ";" +
+                          Convert.ToString(dmax, CultureInfo.InvariantCulture) + ";" +
+                          iExit.ToString();
+            MessengerInstance.Send<NotificationMessage>(new NotificationMessage(a));
+        }
+
+        /// <summary>
+        /// Загрузка рисунка зубьев Червяка
+        /// </summary>
+        private bool LoadDrawingHobForArchimedesWorm(ucDrawing ucd)
+        {
+            string strNumberHobDrawing = GetNumberForDrawingByOptions();
+            string lblNumberHobForCylinderGearWheel = Resources.CaptionRackForHobForArchimedesWorm.Replace("##", strNumberHobDrawing);
+            // Drawing values are loaded for this number before the drawing itself is shown.
+            GetHobParameters(strNumberHobDrawing);
+            ucd.LoadDrawingFromResource(Resources.mnuHob_13_HobForArchimedesWorm, strNumberHobDrawing, lblNumberHobForCylinderGearWheel, FrezaCommon.DrawingType.HobArchimedWorm);
+            // The handler is invoked only after the drawing has loaded, and only if one is
+            // attached.
+            if (fpMLKx9iAe != null)
+            {
+                fpMLKx9iAe(this, null);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Заполнение данных параметров червячного шнека
+        /// </summary>       
+        private void GetHobParameters(string drawingNumber)
+        {
+            CommonDB gearWheel = new CommonDB();
+            gearWheel.Labels_GetDrawingValues(drawingNumber);
+        }
+
+        private long GetUid()
+        {
+            var got = string.Empty;
+            return Convert.ToInt64(got.Substring(0, 18));
+        }
+    }
+}
