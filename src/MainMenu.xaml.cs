@@ -12,7 +12,6 @@ using System.Resources;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Globalization;
-using DC;
 using Freza.Helper;
 using System.Data.OleDb;
 

@@ -7,7 +7,7 @@ namespace Freza.Helper
     /// Title-block data for a drawing. The string setters raise PropertyChanged only when the value
     /// actually changes. Comparison is by string value, so null and "" count as different.
     /// </summary>
-    public class DrawingStamp : GalaSoft.MvvmLight.ViewModelBase, 
+    public class DrawingStamp : ViewModelBase, 
         INotifyDataErrorInfo, INotifyPropertyChanged
     {
         int _Id;

@@ -11,7 +11,7 @@ using System.Data.OleDb;
 using ADOX;
 using Freza.Helper; //KeySlot, DrawingStamp, ResultsToDrawing, ResultsToDisplay
 
-using HobGearData;
+using static Freza.Model.HobGearData;
 
 namespace Freza.Model
 {

@@ -1,5 +1,6 @@
 namespace Freza.Model
 {
+    using System;
     using System.ComponentModel.DataAnnotations;
     using System.Linq;
     using System.ComponentModel;
@@ -12,7 +13,7 @@ namespace Freza.Model
     using System.Collections.Generic;
     using System.Resources;
 
-    public class HobData : ViewModelBase, INotifyDataErrorInfo
+    public class HobData : Freza.ViewModelBase, INotifyDataErrorInfo
     {
         private int _id;
         private double _modul;

@@ -2391,6 +2391,306 @@ namespace Freza.Properties {
                 return ResourceManager.GetString("WormListToolTip", resourceCulture);
             }
         }
+            
+        public static string BackChises {
+            get {
+                return ResourceManager.GetString("BackChises", resourceCulture);
+            }
+        }
+        
+        public static string CaptionRackForHobForArchimedesWorm {
+            get {
+                return ResourceManager.GetString("CaptionRackForHobForArchimedesWorm", resourceCulture);
+            }
+        }
+        
+        public static string PolyString {
+            get {
+                return ResourceManager.GetString("PolyString", resourceCulture);
+            }
+        }
+        
+        public static string String_Straight {
+            get {
+                return ResourceManager.GetString("String_Straight", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForGear_modif_af {
+            get {
+                return ResourceManager.GetString("frmHobForGear_modif_af", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForGear_modif_hfo {
+            get {
+                return ResourceManager.GetString("frmHobForGear_modif_hfo", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForGear_modif_m {
+            get {
+                return ResourceManager.GetString("frmHobForGear_modif_m", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSplineLine_DrawingException {
+            get {
+                return ResourceManager.GetString("frmHobForSplineLine_DrawingException", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSplineLine_ToothHeightInnerAlignment {
+            get {
+                return ResourceManager.GetString("frmHobForSplineLine_ToothHeightInnerAlignment", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSplineLine_ToothThicknessBottomRadius {
+            get {
+                return ResourceManager.GetString("frmHobForSplineLine_ToothThicknessBottomRadius", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_EError_Change_DiamExternal {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_EError_Change_DiamExternal", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_EError_Change_DiamInternal {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_EError_Change_DiamInternal", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_EError_Creating_DiamInternal {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_EError_Creating_DiamInternal", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_EError_Loaded_DiamInternal {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_EError_Loaded_DiamInternal", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_OnLeadTypeChange {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_OnLeadTypeChange", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_OnOpenInputParameterFormHob {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_OnOpenInputParameterFormHob", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_OnOpenInputParameterFormShaft {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_OnOpenInputParameterFormShaft", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_OnShaftAlignmentChange {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_OnShaftAlignmentChange", resourceCulture);
+            }
+        }
+        
+        public static string frmHobForSpline_OnShaftTypeChange {
+            get {
+                return ResourceManager.GetString("frmHobForSpline_OnShaftTypeChange", resourceCulture);
+            }
+        }
+        
+        public static string msgCalculateCriticalError {
+            get {
+                return ResourceManager.GetString("msgCalculateCriticalError", resourceCulture);
+            }
+        }
+        
+        public static string msgDBProblemsWithGetData {
+            get {
+                return ResourceManager.GetString("msgDBProblemsWithGetData", resourceCulture);
+            }
+        }
+        
+        public static string msgException {
+            get {
+                return ResourceManager.GetString("msgException", resourceCulture);
+            }
+        }
+        
+        public static string msgGetDataFromDBWithError {
+            get {
+                return ResourceManager.GetString("msgGetDataFromDBWithError", resourceCulture);
+            }
+        }
+        
+        public static string msgProblemsWithDB {
+            get {
+                return ResourceManager.GetString("msgProblemsWithDB", resourceCulture);
+            }
+        }
+        
+        public static string msgProblemsWithDataDeletionExclamationMark {
+            get {
+                return ResourceManager.GetString("msgProblemsWithDataDeletionExclamationMark", resourceCulture);
+            }
+        }
+        
+        public static string msgProblemsWithDataLibrary {
+            get {
+                return ResourceManager.GetString("msgProblemsWithDataLibrary", resourceCulture);
+            }
+        }
+        
+        public static string msgSaveDataError {
+            get {
+                return ResourceManager.GetString("msgSaveDataError", resourceCulture);
+            }
+        }
+        
+        public static string msgSavedToDBWithError {
+            get {
+                return ResourceManager.GetString("msgSavedToDBWithError", resourceCulture);
+            }
+        }
+        
+        public static string str30 {
+            get {
+                return ResourceManager.GetString("str30", resourceCulture);
+            }
+        }
+        
+        public static string strConst_ConnectBegin {
+            get {
+                return ResourceManager.GetString("strConst_ConnectBegin", resourceCulture);
+            }
+        }
+        
+        public static string strConst_ConnectEnd {
+            get {
+                return ResourceManager.GetString("strConst_ConnectEnd", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DataNameCommon {
+            get {
+                return ResourceManager.GetString("strConst_DataNameCommon", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DataNameExternal {
+            get {
+                return ResourceManager.GetString("strConst_DataNameExternal", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DataNameLocal {
+            get {
+                return ResourceManager.GetString("strConst_DataNameLocal", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DataNameLocalCurrentDirectory {
+            get {
+                return ResourceManager.GetString("strConst_DataNameLocalCurrentDirectory", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DataNameLocalCurrentDirectoryExternal {
+            get {
+                return ResourceManager.GetString("strConst_DataNameLocalCurrentDirectoryExternal", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DataNameLocalExternal {
+            get {
+                return ResourceManager.GetString("strConst_DataNameLocalExternal", resourceCulture);
+            }
+        }
+        
+        public static string strConst_DrawingStamp {
+            get {
+                return ResourceManager.GetString("strConst_DrawingStamp", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Freza_DirPath {
+            get {
+                return ResourceManager.GetString("strConst_Freza_DirPath", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Freza_ExternalPath {
+            get {
+                return ResourceManager.GetString("strConst_Freza_ExternalPath", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Insert {
+            get {
+                return ResourceManager.GetString("strConst_Insert", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Set {
+            get {
+                return ResourceManager.GetString("strConst_Set", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Update {
+            get {
+                return ResourceManager.GetString("strConst_Update", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Values {
+            get {
+                return ResourceManager.GetString("strConst_Values", resourceCulture);
+            }
+        }
+        
+        public static string strConst_Where {
+            get {
+                return ResourceManager.GetString("strConst_Where", resourceCulture);
+            }
+        }
+        
+        public static string strErrorGettingGearValue {
+            get {
+                return ResourceManager.GetString("strErrorGettingGearValue", resourceCulture);
+            }
+        }
+        
+        public static string strHobError {
+            get {
+                return ResourceManager.GetString("strHobError", resourceCulture);
+            }
+        }
+        
+        public static string strMarkChamferAngle {
+            get {
+                return ResourceManager.GetString("strMarkChamferAngle", resourceCulture);
+            }
+        }
+        
+        public static string strRShapeBaseRootCircleGearRounded {
+            get {
+                return ResourceManager.GetString("strRShapeBaseRootCircleGearRounded", resourceCulture);
+            }
+        }
+        
+        public static string strWarning_WhenReadRecordsFromBase {
+            get {
+                return ResourceManager.GetString("strWarning_WhenReadRecordsFromBase", resourceCulture);
+            }
+        }
     }
 }
 

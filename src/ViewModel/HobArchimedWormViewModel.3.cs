@@ -1,10 +1,10 @@
 using DynamicGeometry;
 using Freza.Helper;
 using Freza.Model;
-using Freza.Model.HobGearData;
+using static Freza.Model.HobGearData;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.CommandWpf;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -8,7 +8,7 @@ using Freza.Model;
 
 namespace Freza.ViewModel
 {
-    public partial class HobArchimedWormViewModel : GalaSoft.MvvmLight.ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
+    public partial class HobArchimedWormViewModel : ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
         /// <summary>
         /// The fixed bound of 5 means any non-zero result falls in the range (5/π, 5], roughly 1.59

@@ -12,7 +12,7 @@ namespace Freza.ViewModel
     using System.ComponentModel;
     using System.Data.OleDb;
 
-    public partial class HobArchimedWormViewModel : ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
+    public partial class HobArchimedWormViewModel : Freza.ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
 
     {
         /// <summary>

@@ -1,6 +1,6 @@
 namespace Freza.ViewModel
 {
-    public partial class HobArchimedWormViewModel : GalaSoft.MvvmLight.ViewModelBase, System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.INotifyDataErrorInfo
+    public partial class HobArchimedWormViewModel : ViewModelBase, System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.INotifyDataErrorInfo
     {
 
         /// <summary>

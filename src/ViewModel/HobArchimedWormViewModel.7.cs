@@ -7,7 +7,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Freza.view.HobArchimedWorm;
 using Freza.Properties;
 using Freza.Model;
 

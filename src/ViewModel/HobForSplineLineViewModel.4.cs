@@ -14,7 +14,7 @@ namespace Freza.ViewModel
 
     #region HobForSplineLineViewModel
 
-    public partial class HobForSplineLineViewModel : ViewModelBase, System.ComponentModel.INotifyDataErrorInfo
+    public partial class HobForSplineLineViewModel : Freza.ViewModelBase, System.ComponentModel.INotifyDataErrorInfo
     {
         /// <summary>
         /// Rebuilds _results from scratch as a flat list of drawing cells, each keyed by

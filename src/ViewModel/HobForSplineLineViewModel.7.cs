@@ -10,7 +10,6 @@ using System.Data.OleDb;
 
 using Freza.Helper;
 using Freza.Model;
-using Freza.Messager;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;

@@ -22,7 +22,7 @@ namespace Freza.ViewModel {
     /// See http://www.galasoft.ch/mvvm
     /// </para>
     /// </summary>
-    public partial class HobForSplineLineViewModel : ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo {
+    public partial class HobForSplineLineViewModel : Freza.ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo {
         #region Поля
         //CommonDB Переменная для доступа к БД
         private CommonDB _db;

@@ -4,7 +4,7 @@ using System.Windows.Media.Media3D;
 using Freza.Model;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Freza.Properties;
 using GalaSoft.MvvmLight.Ioc;
 using Camera = System.Windows.Media.Media3D.Camera;

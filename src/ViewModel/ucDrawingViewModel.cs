@@ -6,9 +6,7 @@ using System;
 using System.Windows;
 using GuiLabs.Undo;
 using System.Windows.Interactivity;
-using Freza.View.Behaviours;
 using Freza.Model;
-using Freza.BaseForms.DynamicGeometryControls;
 using System.Windows.Forms;
 
 namespace Freza.ViewModel

@@ -13,7 +13,7 @@ using GalaSoft.MvvmLight.Messaging;
 
 using Freza.View;
 using Freza.Model;
-using Freza.Model.HobGearData;
+using static Freza.Model.HobGearData;
 using Freza.Helper;
 using Freza.Properties;
 
