@@ -41,8 +41,8 @@ namespace Freza
         private string _TemporaryFileName = "Prj_tmp.mdb";
         private string _CompactFileName = "Prj_tmp.mdb";
 
-        private string _Language_EN = "";
-        private string _Language_RU = "";
+        private string _Language_EN = "en-US";
+        private string _Language_RU = "ru-RU";
 
         bool _QuestionExit = false;
         private string _cs;
@@ -61,17 +61,17 @@ namespace Freza
 
             if (App.ShowDatabaseSetting == true)
             {
-                mnuDBSetting.Visibility = Visibility.Visible;
+                mnuWinDatabase.Visibility = Visibility.Visible;
             }
             // The help file is chosen by the culture active at this moment. For cultures other
             // than en or ru, sHelpPath stays null.
             if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "en")
             {
-                sHelpPath = App.CurDir + @"Output Files\" + "SOLDENO_HELP.chm";
+                sHelpPath = App.CurDir + @"\Output Files\" + "SOLDENO_HELP.chm";
             }
             else if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
             {
-                sHelpPath = App.CurDir + @"Output Files\" + "SOLDENO.chm";
+                sHelpPath = App.CurDir + @"\Output Files\" + "SOLDENO.chm";
             }
         }
 
@@ -87,11 +87,11 @@ namespace Freza
 
             if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "en")
             {
-                sHelpPath = App.CurDir + @"Output Files\" + "SOLDENO_HELP.chm";
+                sHelpPath = App.CurDir + @"\Output Files\" + "SOLDENO_HELP.chm";
             }
             else if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
             {
-                sHelpPath = App.CurDir + @"Output Files\" + "SOLDENO.chm";
+                sHelpPath = App.CurDir + @"\Output Files\" + "SOLDENO.chm";
             }
 
             // When the command has no parameter, Convert.ToString returns an empty string, so help
@@ -198,7 +198,7 @@ namespace Freza
                     // Toolbar buttons and menu items are routed by name: the first three
                     // characters (the "btn" or "mnu" prefix) are dropped, so the rest picks the
                     // action. For example, btnSearch gives "Search" and opens
-                    // /Freza;Component/Search.xaml in the frame. A name shorter than three
+                    // /Freza;Component/View/Search.xaml in the frame. A name shorter than three
                     // characters would throw here and reach the catch below.
                     sBtnName = btn.Name.Substring(3);
                 }
@@ -211,7 +211,7 @@ namespace Freza
                     }
                 }
 
-                string sPath = @"/Freza;Component/" + sBtnName + ".xaml";
+                string sPath = @"/Freza;Component/View/" + sBtnName + ".xaml";
 
                 // Setting _QuestionExit before Shutdown makes MainMenu_Closing skip its own
                 // prompt, so the user is asked only once. ExitApp sets the flag back to false when
@@ -265,9 +265,9 @@ namespace Freza
                 else if (sBtnName.Substring(0, 3) == "Win")
                 {
                     // Names starting with "Win" are turned into a window type in this assembly's
-                    // namespace. CreateInstance returns null when no such type exists, and the
+                    // View namespace. CreateInstance returns null when no such type exists, and the
                     // cast then fails or Show throws.
-                    Window win1 = (Window)thisAssm.CreateInstance(thisType.Namespace + "." + sBtnName);
+                    Window win1 = (Window)thisAssm.CreateInstance(thisType.Namespace + ".View." + sBtnName);
                     win1.Show();
                 }
                 else if (sBtnName.Length >= 7 && sBtnName.Substring(0, 7) == "ViewBar")
@@ -275,7 +275,8 @@ namespace Freza
                     // The mnuViewToolbar_Click handler flips the check state before this runs. In
                     // the XAML, Click on mnuViewBar is wired only to that handler, while the
                     // bubbling Menu handler catches the same click, so the new state is what gets
-                    // saved here.
+                    // saved here. The toolbar button has no such handler and flips the state here.
+                    if (sender.GetType().Name == "Button") mnuViewToolbar_Click(sender, e);
                     SetLocalToolbarSettings(); //MenuItem ViewBar
                 }
                 else
@@ -317,11 +318,11 @@ namespace Freza
         {
             if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "en")
             {
-                sHelpPath = App.CurDir + @"Output Files\" + "SOLDENO_HELP.chm";
+                sHelpPath = App.CurDir + @"\Output Files\" + "SOLDENO_HELP.chm";
             }
             else if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
             {
-                sHelpPath = App.CurDir + @"Output Files\" + "SOLDENO.chm";
+                sHelpPath = App.CurDir + @"\Output Files\" + "SOLDENO.chm";
             }
             System.Windows.Forms.Help.ShowHelp(null, sHelpPath);
         }
@@ -399,13 +400,23 @@ namespace Freza
             mnuTABEN.Header = resourceManager.GetString("mnuHob_32_LanguageEnglish");
             mnuHelp.Header = resourceManager.GetString("mnuHob_13_Help");
             mnuHelpSetting.Header = resourceManager.GetString("mnuHob_15_HelpSetting");
-            mnuHelpAbout.Header = resourceManager.GetString("mnuHob_14_HelpAbout");
+            mnuWinAbout.Header = resourceManager.GetString("mnuHob_14_HelpAbout");
+            mnuWinActivat.Header = resourceManager.GetString("mnuTuning_12_Activation");
+            mnuWinDatabase.Header = resourceManager.GetString("mnuTuning_Database");
+            mnuHob.Header = resourceManager.GetString("mnuHob_1");
+            mnuHobForGear.Header = resourceManager.GetString("mnuHob_11_HobForGear");
+            mnuHobForSpline.Header = resourceManager.GetString("mnuHob_120_HobForSpline");
+            mnuHobForSplineLine.Header = resourceManager.GetString("mnuHob_121_HobForSplineLine");
+            mnuHobArchimedWorm.Header = resourceManager.GetString("mnuHob_13_HobForArchimedesWorm");
             mnuExitApp.Header = resourceManager.GetString("mnuHob_14_ExitApp");
             btnSearch.ToolTip = resourceManager.GetString("mnuHob_18_AgregatManagerIzdelie");
             btnExport.ToolTip = resourceManager.GetString("mnuHob_19_Export");
             btnHelp.ToolTip = resourceManager.GetString("mnuHob_13_Help");
-            btnExitApp.ToolTip = resourceManager.GetString("mnuHob_14_HelpAbout");
-            btnViewBar.ToolTip = resourceManager.GetString("mnuHob_14_HelpAbout");
+            btnExitApp.ToolTip = resourceManager.GetString("mnuHob_14_ExitApp");
+            btnViewBar.ToolTip = resourceManager.GetString("mnuHob_21_View_Toolbar");
+            btnHobForGear.ToolTip = resourceManager.GetString("btnHob_11_HobForGear");
+            btnHobForSplineLine.ToolTip = resourceManager.GetString("btnHob_121_HobForSplineLine");
+            btnHobArchimedWorm.ToolTip = resourceManager.GetString("btnHob_13_HobForArchimedesWorm");
 
 
         }

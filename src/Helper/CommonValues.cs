@@ -8,6 +8,68 @@ namespace Freza.Helper
 {
     public static class CommonValues
     {
+        public const string NameProgram = "Freza";
+
+        /// <summary>
+        /// Начало строки подключения к БД Jet (.mdb); за ним следует полный путь к файлу
+        /// </summary>
+        public const string ConnectionStringJetOledb = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=";
+
+        /// <summary>
+        /// Имя файла структуры фрезы для зубчатого колеса в %APPDATA%
+        /// </summary>
+        public const string NameHobGear = "frcStructure.bin";
+
+        /// <summary>
+        /// Начало имени правой части фрезы для зубчатого колеса; за ним следует язык и ".DC"
+        /// </summary>
+        public const string FilenameHobGearPartRight = "HobGearPartRight";
+
+        /// <summary>
+        /// Имя нижней части фрезы для зубчатого колеса на языке lang ("Ru", "En")
+        /// </summary>
+        public static string FilenameHobGearPartByLanguage(string lang)
+        {
+            return "HobGearPartBottom" + lang + ".DC";
+        }
+
+        /// <summary>
+        /// Папка программы, где лежат её базы данных (DB)
+        /// </summary>
+        private static readonly string FolderDB = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + "\\DB\\";
+
+        /// <summary>
+        /// БД фрезы для шлицевого вала
+        /// </summary>
+        public static readonly string ConnectionStringSplineLine = ConnectionStringJetOledb + FolderDB + "SplineLine.mdb";
+
+        /// <summary>
+        /// БД фрезы для архимедова червяка
+        /// </summary>
+        public static readonly string ConnectionStringArchimedWorm = ConnectionStringJetOledb + FolderDB + "ArchimedWorm.mdb";
+
+        // Имена надписей основного штампа чертежа
+        public const string PropertyStampDrawingName = "DrawingName";
+        public const string PropertyStampDrawingNumber = "DrawingNumber";
+        public const string PropertyStampMaterial = "Material";
+        public const string PropertyStampCompany = "Company";
+        public const string PropertyStampDeveloper = "Developer";
+        public const string PropertyStampTester = "Tester";
+        public const string PropertyStampTechTester = "TechTester";
+        public const string PropertyStampNormTester = "NormTester";
+        public const string PropertyStampApprover = "Approver";
+        public const string PropertyStampChange = "Change";
+        public const string PropertyStampPage = "Page";
+        public const string PropertyStampNDoc = "NDoc";
+        public const string PropertyStampSignature = "Signature";
+        public const string PropertyStampDate = "Date";
+        public const string PropertyStampLiter = "Liter";
+        public const string PropertyStampWeight = "Weight";
+        public const string PropertyStampScale = "Scale";
+        public const string PropertyStampNoScale = "NoScale";
+        public const string PropertyStampPage1 = "Page1";
+        public const string PropertyStampTotalPages1 = "TotalPages1";
+
         /// <summary>
         /// дополняем строку до равной длине m. Дополняем (выравниваем) справа пробелами
         /// </summary>
@@ -56,7 +118,7 @@ namespace Freza.Helper
                     // gives -3, so num2 = 2 (value 4) and num3 = 1 (value 2).
                     int num2 = Math.Abs(num) - 1;
                     int num3 = num2 - 1;
-                    if (e.Length - 1 <= num2)
+                    if (e.Length <= num2)
                     {
                         return e[e.Length - 1];
                     }
@@ -74,7 +136,7 @@ namespace Freza.Helper
             }
             return 0.0;
         }
-        public static DataTable ConvertToDataTable<T>(IList<T> data)
+        public static DataTable ConvertToDataTable<T>(this IList<T> data)
         {
             // Adds one column per public property of T. Nullable properties get their underlying
             // type, because DataTable columns reject Nullable<T>.

@@ -28,7 +28,7 @@ namespace Freza.Model
         
         private string DocumentsFolder, CommonDocumentsFolder, AppDataFolder, CommonAppDataFolder, DBFolderName;
 
-        private static string connectionString, connectionString2;
+        private static string connectionString, connectionString2, connectionStringSettings;
         
         public CommonDB()
         {
@@ -44,6 +44,9 @@ namespace Freza.Model
             // This string points at the database shipped beside the assembly, which
             // ChangeTableColumns uses as the reference schema.
             connectionString2 = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + DocumentFoldersPaths(DocPath.DLLPath) + @"\FrezaDB.mdb;";
+            // The program's settings (language, toolbar) are those MainMenu writes to tblConfiguration
+            // in its Prj.mdb on the system drive.
+            connectionStringSettings = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + Environment.GetEnvironmentVariable("SYSTEMDRIVE") + @"\uspm_base_db\Prj.mdb;";
         }
 
         #endregion
@@ -68,10 +71,11 @@ namespace Freza.Model
                     Connection = conn                };
                 conn.Open();
                 OleDbDataReader dr = cmd.ExecuteReader();
-                // An empty table yields "1". An error yields an empty string.
-                if (dr.Read() && dr["ID"] != DBNull.Value)
+                // An empty table yields "1". An error yields an empty string. The MAX column has
+                // no name of its own (Jet calls it Expr1000), so it is read by position.
+                if (dr.Read() && dr[0] != DBNull.Value)
                 {
-                    int num = (int)dr["ID"] + 1;
+                    int num = (int)dr[0] + 1;
                     text = num.ToString();
                 }
                 else
@@ -152,12 +156,12 @@ namespace Freza.Model
         public string Settings_GetStringParam(string param)
         {
             string paramOut = string.Empty;
-            OleDbConnection conn = new OleDbConnection(CommonDB.connectionString);
+            OleDbConnection conn = new OleDbConnection(CommonDB.connectionStringSettings);
             try
             {
-                // Only the first column of the first row whose [Group] matches is returned. If
+                // Only the value of the first row whose settingkey matches is returned. If
                 // nothing matches, the result is an empty string.
-                string cmdText = "SELECT * FROM KeySlotSettings where [Group]=?";
+                string cmdText = "SELECT settingvalue FROM tblConfiguration WHERE settingkey=?";
                 OleDbCommand cmd = new OleDbCommand(cmdText)
                 {
                     Connection = conn
@@ -167,7 +171,7 @@ namespace Freza.Model
                 OleDbDataReader dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
-                    // The direct string cast requires the first column to be text and non-null;
+                    // The direct string cast requires the value to be text and non-null;
                     // otherwise the error goes to the message box.
                     paramOut = (string)dr[0];
                 }
@@ -596,17 +600,18 @@ namespace Freza.Model
             // rounds to two places. For example, 12.345 becomes "12.35".
             string indent_s = indent.ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
             // The first row whose [R_indentmin, R_indentmax] range holds the indent is used. If no
-            // row matches, a default KeySlot is returned.
+            // row matches, null is returned.
             string cmdText = "SELECT * FROM KeySlots WHERE R_indentmin <= " + indent_s + " AND " + indent_s + " <= R_indentmax";
             OleDbCommand cmd = new OleDbCommand(cmdText);
             cmd.Connection = conn;
-            KeySlot slot = new KeySlot();
+            KeySlot slot = null;
             try
             {
                 conn.Open();
                 OleDbDataReader dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
+                    slot = new KeySlot();
                     slot.D = (int)dr["D"];
                     slot.B = (int)dr["B"];
                     slot.B_dev_top = (double)dr["B_dev_top"];

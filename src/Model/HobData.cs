@@ -256,7 +256,7 @@ namespace Freza.Model
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
             if (rec.HobExternalDiam_dao <= rec.HobDiamHole_d)
             {
-                string strErrorMessage = Freza.Properties.Resources.strError_d_collar_must_more_d_hole;
+                string strErrorMessage = Freza.Properties.Resources.strError_internal_must_less_external;
                 return new ValidationResult(
                     strErrorMessage,
                     new[]

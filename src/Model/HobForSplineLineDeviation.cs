@@ -29,5 +29,8 @@ namespace Freza.Model
         public double PitchMin { get; set; }
         public double PitchMax { get; set; }
         public string DeviatValue { get; set; }
+        public int DeviatID { get; set; }
+        public string DeviatGroup { get; set; }
+        public double DeviatValueNum { get; set; }
     }
 }

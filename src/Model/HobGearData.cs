@@ -94,8 +94,7 @@ namespace Freza.Model
 
             /// <summary>
             /// The bounds are inclusive. The message is looked up in the resources by name, so the
-            /// resource key must exist. The attribute only takes effect where validation runs, not
-            /// inside this setter.
+            /// resource key must exist.
             /// </summary>
             [Range(0.1, 100,
                ErrorMessageResourceType = typeof(Resources), ErrorMessageResourceName = "ErrorNotInRange_Modul")]
@@ -104,9 +103,8 @@ namespace Freza.Model
                 get { return _modul; }
                 set
                 {
-                    // Unlike the other setters this one raises no PropertyChanged, so bindings do
-                    // not see a new Modul until something else refreshes them.
                     _modul = value;
+                    RaisePropertyChanged("Modul");
                 }
             }
 
@@ -1130,6 +1128,13 @@ namespace Freza.Model
                 get { return qClassString; }
                 set { qClassString = value; }
             }
+
+            // The worm page looks its tolerances up by module, table and norm name of the
+            // standard, ordered by accuracy class.
+            public double Modul { get; set; }
+            public string NormTable { get; set; }
+            public string NormName { get; set; }
+            public int Accuracy { get; set; }
 
             /// <summary>
             /// This is an error-only row, with all numbers zero and the strings null except

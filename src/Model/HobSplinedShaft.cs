@@ -58,8 +58,8 @@ namespace Freza.Model
                 ViewModelLocator.HobForSplineLineVM.ErrorsListHobSpline = listerr;
 
                 // Drawing and saving are both blocked while any field has an error; an empty
-                // Errors collection enables them again.
-                ViewModelLocator.HobForSplineLineVM.CanDraw = !HasErrors;
+                // Errors collection enables them again, drawing only if the shaft has none either.
+                ViewModelLocator.HobForSplineLineVM.CanDraw = !HasErrors && (ViewModelLocator.HobForSplineLineVM.Shaft == null || !ViewModelLocator.HobForSplineLineVM.Shaft.HasErrors);
 
                 ViewModelLocator.HobForSplineLineVM.CanSaveHob = !HasErrors;
 

@@ -694,9 +694,9 @@ namespace Freza.Model
             // "no errors" apart from an empty list.
             ViewModelLocator.HobForSplineLineVM.ErrorsListShaftSpline = base.HasErrors ? Errors : null;
 
-            // Drawing and saving are both blocked while any shaft property has an error. One
-            // shared flag covers both.
-            ViewModelLocator.HobForSplineLineVM.CanDraw = !base.HasErrors;
+            // Drawing and saving are both blocked while any shaft property has an error; drawing
+            // also while the hob has one.
+            ViewModelLocator.HobForSplineLineVM.CanDraw = !base.HasErrors && (ViewModelLocator.HobForSplineLineVM.Hob == null || !ViewModelLocator.HobForSplineLineVM.Hob.HasErrors);
 
             ViewModelLocator.HobForSplineLineVM.CanSaveShaft = !base.HasErrors;
             

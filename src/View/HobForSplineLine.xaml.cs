@@ -43,17 +43,16 @@ namespace Freza.View {
 
         private void HobTab_GotFocus(object sender, RoutedEventArgs e)
         {
-            // The class letters compared here are Cyrillic, so Latin "A", "B" or "C" match no case
-            // and no flag is set.
+            // The class letters are the Latin ones the accuracy class radio buttons set.
             switch(_VM.Hob.HobAccuracyClass)
             {
-                case "А":
+                case "A":
                     _VM.Hob.HobAccuracyClassA = true;
                     break;
-                case "В":
+                case "B":
                     _VM.Hob.HobAccuracyClassB = true;
                     break;
-                case "С":
+                case "C":
                     _VM.Hob.HobAccuracyClassC = true;
                     break;
             }

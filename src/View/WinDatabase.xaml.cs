@@ -39,6 +39,14 @@ namespace Freza.View
             tb_usedPath.Text = ConstructPath("default");
             tb_idPath.Text =ConstructPath("appdata");
 
+            // The Database tab works on the user's copy, made on first use from the one next to the
+            // executable.
+            if (!System.IO.File.Exists(tb_idPath.Text) && System.IO.File.Exists(tb_usedPath.Text))
+            {
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(tb_idPath.Text));
+                System.IO.File.Copy(tb_usedPath.Text, tb_idPath.Text);
+            }
+
             _labelDB = new CommonDB();
 
             List<string> availableDrawings = _labelDB.Labels_GetDrawingNames();

@@ -23,7 +23,7 @@ namespace Freza.View
     public partial class ucDrawing
     {
         const string XML_EXTENSION = "xml";
-        string xmlFileFilter = Properties.Resources.frmSaveDrawing_FileFilter_HobGear + "DXF (*.dxf)|*.dxf" + "PNG image (*.png)|*.png" + "All files (*.*)|*.*";
+        string xmlFileFilter = Properties.Resources.frmSaveDrawing_FileFilter_HobGear + "|" + DXF_EXTENSION + "|" + PNG_EXTENSION + "|" + ALL_EXTENSION;
         const string DXF_EXTENSION = "DXF (*.dxf)|*.dxf";
         const string PNG_EXTENSION = "PNG image (*.png)|*.png";
         const string ALL_EXTENSION = "All files (*.*)|*.*";
@@ -93,7 +93,8 @@ namespace Freza.View
             {
                 // Runs on the outgoing drawing. Assigning null next runs the setter's detach path
                 // before a fresh empty drawing takes the same canvas.
-                Drawing.StyleManager = null;
+                if (Drawing != null)
+                    Drawing.StyleManager = null;
                 Drawing = null;
                 Drawing = new Drawing(canvas);           
             }
@@ -318,12 +319,14 @@ namespace Freza.View
             // A name with no dot makes LastIndexOf return -1 and Substring throw. The TryCatcher
             // around ShowSaveFileDialog catches that.
             string extension = fileName.Substring(fileName.LastIndexOf('.')).ToLower();
-            if (extension == ".dxf")
-                return;
-            else if (extension == PNG_EXTENSION)
+            // Each filter string ends with its pattern, e.g. PNG_EXTENSION with "*.png"; any other
+            // extension saves the drawing itself, which Open reads back.
+            if (DXF_EXTENSION.EndsWith(extension))
                 ExportCanvasToDxfSafely(dialog.FileName);
-            else if (extension == ALL_EXTENSION)
+            else if (PNG_EXTENSION.EndsWith(extension))
                 SaveDrawingToPngSafely(dialog.FileName);
+            else
+                TryCatcher(() => Drawing.Save(dialog.FileName, false));
             
         }
 
@@ -385,7 +388,7 @@ namespace Freza.View
         void SaveDrawingToPngSafely(string path)
         {
             if (path != null)
-                TryCatcher(() => Drawing.Save(path, false));
+                TryCatcher(() => WriteControlToPngFile(canvas, path));
         }
         
         void WriteControlToPngFile(FrameworkElement element, string path)

@@ -113,18 +113,18 @@ namespace Freza.View
                 string[] masRowFind = new string[3];
 
                 string obozn = tbxObozn.Text.Trim().Replace(',', '.');
-                // Only a leading wildcard is used here, so the designation must end with the typed
-                // text; "12" matches "A-12" but not "12-A". Commas become dots to match decimal
+                // Only a leading wildcard is used here, so the module must end with the typed
+                // text; "2" matches "12" but not "2.5". Commas become dots to match decimal
                 // text.
-                masRowFind[0] = obozn == "" ? "" : string.Format("convert( [obozn], 'System.String') like '%{0}'", obozn.Replace("'", "''"));
+                masRowFind[0] = obozn == "" ? "" : string.Format("convert( [Modul], 'System.String') like '%{0}'", obozn.Replace("'", "''"));
 
                 string name = tbxLastWorm.Text.Replace(',', '.');
                 // Single quotes are doubled so the typed text stays inside the RowFilter string
                 // literal.
-                masRowFind[1] = name == "" ? "" : string.Format("convert( [worm_last_number], 'System.String') like '%{0}%'", name.Replace("'", "''"));
+                masRowFind[1] = name == "" ? "" : string.Format("convert( [ID], 'System.String') like '%{0}%'", name.Replace("'", "''"));
 
                 string discription = tbxDiscription.Text.Replace(',', '.');
-                masRowFind[2] = discription == "" ? "" : string.Format("convert( [worm_discription], 'System.String') like '%{0}%'", discription.Replace("'", "''"));
+                masRowFind[2] = discription == "" ? "" : string.Format("convert( [CoefficientWormDiameter_q], 'System.String') like '%{0}%'", discription.Replace("'", "''"));
 
                 string rowFind = "";
                 for (int i = 0; i < masRowFind.Length; i++)

@@ -55,10 +55,10 @@ namespace Freza.View
         }
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
-            string strCaption= Resources.strDeleteRow;
+            string strCaption= Properties.Resources.strDeleteRow;
             _selectedId = (int)((DataRowView)dgHobs.SelectedItem).Row[0];
             _selectedHob = _ucHobVm.HobsShortCol.Where(r => r.Id == _selectedId).FirstOrDefault();
-            string strMessage = string.Format("{0}\nModel: {1}\nD_ext {2}mm\nL {3}mm\nD_col {4}mm\nL_col {5}mm\nD_hole {6}mm\nN {7}", Resources.strDeleteRowQuestion,_selectedHob.Modul, _selectedHob.HobExternalDiam_dao, _selectedHob.HobLength_L,
+            string strMessage = string.Format("{0}\nModel: {1}\nD_ext {2}mm\nL {3}mm\nD_col {4}mm\nL_col {5}mm\nD_hole {6}mm\nN {7}", Properties.Resources.strDeleteRowQuestion,_selectedHob.Modul, _selectedHob.HobExternalDiam_dao, _selectedHob.HobLength_L,
                 _selectedHob.HobDiamCollar_d1, _selectedHob.HobLengthCollar_l1, _selectedHob.HobDiamHole_d, _selectedHob.ChipFlute_zo);
 
             if (MessageBox.Show(strMessage, strCaption, MessageBoxButton.YesNo) == MessageBoxResult.Yes)
@@ -74,7 +74,7 @@ namespace Freza.View
                 }
                 else
                 {
-                    MessageBox.Show(Resources.strForbiddenDeleteLastRow, strCaption, MessageBoxButton.OK);
+                    MessageBox.Show(Properties.Resources.strForbiddenDeleteLastRow, strCaption, MessageBoxButton.OK);
                 }
             }
         }

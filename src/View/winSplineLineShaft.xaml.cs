@@ -99,9 +99,9 @@ namespace Freza.View
             string splineWide = tb3.Text.Replace(',', '.');
             var searchCriterias = new string[]
             {
-                splinesNumber == "" ? "" : string.Format(@"Convert(s_num, 'System.String') Like '%{0}%'", EscapeLikeValue(splinesNumber)),
-                diamInternal == "" ? "" : string.Format(@"Convert(d_int, 'System.String') Like '%{0}%'", EscapeLikeValue(diamInternal)),
-                splineWide == "" ? "" : string.Format(@"Convert(w, 'System.String') Like '%{0}%'", EscapeLikeValue(splineWide)),
+                splinesNumber == "" ? "" : string.Format(@"Convert(ShaftSplinesNumber, 'System.String') Like '%{0}%'", EscapeLikeValue(splinesNumber)),
+                diamInternal == "" ? "" : string.Format(@"Convert(ShaftDiamInternal, 'System.String') Like '%{0}%'", EscapeLikeValue(diamInternal)),
+                splineWide == "" ? "" : string.Format(@"Convert(ShaftSplineWide, 'System.String') Like '%{0}%'", EscapeLikeValue(splineWide)),
             };
             var rowFilter = "";
             for (int i = 0; i < searchCriterias.Length; i++)

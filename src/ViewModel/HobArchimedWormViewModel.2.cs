@@ -21,7 +21,7 @@ namespace Freza.ViewModel
             {
                 // Each command is created on first access and the same instance is reused
                 // afterwards.
-                return zxBwzEyjMl ?? (zxBwzEyjMl = new RelayCommand<object>(SaveWorm));
+                return _SaveWormCommand ?? (_SaveWormCommand = new RelayCommand<object>(SaveDataRequest));
             }
         }
 
@@ -29,7 +29,7 @@ namespace Freza.ViewModel
         {
             get
             {
-                return RhVdoThSHg ?? (RhVdoThSHg = new RelayCommand<bool>(RbHobChamfer));
+                return _CheckedBoolCommand ?? (_CheckedBoolCommand = new RelayCommand<bool>(OptChamferCheckBox_Changed));
             }
         }
 
@@ -37,7 +37,7 @@ namespace Freza.ViewModel
         {
             get
             {
-                return ed6dlNvder ?? (ed6dlNvder = new RelayCommand<bool>(RbRightSlope));
+                return _UncheckedBoolCommand ?? (_UncheckedBoolCommand = new RelayCommand<bool>(OptSlopeRight_Changed));
             }
         }
 
@@ -85,56 +85,43 @@ namespace Freza.ViewModel
             return number;
         }
 
+        private string GetDrawingName()
+        {
+            // The name of the page's description picture and text: HobArchimedWorm plus Right or
+            // Left for thread hand, then Kone if a chamfer (entry cone) is present.
+            string name = DataArchimedWorm.IsHobSlopeHelicalLineTeethRight ? "HobArchimedWormRight" : "HobArchimedWormLeft";
+            name = DataArchimedWorm.IsHobChamferPresent ? name + "Kone" : name;
+            return name;
+        }
+
         private void FillCommonPartData(double m, double p, int z, double q, int alfx, double p_d, double Pk_min, double Pk_max, double dmin, double dmax, int iExit = 0)
         {
             ArchimedesWorm wormOrigin = null;
             if (WormsShortCol != null)
             {
-                // Worm lookup loosens step by step: all five fields, then without accuracy degree,
-                // then without gear connection marking, then by designation and module alone. The
-                // first match in collection order wins at each step.
-                wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
-                && (b.MARKING == DataArchimedWorm.WheelsGearConnections)
-                && (b.Module == DataArchimedWorm.Standarts)
-                && (b.NumberThreadWorm_n== DataArchimedWorm.NumberThreadWorm_n)
-                && (b.SketchFatLine == DataArchimedWorm.TransmissionAccuracyDegree))).FirstOrDefault();
-
-                if (wormOrigin == null)
-                {
-                    wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
-                    && (b.MARKING == DataArchimedWorm.WheelsGearConnections)
-                    && (b.Module == DataArchimedWorm.Standarts)
-                    && (b.NumberThreadWorm_n == DataArchimedWorm.NumberThreadWorm_n))).FirstOrDefault();
-                }
-                if (wormOrigin == null)
-                {
-                    wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
-                    && (b.Module == DataArchimedWorm.Standarts)
-                    && (b.NumberThreadWorm_n == DataArchimedWorm.NumberThreadWorm_n))).FirstOrDefault();
-                }
-                if (wormOrigin == null)
-                {
-                    wormOrigin = WormsShortCol.Where(b => ((b.DesignatedModel == DataArchimedWorm.SketchDesignations)
-                    && (b.Module == DataArchimedWorm.Standarts))).FirstOrDefault();
-                }
+                // The worm is looked up by its number of threads. The first match in collection
+                // order wins.
+                wormOrigin = WormsShortCol.Where(b => (b.NumberThreadWorm_n== DataArchimedWorm.NumberThreadWorm_n)).FirstOrDefault();
             }
 
             // With no matching worm, or with no collection loaded, the working face width b2 falls
             // back to zero.
             DataArchimedWorm.WormGearWorkFaceWidth_b2 = wormOrigin != null ? wormOrigin.WormGearWorkFaceWidth_b2 : 0;
-            // Listeners split this message on semicolons and rely on the field order. Invariant
-            // culture keeps the decimal point a dot, so a comma-decimal culture can't break the
-            // split. Example: m 2.5, p 7.854, z 1, q 10 gives "2.5;7.854;1;10;...".
-            string a = Convert.ToString(m, CultureInfo.InvariantCulture) + ";" +
-                           Convert.ToString(p, CultureInfo.InvariantCulture) + ";" +
-                           Convert.ToString(z, CultureInfo.InvariantCulture) + ";" +
-                           Convert.ToString(q, CultureInfo.InvariantCulture) + ";" +
-                           Convert.ToString(alfx, CultureInfo.InvariantCulture) + ";" +
-                           Convert.ToString(p_d, CultureInfo.InvariantCulture) + ";" +
-                          Convert.ToString(Pk_min, CultureInfo.InvariantCulture) + ";" +
-                          Convert.ToString(Pk_max, CultureInfo.InvariantCulture) + ";" +
-                          Convert.ToString(dmin, CultureInfo.InvariantCulture) + ";" +
-                          Convert.ToString(dmax, CultureInfo.InvariantCulture) + ";" +
+            // Listeners split this message on '^' and rely on the field order; the hob type code
+            // stands at position 5. Invariant culture keeps the decimal point a dot, so a
+            // comma-decimal culture can't break the split. Example: m 2.5, p 7.854, z 1, q 10
+            // gives "2.5^7.854^1^10^...".
+            string a = Convert.ToString(m, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(p, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(z, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(q, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(alfx, CultureInfo.InvariantCulture) + "^" +
+                           (int)ucHobViewModel.HobTypeEnum.HobArchimedes + "^" +
+                           Convert.ToString(p_d, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(Pk_min, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(Pk_max, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(dmin, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(dmax, CultureInfo.InvariantCulture) + "^" +
                           iExit.ToString();
             MessengerInstance.Send<NotificationMessage>(new NotificationMessage(a));
         }
@@ -144,16 +131,19 @@ namespace Freza.ViewModel
         /// </summary>
         private bool LoadDrawingHobForArchimedesWorm(ucDrawing ucd)
         {
+            // The results are computed first; when they cannot be, no drawing is loaded.
+            if (!GenerateResultTable())
+                return false;
             string strNumberHobDrawing = GetNumberForDrawingByOptions();
             string lblNumberHobForCylinderGearWheel = Resources.CaptionRackForHobForArchimedesWorm.Replace("##", strNumberHobDrawing);
-            // Drawing values are loaded for this number before the drawing itself is shown.
+            // Drawing values are stored for this number before the drawing itself is shown.
             GetHobParameters(strNumberHobDrawing);
             ucd.LoadDrawingFromResource(Resources.mnuHob_13_HobForArchimedesWorm, strNumberHobDrawing, lblNumberHobForCylinderGearWheel, FrezaCommon.DrawingType.HobArchimedWorm);
             // The handler is invoked only after the drawing has loaded, and only if one is
             // attached.
-            if (fpMLKx9iAe != null)
+            if (DrawingPrepared != null)
             {
-                fpMLKx9iAe(this, null);
+                DrawingPrepared(this, null);
             }
             return true;
         }
@@ -164,7 +154,7 @@ namespace Freza.ViewModel
         private void GetHobParameters(string drawingNumber)
         {
             CommonDB gearWheel = new CommonDB();
-            gearWheel.Labels_GetDrawingValues(drawingNumber);
+            gearWheel.InsertDataToLabels(drawingNumber, resultsToDisplay, gearWheel.Labels_GetDrawingValues(drawingNumber), gearWheel);
         }
 
         private long GetUid()

@@ -43,7 +43,7 @@ namespace Freza.ViewModel
                 // d = 40 and atan(0.1) ≈ 0.0997 rad ≈ 5°43'. It is in radians and is reused for
                 // the flute helix angle, the tooth thickness in the normal section and the flute
                 // lead.
-                double modul1 = Math.Atan((modul3 * (double)numberThreadWormN) / coefficientWormDiameterQ - hv_Epsilon());
+                double modul1 = Math.Atan((modul3 * (double)numberThreadWormN) / coefficientWormDiameterQ - GetCheckValue());
                 // Axial pitch, π·m. For m = 4 it is 12.566.
                 double modul2 = 3.1415926535897931 * modul3;
                 // Helix lead, the axial pitch times the number of threads. For m = 4, n = 2 it is
@@ -51,7 +51,7 @@ namespace Freza.ViewModel
                 double modul6 = 3.1415926535897931 * modul3 * (double)numberThreadWormN;
                 // Axial tooth thickness: half the axial pitch plus the thinning allowance BO. With
                 // m = 4 and BO = 0, this is 6.283.
-                double modul5 = (3.1415926535897931 * modul3) / 2 + topDeviationThinningToothBO + hv_Epsilon();
+                double modul5 = (3.1415926535897931 * modul3) / 2 + topDeviationThinningToothBO + GetCheckValue();
                 // Converts the axial thickness to the normal section by multiplying by cos of the
                 // lead angle.
                 double num = modul5 * Math.Cos(modul1);
@@ -65,10 +65,10 @@ namespace Freza.ViewModel
                 double num2 = 2.5 * modul3;
                 // Calculated outside diameter: the pitch diameter plus two addenda. For m = 4, d =
                 // 40 it is 50.4.
-                double single1 = num1 * 2 + coefficientWormDiameterQ + hv_Epsilon();
+                double single1 = num1 * 2 + coefficientWormDiameterQ + GetCheckValue();
                 // Relief (backing) amount K = π·da·tan 10° / zo, where 0.17453 rad is 10°. For da
                 // = 50.4 and zo = 10 this gives about 2.79. zo must be non-zero.
-                double single2 = (3.1415926535897931 * single1 * Math.Tan(0.17453292519943295)) / zoChipFlute + hv_Epsilon();
+                double single2 = (3.1415926535897931 * single1 * Math.Tan(0.17453292519943295)) / zoChipFlute + GetCheckValue();
                 // The relief is floored to whole millimetres for larger modules, and rounded to
                 // 0.1 mm below module 10 (the next branch). For example, 2.79 becomes 2 at m ≥ 10
                 // but 2.8 at m < 10.
@@ -78,17 +78,17 @@ namespace Freza.ViewModel
                     num3 = Math.Round(single2, 1);
                 }
                 // Chip flute depth: the full tooth height plus the relief plus 1 mm.
-                double modul7 = num2 + num3 + 1 + hv_Epsilon();
+                double modul7 = num2 + num3 + 1 + GetCheckValue();
                 // Change of the side cotangent caused by relief over one flute pitch, zo·K / flute
                 // lead. It shifts the right and left flank angles in opposite directions.
-                double zoChipFlute1 = (zoChipFlute * num3) / single + hv_Epsilon();
+                double zoChipFlute1 = (zoChipFlute * num3) / single + GetCheckValue();
                 double radians = (anglePressure * 3.1415926535897931) / 180;
                 double num4 = 1 / Math.Tan(radians);
                 // Right-flank profile angle in the axial section, atan(1 / (cot α − Δ)). Because Δ
                 // is subtracted, this angle comes out slightly larger than α. The next line adds
                 // Δ, so the left flank comes out slightly smaller.
-                double modul8 = Math.Atan(1 / (num4 - zoChipFlute1 + hv_Epsilon()));
-                double modul9 = Math.Atan(1 / (num4 + zoChipFlute1 - hv_Epsilon()));
+                double modul8 = Math.Atan(1 / (num4 - zoChipFlute1 + GetCheckValue()));
+                double modul9 = Math.Atan(1 / (num4 + zoChipFlute1 - GetCheckValue()));
                 // Smallest outside diameter allowed after resharpening: 0.2·m below the calculated
                 // outside diameter. This same value feeds row 35 and the last technical
                 // requirement.
@@ -110,14 +110,12 @@ namespace Freza.ViewModel
                 }
                 else
                 {
-                    this.alignmentErrorBetweenAxisHobAndAxisWorm();
+                    this.CheckHelicalLineWormRightLeft();
                 }
                 // Fixed 12° chamfer angle, shown in row 322 only when a chamfer is present.
                 double radians1 = FrezaMath.DegToRad(12);
                 // The list is replaced on every call. Each entry pairs a drawing placeholder key
-                // with a caption and a value. Several keys ("22", "27", "28") appear twice, once
-                // in the results section and once in the title block, so consumers cannot assume
-                // keys are unique.
+                // with a caption and a value.
                 this.resultsToDisplay = new List<ResultsToDisplay>();
                 this.resultsToDisplay.Add(new ResultsToDisplay("①", Properties.Resources.lblModulTable, DataArchimedWorm.Modul.ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("②", Properties.Resources.lblModulTable, Properties.Resources.lblModulTable));
@@ -165,7 +163,7 @@ namespace Freza.ViewModel
                     modulSearch = 25;
                 }
                 List<HobForGearDeviation> list = (
-                    from t in HobArchimedWormViewModel.hv_hobForGeatDeviationList
+                    from t in this._TabDevMod
                     where t.Modul == modulSearch
                     select t).ToList<HobForGearDeviation>();
                 // Each table ("Табл. N") holds rows for several accuracy classes. Ordering by
@@ -367,7 +365,7 @@ namespace Freza.ViewModel
                 this.resultsToDisplay.Add(new ResultsToDisplay("327", Properties.Resources.frmHobForGear_r_OnBottomChipFlute, string.Concat("~ 0,7", Math.Round(single7, 1).ToString())));
                 // Key slot dimensions are looked up by bore diameter. If no slot is found, every
                 // key slot row shows the placeholder.
-                KeySlot keySlotGet = keySlotData.KeySlot_Get(DataHob.HobDiamHole_d);
+                KeySlot keySlotGet = _mDB.KeySlot_Get(DataHob.HobDiamHole_d);
                 this.resultsToDisplay.Add(new ResultsToDisplay("328", Properties.Resources.KeySlot_B, keySlotGet == null ? body : keySlotGet.B.ToString()));
                 // The slot depth is shown as the dimension across the bore plus the slot depth, d
                 // + t2.
@@ -492,17 +490,17 @@ namespace Freza.ViewModel
                 this.resultsToDisplay.Add(new ResultsToDisplay("918", Properties.Resources.stampTechTester, Properties.Resources.stampTechTester));
                 this.resultsToDisplay.Add(new ResultsToDisplay("919", Properties.Resources.stampNormTester, Properties.Resources.stampNormTester));
                 this.resultsToDisplay.Add(new ResultsToDisplay("920", Properties.Resources.stampApprover, Properties.Resources.stampApprover));
-                this.resultsToDisplay.Add(new ResultsToDisplay("3", Properties.Resources.stampChange_desc, Properties.Resources.stampChange_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("21", Properties.Resources.stampPage_desc, Properties.Resources.stampPage_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("17", Properties.Resources.stampNDoc_desc, Properties.Resources.stampNDoc_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("22", Properties.Resources.stampSignature_desc, Properties.Resources.stampSignature_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("18", Properties.Resources.stampDate_desc, Properties.Resources.stampDate_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("14", Properties.Resources.stampLiter_desc, Properties.Resources.stampLiter_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("28", Properties.Resources.stampWeight_desc, Properties.Resources.stampWeight_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("20", Properties.Resources.stampScale_desc, Properties.Resources.stampScale_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("16", Properties.Resources.stampNoScale_desc, Properties.Resources.stampNoScale_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("19", Properties.Resources.stampPage1_desc, Properties.Resources.stampPage1_desc));
-                this.resultsToDisplay.Add(new ResultsToDisplay("27", Properties.Resources.stampTotalPages1_desc, Properties.Resources.stampTotalPages1_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampChange, Properties.Resources.stampChange_desc, Properties.Resources.stampChange_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampPage, Properties.Resources.stampPage_desc, Properties.Resources.stampPage_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampNDoc, Properties.Resources.stampNDoc_desc, Properties.Resources.stampNDoc_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampSignature, Properties.Resources.stampSignature_desc, Properties.Resources.stampSignature_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampDate, Properties.Resources.stampDate_desc, Properties.Resources.stampDate_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampLiter, Properties.Resources.stampLiter_desc, Properties.Resources.stampLiter_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampWeight, Properties.Resources.stampWeight_desc, Properties.Resources.stampWeight_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampScale, Properties.Resources.stampScale_desc, Properties.Resources.stampScale_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampNoScale, Properties.Resources.stampNoScale_desc, Properties.Resources.stampNoScale_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampPage1, Properties.Resources.stampPage1_desc, Properties.Resources.stampPage1_desc));
+                this.resultsToDisplay.Add(new ResultsToDisplay(CommonValues.PropertyStampTotalPages1, Properties.Resources.stampTotalPages1_desc, Properties.Resources.stampTotalPages1_desc));
                 return true;
             }
             catch (Exception exception)

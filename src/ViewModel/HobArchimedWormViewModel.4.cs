@@ -36,7 +36,7 @@ namespace Freza.ViewModel
             int key = 8;
             int[] regnumber = new int[key];
 
-            string file = J4tqnVabXb(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(120));
+            string file = GetMdbPath(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(120));
             if (File.Exists(file))
             {
                 // FileShare.None makes the open fail while another process holds the file.
@@ -86,12 +86,12 @@ namespace Freza.ViewModel
                 string CH01_4 = CH01.Substring(6, 2);
 
 
-                // The first four characters of P7DwDCF6dK must be digits for Convert.ToInt32 below
+                // The first four characters of _MachineId must be digits for Convert.ToInt32 below
                 // to succeed.
-                string Do1 = P7DwDCF6dK.Substring(0, 1);
-                string Do2 = P7DwDCF6dK.Substring(1, 1);
-                string Do3 = P7DwDCF6dK.Substring(2, 1);
-                string Do4 = P7DwDCF6dK.Substring(3, 1);
+                string Do1 = _MachineId.Substring(0, 1);
+                string Do2 = _MachineId.Substring(1, 1);
+                string Do3 = _MachineId.Substring(2, 1);
+                string Do4 = _MachineId.Substring(3, 1);
 
                 // Only the sign of r1 matters. mn1 is -1 when CH01_1 is smaller than Do1, and 1
                 // otherwise; the r1 < 10 test does not change the outcome.
@@ -167,7 +167,7 @@ namespace Freza.ViewModel
         /// </summary>
         private ArchimedWormData WormArchimedes_Get(int id)
         {
-            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(iMhwl5gMRy);
+            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
 
             string sql = huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3692) + id.ToString();
             System.Data.OleDb.OleDbCommand myCommand = new OleDbCommand(sql);
@@ -189,7 +189,7 @@ namespace Freza.ViewModel
                     // A null pressure angle defaults to 20. A null BO is looked up from the
                     // module, so Modul must be read before this line.
                     DataArchimedWorm.AnglePressure = myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3704)] != DBNull.Value ? (double)myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3704)] : 20;
-                    DataArchimedWorm.TopDeviationThinningTooth_BO = myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(592)] != DBNull.Value ? (double)myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(592)] : zHOw9vCAr0.TopDeviationThinningToothBO_Get(DataArchimedWorm.Modul, huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3196));
+                    DataArchimedWorm.TopDeviationThinningTooth_BO = myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(592)] != DBNull.Value ? (double)myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(592)] : _mDB.TopDeviationThinningToothBO_Get(DataArchimedWorm.Modul, huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3196));
                     // Null widths and a null tooth count default to 0.
                     DataArchimedWorm.WormWorkFaceWidth_b1 = myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3708)] != DBNull.Value ? (double)myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3708)] : 0;
                     DataArchimedWorm.NumberTeethWormGear_z2 = myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3712)] != DBNull.Value ? (int)myReader[huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3712)] : 0;
@@ -214,7 +214,7 @@ namespace Freza.ViewModel
         private bool WormArchimedes_Save(ArchimedWormData DataArchimedWorm, bool bCreateNew)
         {
             bool bResult = false;
-            OleDbConnection myconnection = new OleDbConnection(iMhwl5gMRy);
+            OleDbConnection myconnection = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
             string modul = DataArchimedWorm.Modul.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture);
             string angle = DataArchimedWorm.AnglePressure.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture);
             string CoefHa = DataArchimedWorm.CoefHa.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture);
@@ -305,7 +305,7 @@ namespace Freza.ViewModel
             string ReturnValue = String.Empty;
             string sql = huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3780) + modul + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3784) + coefficient + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3788) + Number;
 
-            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(iMhwl5gMRy);
+            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
 
             OleDbCommand myCommand = new OleDbCommand(sql);
             myCommand.Connection = MyConnection;
@@ -347,7 +347,7 @@ namespace Freza.ViewModel
             double ReturnValue = 0;
             string sql = huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3792) + HobID;
 
-            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(iMhwl5gMRy);
+            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
 
             OleDbCommand myCommand = new OleDbCommand(sql);
             myCommand.Connection = MyConnection;
@@ -384,7 +384,7 @@ namespace Freza.ViewModel
         public bool WormArchimedes_Delete(string id, double modul)
         {
             // At least one row always remains: deleting is refused unless the count is above 1.
-            OleDbConnection myconnection = new OleDbConnection(iMhwl5gMRy);
+            OleDbConnection myconnection = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
             int _TableCount = WormArchimedes_TableCount_MainModul_Get();
             if (_TableCount > 1)
             {
@@ -427,7 +427,7 @@ namespace Freza.ViewModel
         /// </summary>
         private int WormArchimedes_TableCount_MainModul_Get()
         {
-            OleDbConnection con = new OleDbConnection(this.iMhwl5gMRy);
+            OleDbConnection con = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
             int returnint = 0;
             try
             {
@@ -463,7 +463,7 @@ namespace Freza.ViewModel
 		/// </summary>
 		private void WormArchimedesSave()
         {
-            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(iMhwl5gMRy); //создаём подключение
+            System.Data.OleDb.OleDbConnection MyConnection = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm); //создаём подключение
             try
             {
                 string mod = DataArchimedWorm.Modul.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture);
@@ -503,6 +503,8 @@ namespace Freza.ViewModel
             }
         }
 		
+		private EventHandler Djpd9KXrhI;
+
 		/// <summary>
 		/// Subscribers are stored on Djpd9KXrhI, so raising that field notifies them.
 		/// </summary>

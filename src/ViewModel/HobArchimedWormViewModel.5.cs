@@ -26,7 +26,7 @@ namespace Freza.ViewModel
 
             // The connection is closed in the finally block, so it is released on success, on a
             // read error and when no row comes back.
-            var cn = new OleDbConnection(this.iMhwl5gMRy);
+            var cn = new OleDbConnection(CommonValues.ConnectionStringArchimedWorm);
             // The SQL text and every column name below come from the resource table, so a renamed
             // column must change in the resources, not here.
             var sql = Locales.Resx.GetString("@strSQLgetSQLForQueryArchimedWormHob");
@@ -59,8 +59,8 @@ namespace Freza.ViewModel
                     // Same rule as b1: a null gear face width is stored as 0.
                     this.DataArchimedWorm.WormGearWorkFaceWidth_b2 = (reader[Locales.Resx.GetString("@strArchimedWormWormGearWorkFaceWidth_b2")] != DBNull.Value) ? (double)reader[Locales.Resx.GetString("@strArchimedWormWormGearWorkFaceWidth_b2")] : 0;
                     // A null accuracy degree defaults to 8. A stored value goes through
-                    // ConvertFromDBVal before it becomes the enum.
-                    this.DataArchimedWorm.DegreeAccuracy = (ArchimedWormData.DegreeAccuracyEnum)((reader[Locales.Resx.GetString("@strArchimedWormDegreeAccuracy")] != DBNull.Value) ? (int)ConvertFromDBVal((int)reader[Locales.Resx.GetString("@strArchimedWormDegreeAccuracy")]) : 8);
+                    // GetAccuracy before it becomes the enum.
+                    this.DataArchimedWorm.DegreeAccuracy = (ArchimedWormData.DegreeAccuracyEnum)((reader[Locales.Resx.GetString("@strArchimedWormDegreeAccuracy")] != DBNull.Value) ? (int)GetAccuracy((int)reader[Locales.Resx.GetString("@strArchimedWormDegreeAccuracy")]) : 8);
                     // This column name is a literal and is not taken from the resources like the
                     // others.
                     this.DataArchimedWorm.Id_Hob = (int)reader["ID_Zuba"];
@@ -98,6 +98,8 @@ namespace Freza.ViewModel
 
             return this.DataArchimedWorm;
         }
+
+        private string RrswBko5WT, zS0wsBWNAV, IwwwSk80Vy, PPcwTSIiQA, aNQwf10dA4;
 
         /// <summary>
         /// Maps a fixed key to a data file path. A key that matches no case returns the initial
@@ -172,9 +174,9 @@ namespace Freza.ViewModel
                 this.DataArchimedWorm.NumberThreadWorm_n = param.Input.NumberThreadWorm_n;
                 this.DataArchimedWorm.TopDeviationThinningTooth_BO = param.Input.TopDeviationThinningTooth_BO;
                 this.DataArchimedWorm.WormWorkFaceWidth_b1 = param.Input.WormWorkFaceWidth_b1;
-                // The accuracy degree passes through ConvertFromDBVal here as well, so both load
+                // The accuracy degree passes through GetAccuracy here as well, so both load
                 // paths store it the same way.
-                this.DataArchimedWorm.DegreeAccuracy = ConvertFromDBVal((int)param.Input.DegreeAccuracy);
+                this.DataArchimedWorm.DegreeAccuracy = GetAccuracy((int)param.Input.DegreeAccuracy);
                 this.DataArchimedWorm.Id_Hob = param.Input.Id_Hob;
                 this.DataArchimedWorm.IsHobSlopeHelicalLineTeethRight = param.Input.IsHobSlopeHelicalLineTeethRight == true ? true : false;
                 // The left and right helix flags are always set as a complementary pair from the
@@ -197,14 +199,14 @@ namespace Freza.ViewModel
                 // instead of 0.
                 if (ViewModelLocator.ucHobViewModelVM.IsMessenger_Register == true)
                 {
-                    this.DrawArchimedWorm(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+                    this.FillCommonPartData(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                   , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                   , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, this.DataArchimedWorm.Id_Hob);
                 }
                 
                 // A new subscription is added on every call that gets this far, so the handler
                 // count grows with each accepted event.
-                ViewModelLocator.ucHobViewModelVM.HobChanged += new EventHandler(this.hobArchimedWormViewModel_HobChanged);
+                ViewModelLocator.ucHobViewModelVM.HobChanged += new EventHandler(this._SetHobDataShortForm);
                 
             }
         }
@@ -215,7 +217,8 @@ namespace Freza.ViewModel
         /// </summary>
         private void WormLoad(object unused)
         {
-            this.DrawArchimedWorm(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+            this.GetObject();
+            this.FillCommonPartData(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                 , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                 , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, 0);
         }
@@ -228,7 +231,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                salwkRl77b = true;
+                _IsModuleFiltering = true;
 
             }
             catch (Exception ex)
@@ -242,7 +245,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                salwkRl77b = false;
+                _IsModuleFiltering = false;
 
             }
             catch (Exception ex)
@@ -262,7 +265,7 @@ namespace Freza.ViewModel
             {
                 // No redraw happens while the flag is false, which it is between GotFocus and the
                 // next LostFocus.
-                if (this.salwkRl77b == true)
+                if (this._IsModuleFiltering == true)
                 {
                     double result = 0;
                     // The alternate decimal separator is swapped for the expected one, then the
@@ -275,7 +278,7 @@ namespace Freza.ViewModel
                         // range, or text that does not parse, are ignored silently.
                         if (result >= 0.1 && result <= 100.0)
                         {
-                            this.DrawArchimedWorm(result, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+                            this.FillCommonPartData(result, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, 0);
                         }
@@ -294,7 +297,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.L1BwpWngW9 = true;
+                this._IsCoefficientWormDiameter_qFiltering = true;
 
             }
             catch (Exception ex)
@@ -308,7 +311,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.L1BwpWngW9 = false;
+                this._IsCoefficientWormDiameter_qFiltering = false;
 
             }
             catch (Exception ex)
@@ -326,7 +329,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                if (this.L1BwpWngW9 == true)
+                if (this._IsCoefficientWormDiameter_qFiltering == true)
                 {
                     double result = 0;
                     // Separator swap and invariant parse, as for the module.
@@ -334,7 +337,7 @@ namespace Freza.ViewModel
                     {
                         // Only q is replaced by the typed value. Every other argument comes from
                         // the stored data, and the stored q is not changed.
-                        this.DrawArchimedWorm(this.DataArchimedWorm.Modul, result, this.DataArchimedWorm.NumberThreadWorm_n
+                        this.FillCommonPartData(this.DataArchimedWorm.Modul, result, this.DataArchimedWorm.NumberThreadWorm_n
                                , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, 0);                        
                     }
@@ -355,7 +358,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.u5Qwv48xIb = true;
+                this._IsNumberThreadWormFiltering = true;
 
             }
             catch (Exception ex)
@@ -369,7 +372,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.u5Qwv48xIb = false;
+                this._IsNumberThreadWormFiltering = false;
 
             }
             catch (Exception ex)
@@ -383,7 +386,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.nMFwqZHVUB = true;
+                this._IsCoefHaFiltering = true;
 
             }
             catch (Exception ex)
@@ -397,7 +400,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.nMFwqZHVUB = false;
+                this._IsCoefHaFiltering = false;
 
             }
             catch (Exception ex)
@@ -415,15 +418,15 @@ namespace Freza.ViewModel
         {
             try
             {
-                if (this.nMFwqZHVUB == true)
+                if (this._IsCoefHaFiltering == true)
                 {
                     double result = 0;
                     if (double.TryParse(replacementText.Replace(Locales.Resx.GetString("@strDecimalSeparatorInverse"), Locales.Resx.GetString("@strDecimalSeparator")), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result))
                     {
                         // The typed value goes into the CoefHa argument position. The argument
-                        // order must match DrawArchimedWorm exactly, because neighbouring double
+                        // order must match FillCommonPartData exactly, because neighbouring double
                         // parameters would accept a swapped value without a compile error.
-                        this.DrawArchimedWorm(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+                        this.FillCommonPartData(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                , result, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, 0);                        
                     }
@@ -440,7 +443,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.nHuwwyjq7B = true;
+                this._IsCoefCFiltering = true;
 
             }
             catch (Exception ex)
@@ -454,7 +457,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.nHuwwyjq7B = false;
+                this._IsCoefCFiltering = false;
 
             }
             catch (Exception ex)
@@ -471,13 +474,13 @@ namespace Freza.ViewModel
         {
             try
             {
-                if (this.nHuwwyjq7B == true)
+                if (this._IsCoefCFiltering == true)
                 {
                     double result = 0;
                     if (double.TryParse(replacementText.Replace(Locales.Resx.GetString("@strDecimalSeparatorInverse"), Locales.Resx.GetString("@strDecimalSeparator")), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result))
                     {
                         // The typed value replaces only the CoefC argument.
-                        this.DrawArchimedWorm(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+                        this.FillCommonPartData(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                , this.DataArchimedWorm.CoefHa, result, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, 0);                        
                     }
@@ -494,7 +497,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.NnfwdWleT0 = true;
+                this._IsXFiltering = true;
 
             }
             catch (Exception ex)
@@ -508,7 +511,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.NnfwdWleT0 = false;
+                this._IsXFiltering = false;
 
             }
             catch (Exception ex)
@@ -526,13 +529,13 @@ namespace Freza.ViewModel
         {
             try
             {
-                if (this.NnfwdWleT0 == true)
+                if (this._IsXFiltering == true)
                 {
                     double result = 0;
                     if (double.TryParse(replacementText.Replace(Locales.Resx.GetString("@strDecimalSeparatorInverse"), Locales.Resx.GetString("@strDecimalSeparator")), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result))
                     {
                         // The typed value replaces only the X argument.
-                        this.DrawArchimedWorm(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+                        this.FillCommonPartData(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, result, this.DataArchimedWorm.CoefH, 0);                        
                     }
@@ -549,7 +552,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.tuiwLnG8hO = true;
+                this._IsCoefHFiltering = true;
 
             }
             catch (Exception ex)
@@ -563,7 +566,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                this.tuiwLnG8hO = false;
+                this._IsCoefHFiltering = false;
 
             }
             catch (Exception ex)
@@ -580,14 +583,14 @@ namespace Freza.ViewModel
         {
             try
             {
-                if (this.tuiwLnG8hO == true)
+                if (this._IsCoefHFiltering == true)
                 {
                     double result = 0;
                     if (double.TryParse(replacementText.Replace(Locales.Resx.GetString("@strDecimalSeparatorInverse"), Locales.Resx.GetString("@strDecimalSeparator")), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result))
                     {
                         // The typed value replaces only the CoefH argument, the one just before
                         // the trailing 0.
-                        this.DrawArchimedWorm(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
+                        this.FillCommonPartData(this.DataArchimedWorm.Modul, this.DataArchimedWorm.CoefficientWormDiameter_q, this.DataArchimedWorm.NumberThreadWorm_n
                                , this.DataArchimedWorm.WormWorkFaceWidth_b1, (int)this.DataArchimedWorm.DegreeAccuracy, this.DataArchimedWorm.NumberTeethWormGear_z2
                                , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, result, 0);                        
                     }

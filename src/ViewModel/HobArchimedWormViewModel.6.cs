@@ -5,14 +5,14 @@ namespace Freza.ViewModel
 
         /// <summary>
         /// Rebuilds the matching-worm list with the entered tooth count z2 in place of the stored
-        /// one, and only while the u5Qwv48xIb flag is set; otherwise leaving the field changes
-        /// nothing here.
+        /// one, and only while the _IsNumberThreadWormFiltering flag is set; otherwise leaving the
+        /// field changes nothing here.
         /// </summary>
         private void NumericTextBoxModul_LostFocus(string e)
         {
             try
             {
-                if (u5Qwv48xIb)
+                if (_IsNumberThreadWormFiltering)
                 {
                     int m1 = 0;
                     // The text is passed through a character replacement before parsing with the
@@ -23,7 +23,7 @@ namespace Freza.ViewModel
                         // The new value is passed as an argument rather than read from
                         // DataArchimedWorm, so the list reflects the typed z2 even before the
                         // bound property has been updated.
-                        ShortCol_Create(DataArchimedWorm.Modul,
+                        FillCommonPartData(DataArchimedWorm.Modul,
                             DataArchimedWorm.CoefficientWormDiameter_q,
                             DataArchimedWorm.NumberThreadWorm_n,
                             DataArchimedWorm.WormWorkFaceWidth_b1,
@@ -44,14 +44,14 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// The EP field sets n9Hwc4Zjry on focus and clears it on leaving, so the flag is true only
-        /// while that field has focus.
+        /// The EP field sets _IsWormWorkFaceWidth_b1Filtering on focus and clears it on leaving, so
+        /// the flag is true only while that field has focus.
         /// </summary>
         private void NumericTextBoxEP_GotFocus(string e)
         {
             try
             {
-                n9Hwc4Zjry = true;
+                _IsWormWorkFaceWidth_b1Filtering = true;
             }
             catch (System.Exception ex)
             {
@@ -63,7 +63,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                n9Hwc4Zjry = false;
+                _IsWormWorkFaceWidth_b1Filtering = false;
             }
             catch (System.Exception ex)
             {
@@ -72,14 +72,14 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// The worm list is rebuilt from the new face width b1 only when n9Hwc4Zjry is true at the
-        /// moment this field loses focus.
+        /// The worm list is rebuilt from the new face width b1 only when
+        /// _IsWormWorkFaceWidth_b1Filtering is true at the moment this field loses focus.
         /// </summary>
         private void NumericTextBoxB1_LostFocus(string e)
         {
             try
             {
-                if (n9Hwc4Zjry)
+                if (_IsWormWorkFaceWidth_b1Filtering)
                 {
                     double m1 = 0.0;
                     // Parsed the same way as the tooth count, but as a double, because b1 may be
@@ -88,7 +88,7 @@ namespace Freza.ViewModel
                     {
                         // Every other argument is the stored value; only b1 comes from the typed
                         // text.
-                        ShortCol_Create(DataArchimedWorm.Modul,
+                        FillCommonPartData(DataArchimedWorm.Modul,
                             DataArchimedWorm.CoefficientWormDiameter_q,
                             DataArchimedWorm.NumberThreadWorm_n,
                                 m1,
@@ -114,7 +114,7 @@ namespace Freza.ViewModel
             {
                 // The BO deviation is looked up for the current module, so a later module change
                 // does not refresh it until the box is checked again.
-                DataArchimedWorm.TopDeviationThinningTooth_BO = zHOw9vCAr0.TopDeviationThinningToothBO_Get(DataArchimedWorm.Modul, huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3196));
+                DataArchimedWorm.TopDeviationThinningTooth_BO = _mDB.TopDeviationThinningToothBO_Get(DataArchimedWorm.Modul, huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3196));
                 IsValueBO_FromDB = true;
             }
             catch (System.Exception ex)
@@ -164,10 +164,10 @@ namespace Freza.ViewModel
                     // The busy state is set before the work starts so the wait cursor covers both
                     // steps.
                     Helper.UiServices.SetBusyState();
-                    // Field values are gathered into the data object before drawing so the drawing
-                    // uses what is on screen.
-                    AsignValueElem();
-                    DrawHob((View.ucDrawing)e);
+                    // The worm on screen is stored with its hob before drawing, so the page
+                    // opens with it next time.
+                    WormArchimedesSave();
+                    LoadDrawingHobForArchimedesWorm((View.ucDrawing)e);
                 }
                 else
                 {
@@ -186,9 +186,9 @@ namespace Freza.ViewModel
             {
                 // A new picker window is made on each request, and the selection handler is
                 // attached before the modal ShowDialog call so the choice is caught.
-                cM5wRLKtRi = new View.winArchimedWorms();
-                cM5wRLKtRi.ParamIdSelected += ArchimedWorms_ParamIdSelected;
-                cM5wRLKtRi.ShowDialog();
+                _WormLibraryWindow = new View.winArchimedWorms();
+                _WormLibraryWindow.ParamIdSelected += _ShowWorms_OnGetId;
+                _WormLibraryWindow.ShowDialog();
             }
             catch (System.Exception ex)
             {
@@ -206,8 +206,8 @@ namespace Freza.ViewModel
             {
                 // The grade is applied first, and the list is then rebuilt with the new grade
                 // passed directly.
-                DegreeAccuracy_Change(e);
-                ShortCol_Create(DataArchimedWorm.Modul,
+                GetAccuracy(e);
+                FillCommonPartData(DataArchimedWorm.Modul,
                  DataArchimedWorm.CoefficientWormDiameter_q,
                  DataArchimedWorm.NumberThreadWorm_n,
                  DataArchimedWorm.WormWorkFaceWidth_b1,
@@ -225,19 +225,19 @@ namespace Freza.ViewModel
         {
             try
             {
-                // Saving is refused while the input has errors; AsignValueElem runs only after
+                // Saving is refused while the input has errors; WormArchimedesSave runs only after
                 // this check.
                 if (CanSaveWorm)
                 {
-                    AsignValueElem();
+                    WormArchimedesSave();
                     // The command parameter becomes the save flag; a null parameter converts to
                     // false.
                     bool m1 = System.Convert.ToBoolean(e);
-                    if (SaveDataWorm(DataArchimedWorm, m1))
+                    if (WormArchimedes_Save(DataArchimedWorm, m1))
                     {
                         // The stored worm list is reloaded only after a successful save, so the
                         // new record appears in it.
-                        GetDataWormsLatest();
+                        GetCollectiveDataAsync();
                         System.Windows.MessageBox.Show(Properties.Resources.strSuccess_DataSavedSuccessfully, Properties.Resources.frmHobForArchimedesWorm_Worm, System.Windows.MessageBoxButton.OK);
                     }
                     else
@@ -267,9 +267,9 @@ namespace Freza.ViewModel
             DrawindName = GetDrawingName();
 
             // The event is raised with null event arguments and only when it has subscribers.
-            if (nE3LzNx4hX != null)
+            if (HobKoneChanged != null)
             {
-                nE3LzNx4hX(this, null);
+                HobKoneChanged(this, null);
             }
         }
 
@@ -281,25 +281,25 @@ namespace Freza.ViewModel
 
             DrawindName = GetDrawingName();
 
-            if (nE3LzNx4hX != null)
+            if (HobKoneChanged != null)
             {
-                nE3LzNx4hX(this, null);
+                HobKoneChanged(this, null);
             }
         }
 
         private System.Threading.Tasks.Task<System.Collections.Generic.List<Model.ArchimedesWorm>> FindWormsShortColAsync()
         {
-            return FindWormsISO701_Async();
+            return GetAsyncArchimedesWorm();
         }
 
         private System.Threading.Tasks.Task<System.Collections.Generic.List<Model.HobGearData.HobForGearDeviation>> GetEksplicitDeviationsAsync()
         {
-            return zHOw9vCAr0.DeviationsForGearAndWorm_GetAsync();
+            return _mDB.DeviationsForGearAndWorm_GetAsync();
         }
 
         private System.Threading.Tasks.Task<double[]> GetModulesAsync()
         {
-            return zHOw9vCAr0.Modules_GetAsync(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3036));
+            return _mDB.Modules_GetAsync(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3036));
         }
 
         /// <summary>
@@ -313,12 +313,12 @@ namespace Freza.ViewModel
 
         private async void GetDeviationForHobGear()
         {
-            DeviationsForGearAndWorm = await System.Threading.Tasks.Task.Run(GetEksplicitDeviationsAsync);
+            _TabDevMod = await System.Threading.Tasks.Task.Run(GetEksplicitDeviationsAsync);
         }
 
         private async void GetModulesAsync_Col()
         {
-            Modules = await System.Threading.Tasks.Task.Run(GetModulesAsync);
+            CoefFactors = await System.Threading.Tasks.Task.Run(GetModulesAsync);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Freza.ViewModel
         /// </summary>
         private async Task<List<ArchimedesWorm>> GetAsyncArchimedesWorm()
         {
-            OleDbConnection conn = new OleDbConnection(ConnectionString);
+            OleDbConnection conn = new OleDbConnection(Helper.CommonValues.ConnectionStringArchimedWorm);
             string sqlExpression = "SELECT * FROM ArchimedesWorm";
             OleDbCommand dbCommand = new OleDbCommand(sqlExpression);
             dbCommand.Connection = conn;

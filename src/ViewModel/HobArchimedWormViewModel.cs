@@ -17,11 +17,13 @@ namespace Freza.ViewModel
     public partial class HobArchimedWormViewModel : ViewModelBase, INotifyDataErrorInfo
     {
         private const String NA = "???";
+        // Norm name of the collar end-runout tolerance in the deviation list.
+        private const String nnDevNd4 = "Nd4";
 
         public event EventHandler DrawingPrepared;
         public event EventHandler HobKoneChanged;
 
-        private List<ResultsToDisplay> _ResultsList;
+        private List<ResultsToDisplay> resultsToDisplay;
         private String _MachineId;
         private CommonDB _mDB;
         private List<Model.HobGearData.HobForGearDeviation> _TabDevMod = null;
@@ -233,7 +235,9 @@ namespace Freza.ViewModel
             try
             {
                 // The machine id is the volume serial wrapped in fixed text.
-                _MachineId = String.Concat("ID_PREFIX", GetVolumeSerial("ID_SOURCE"), "ID_SUFFIX");
+                int volumeSerial = 0, maximumComponentLength = 0, fileSystemFlags = 0;
+                GetVolumeInformation("ID_SOURCE", new StringBuilder(256), 256, ref volumeSerial, ref maximumComponentLength, ref fileSystemFlags, new StringBuilder(256), 256);
+                _MachineId = String.Concat("ID_PREFIX", volumeSerial, "ID_SUFFIX");
 
                 // DataArchimedWorm is assigned from the item passed to the callback; the error
                 // argument is not read here.
@@ -241,20 +245,15 @@ namespace Freza.ViewModel
                 {
                     DataArchimedWorm = item;
                 });
-                // Subscribed before the view is initialised, so messages sent during setup are
-                // already handled.
-                SendMessageClick += CommandCacheUsed_OnSendMessageClick;
+                // Subscribed here, so the worm loaded when the view opens is handled.
+                ValueChanged += gearViewModel_HobChanged;
 
-                // Hob data is set before the database and filters are created.
-                SetHobData();
-
-                // The database must exist before the filter lists and the view are initialised,
-                // since later steps may query it.
+                // The database must exist before the worm list and the deviations are loaded,
+                // since they query it.
                 _mDB = new CommonDB();
 
-                CreateFilterStingsCollection();
-                List_Filter_Set();
-                InitializeView();
+                GetCollectiveDataAsync();
+                GetDeviationForHobGear();
                 // Unlike the field set above, this goes through the property and so raises
                 // "CanSaveWorm".
                 CanSaveWorm = true;
@@ -284,7 +283,7 @@ namespace Freza.ViewModel
                 // Commands are created on first access and then cached, so every binding shares
                 // one instance.
                 return _ViewLoadedCommand
-                        ?? (_ViewLoadedCommand = new RelayCommand<System.Object>(ViewLoaded));
+                        ?? (_ViewLoadedCommand = new RelayCommand<System.Object>(WormLoad));
             }
         }
 
@@ -295,7 +294,7 @@ namespace Freza.ViewModel
                 // The same lazy pattern is used for all commands below: created once, then the
                 // cached instance is returned.
                 return _GotFocusModulCommand
-                        ?? (_GotFocusModulCommand = new RelayCommand<string>(GotFocusModul));
+                        ?? (_GotFocusModulCommand = new RelayCommand<string>(TxtModul_ToGotFocus));
             }
         }
 
@@ -304,7 +303,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusModulCommand
-                        ?? (_LostFocusModulCommand = new RelayCommand<string>(LostFocusModul));
+                        ?? (_LostFocusModulCommand = new RelayCommand<string>(TxtModul_ToLostFocus));
             }
         }
 
@@ -313,7 +312,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeModulCommand
-                        ?? (_ChangeModulCommand = new RelayCommand<string>(ChangeModul));
+                        ?? (_ChangeModulCommand = new RelayCommand<string>(TxtModul_PreviewTextInput));
             }
         }
 
@@ -322,7 +321,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusWormDiameter_Q_Command
-                        ?? (_GotFocusWormDiameter_Q_Command = new RelayCommand<string>(GotFocusWormDiameter_Q));
+                        ?? (_GotFocusWormDiameter_Q_Command = new RelayCommand<string>(TxtCoefficientWormDiameter_q_ToGotFocus));
             }
         }
 
@@ -331,7 +330,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusWormDiameter_Q_Command
-                        ?? (_LostFocusWormDiameter_Q_Command = new RelayCommand<string>(LostFocusWormDiameter_Q));
+                        ?? (_LostFocusWormDiameter_Q_Command = new RelayCommand<string>(TxtCoefficientWormDiameter_q_ToLostFocus));
             }
         }
 
@@ -340,7 +339,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeWormDiameter_Q_Command
-                        ?? (_ChangeWormDiameter_Q_Command = new RelayCommand<string>(ChangeWormDiameter_Q));
+                        ?? (_ChangeWormDiameter_Q_Command = new RelayCommand<string>(TxtCoefficientWormDiameter_q_PreviewTextInput));
             }
         }
 
@@ -349,7 +348,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusCoefHa_Command
-                        ?? (_GotFocusCoefHa_Command = new RelayCommand<string>(GotFocusCoefHa));
+                        ?? (_GotFocusCoefHa_Command = new RelayCommand<string>(TxtCoefHa_ToGotFocus));
             }
         }
 
@@ -358,7 +357,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusCoefHa_Command
-                        ?? (_LostFocusCoefHa_Command = new RelayCommand<string>(LostFocusCoefHa));
+                        ?? (_LostFocusCoefHa_Command = new RelayCommand<string>(TxtCoefHa_ToLostFocus));
             }
         }
 
@@ -367,7 +366,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeCoefHa_Command
-                        ?? (_ChangeCoefHa_Command = new RelayCommand<string>(ChangeCoefHa));
+                        ?? (_ChangeCoefHa_Command = new RelayCommand<string>(TxtCoefHa_PreviewTextInput));
             }
         }
 
@@ -376,7 +375,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusCoefH_Command
-                        ?? (_GotFocusCoefH_Command = new RelayCommand<string>(GotFocusCoefH));
+                        ?? (_GotFocusCoefH_Command = new RelayCommand<string>(TxtCoefH_ToGotFocus));
             }
         }
 
@@ -385,7 +384,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusCoefH_Command
-                        ?? (_LostFocusCoefH_Command = new RelayCommand<string>(LostFocusCoefH));
+                        ?? (_LostFocusCoefH_Command = new RelayCommand<string>(TxtCoefH_ToLostFocus));
             }
         }
 
@@ -394,7 +393,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeCoefH_Command
-                        ?? (_ChangeCoefH_Command = new RelayCommand<string>(ChangeCoefH));
+                        ?? (_ChangeCoefH_Command = new RelayCommand<string>(TxtCoefH_PreviewTextInput));
             }
         }
 
@@ -403,7 +402,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusCoefC_Command
-                        ?? (_GotFocusCoefC_Command = new RelayCommand<string>(GotFocusCoefC));
+                        ?? (_GotFocusCoefC_Command = new RelayCommand<string>(TxtCoefC_ToGotFocus));
             }
         }
 
@@ -412,7 +411,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusCoefC_Command
-                        ?? (_LostFocusCoefC_Command = new RelayCommand<string>(LostFocusCoefC));
+                        ?? (_LostFocusCoefC_Command = new RelayCommand<string>(TxtCoefC_ToLostFocus));
             }
         }
 
@@ -421,7 +420,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeCoefC_Command
-                        ?? (_ChangeCoefC_Command = new RelayCommand<string>(ChangeCoefC));
+                        ?? (_ChangeCoefC_Command = new RelayCommand<string>(TxtCoefC_PreviewTextInput));
             }
         }
 
@@ -430,7 +429,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusX_Command
-                        ?? (_GotFocusX_Command = new RelayCommand<string>(GotFocusX));
+                        ?? (_GotFocusX_Command = new RelayCommand<string>(TxtX_ToGotFocus));
             }
         }
 
@@ -439,7 +438,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusX_Command
-                        ?? (_LostFocusX_Command = new RelayCommand<string>(LostFocusX));
+                        ?? (_LostFocusX_Command = new RelayCommand<string>(TxtX_ToLostFocus));
             }
         }
 
@@ -448,7 +447,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeX_Command
-                        ?? (_ChangeX_Command = new RelayCommand<string>(ChangeX));
+                        ?? (_ChangeX_Command = new RelayCommand<string>(TxtX_PreviewTextInput));
             }
         }
 
@@ -457,7 +456,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusZ2_Command
-                        ?? (_GotFocusZ2_Command = new RelayCommand<string>(GotFocusZ2));
+                        ?? (_GotFocusZ2_Command = new RelayCommand<string>(TxtNumberThreadWorm_n_ToGotFocus));
             }
         }
 
@@ -466,7 +465,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusZ2_Command
-                        ?? (_LostFocusZ2_Command = new RelayCommand<string>(LostFocusZ2));
+                        ?? (_LostFocusZ2_Command = new RelayCommand<string>(TxtNumberThreadWorm_n_ToLostFocus));
             }
         }
 
@@ -475,7 +474,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeZ2_Command
-                        ?? (_ChangeZ2_Command = new RelayCommand<string>(ChangeZ2));
+                        ?? (_ChangeZ2_Command = new RelayCommand<string>(NumericTextBoxModul_LostFocus));
             }
         }
 
@@ -484,7 +483,7 @@ namespace Freza.ViewModel
             get
             {
                 return _GotFocusWormWorkFaceWidth_b1_Command
-                        ?? (_GotFocusWormWorkFaceWidth_b1_Command = new RelayCommand<string>(GotFocusWormWorkFaceWidth_b1));
+                        ?? (_GotFocusWormWorkFaceWidth_b1_Command = new RelayCommand<string>(NumericTextBoxEP_GotFocus));
             }
         }
 
@@ -493,7 +492,7 @@ namespace Freza.ViewModel
             get
             {
                 return _LostFocusWormWorkFaceWidth_b1_Command
-                        ?? (_LostFocusWormWorkFaceWidth_b1_Command = new RelayCommand<string>(LostFocusWormWorkFaceWidth_b1));
+                        ?? (_LostFocusWormWorkFaceWidth_b1_Command = new RelayCommand<string>(NumericTextBoxEP_LostFocus));
             }
         }
 
@@ -502,7 +501,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeWormWorkFaceWidth_b1_Command
-                        ?? (_ChangeWormWorkFaceWidth_b1_Command = new RelayCommand<string>(ChangeWormWorkFaceWidth_b1));
+                        ?? (_ChangeWormWorkFaceWidth_b1_Command = new RelayCommand<string>(NumericTextBoxB1_LostFocus));
             }
         }
 
@@ -511,7 +510,7 @@ namespace Freza.ViewModel
             get
             {
                 return _CheckedUseBOCommand
-                        ?? (_CheckedUseBOCommand = new RelayCommand<string>(CheckedUseBO));
+                        ?? (_CheckedUseBOCommand = new RelayCommand<string>(FromDBCheckBoxBO_Checked));
             }
         }
 
@@ -520,7 +519,7 @@ namespace Freza.ViewModel
             get
             {
                 return _UncheckedUseBOCommand
-                        ?? (_UncheckedUseBOCommand = new RelayCommand<string>(UncheckedUseBO));
+                        ?? (_UncheckedUseBOCommand = new RelayCommand<string>(FromDBCheckBoxBO_Unchecked));
             }
         }
 
@@ -529,7 +528,7 @@ namespace Freza.ViewModel
             get
             {
                 return _HelpCommand
-                        ?? (_HelpCommand = new RelayCommand<string>(ShowHelp));
+                        ?? (_HelpCommand = new RelayCommand<string>(Help_request));
             }
         }
 
@@ -538,7 +537,7 @@ namespace Freza.ViewModel
             get
             {
                 return _DrawCommand
-                        ?? (_DrawCommand = new RelayCommand<object>(Draw));
+                        ?? (_DrawCommand = new RelayCommand<object>(Draw_Data_Send));
             }
         }
 
@@ -549,7 +548,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ShowWormsCommand
-                        ?? (_ShowWormsCommand = new RelayCommand<HobArchimedWormViewModel>(ShowWorms));
+                        ?? (_ShowWormsCommand = new RelayCommand<HobArchimedWormViewModel>(Find_Worm_Request));
             }
         }
 
@@ -564,11 +563,11 @@ namespace Freza.ViewModel
 
             _WormLibraryWindow.Close();
 
-            ArchimedWormData data = GetArchimedWormData_onId(args.Id);
+            ArchimedWormData data = WormArchimedes_Get(args.Id);
 
             // This must run before DataArchimedWorm is replaced. Geometry comes from the library
             // worm, but z2, Ha, C, X and H are still read from the worm currently being edited.
-            Update_DegreeAccuracy(data.Modul, data.CoefficientWormDiameter_q, data.NumberThreadWorm_n, data.WormWorkFaceWidth_b1, (int)data.DegreeAccuracy, DataArchimedWorm.NumberTeethWormGear_z2, DataArchimedWorm.CoefHa, DataArchimedWorm.CoefC, DataArchimedWorm.X, DataArchimedWorm.CoefH, 0);
+            FillCommonPartData(data.Modul, data.CoefficientWormDiameter_q, data.NumberThreadWorm_n, data.WormWorkFaceWidth_b1, (int)data.DegreeAccuracy, DataArchimedWorm.NumberTeethWormGear_z2, DataArchimedWorm.CoefHa, DataArchimedWorm.CoefC, DataArchimedWorm.X, DataArchimedWorm.CoefH, 0);
 
             // Replacing the whole object raises a single "DataArchimedWorm" notification for the
             // new record.
@@ -577,12 +576,8 @@ namespace Freza.ViewModel
             // The thinning deviation is always taken from the database by module, overriding
             // whatever the library record held. The flag below marks the value as coming from
             // there.
-            DataArchimedWorm.TopDeviationThinningTooth_BO = _mDB.TopDeviationThinningToothBO_Get(data.Modul, "");
+            DataArchimedWorm.TopDeviationThinningTooth_BO = _mDB.TopDeviationThinningToothBO_Get(data.Modul, "BO");
             IsValueBO_FromDB = true;
-
-            // Button states depend on the newly loaded worm, so they are refreshed only after all
-            // fields above are set.
-            UpdateButtonsState();
         }
 
         public RelayCommand<int> RbCheckAccuracyClassCommand
@@ -590,7 +585,7 @@ namespace Freza.ViewModel
             get
             {
                 return _RbCheckAccuracyClassCommand
-                        ?? (_RbCheckAccuracyClassCommand = new RelayCommand<int>(CheckAccuracyClassEvent));
+                        ?? (_RbCheckAccuracyClassCommand = new RelayCommand<int>(AcceptClassDamage_Changed));
             }
         }
     }

@@ -25,7 +25,7 @@ namespace Freza.ViewModel
             int count = 8;
             int[] loaderValues = new int[count];
 
-            string loaderPath = Prwv148RKy(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(120));
+            string loaderPath = GetFolderPath(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(120));
             if (File.Exists(loaderPath))
             {
                 BinaryReader reader = new BinaryReader(new FileStream(loaderPath, FileMode.OpenOrCreate, FileAccess.Read, FileShare.None), Encoding.ASCII);
@@ -65,10 +65,10 @@ namespace Freza.ViewModel
                 string volumePart2 = volumeText.Substring(2, 2);
                 string volumePart3 = volumeText.Substring(4, 2);
                 string volumePart4 = volumeText.Substring(6, 2);
-                string infoPart1 = GK7s6neNcM.Substring(0, 1);
-                string infoPart2 = GK7s6neNcM.Substring(1, 1);
-                string infoPart3 = GK7s6neNcM.Substring(2, 1);
-                string infoPart4 = GK7s6neNcM.Substring(3, 1);
+                string infoPart1 = ReadLoaderInfo().Substring(0, 1);
+                string infoPart2 = ReadLoaderInfo().Substring(1, 1);
+                string infoPart3 = ReadLoaderInfo().Substring(2, 1);
+                string infoPart4 = ReadLoaderInfo().Substring(3, 1);
                 int difference1 = Convert.ToInt32(volumePart1) - Convert.ToInt32(infoPart1);
                 int sign1 = 1;
                 if (difference1 < 0)
@@ -112,8 +112,8 @@ namespace Freza.ViewModel
         /// </summary>
         void CreateLoaderFiles(string key, string info)
         {
-            string loaderPath = Prwv148RKy(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(120));
-            string infoPath = Prwv148RKy(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(124));
+            string loaderPath = GetFolderPath(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(120));
+            string infoPath = GetFolderPath(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(124));
             if (!File.Exists(loaderPath))
                 File.Create(loaderPath).Close();
             if (!File.Exists(infoPath))
@@ -203,11 +203,11 @@ namespace Freza.ViewModel
             int serialNumber = 0;
             int maxComponentLength = 0;
             int fileSystemFlags = 0;
-            o7ldmxEIvT(rootPath, volumeName, 256, ref serialNumber, ref maxComponentLength, ref fileSystemFlags, fileSystemName, 256);
+            GetVolumeInformation(rootPath, volumeName, 256, ref serialNumber, ref maxComponentLength, ref fileSystemFlags, fileSystemName, 256);
             // The serial is combined with an XOR mask and made non-negative so the volume code is
             // built from digits only. A null root path makes the call use the current drive's
             // root.
-            return Math.Abs(serialNumber ^ tCqsuBbuac).ToString();
+            return Math.Abs(serialNumber ^ _selectedIndex).ToString();
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace Freza.ViewModel
         /// </summary>
         string ReadLoaderInfo()
         {
-            string infoPath = Prwv148RKy(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(124));
+            string infoPath = GetFolderPath(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(124));
             string info = "";
             if (File.Exists(infoPath))
             {
@@ -254,8 +254,8 @@ namespace Freza.ViewModel
         /// </summary>
         void FillHobForShaftShortList()
         {
-            HobForShaftShortCol = this.wTmvTdOUUX();
-            HobForShaftShortCol = HobForShaftShortCol.Where(this.JAhvNmxKOh).ToList();
+            HobForShaftShortCol = this.GetHobOfSplinedShafts();
+            HobForShaftShortCol = HobForShaftShortCol.Where(this.IsValueChanged).ToList();
             // The button is shown only when there is more than one cutter to choose from.
             this.HobListButtonVisibslity = this.HobForShaftShortCol.Count > 1 ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -275,12 +275,12 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// Берет данные для которых использована текущая червячная фреза из БД по обозначению
+        /// Записывает рассчитанные значения в надписи чертежа с этим обозначением в БД
         /// </summary>
         void LoadDrawingValues(string designation)
         {
             var _common = new CommonDB();
-            _common.Labels_GetDrawingValues(designation);
+            _common.InsertDataToLabels(designation, _results, _common.Labels_GetDrawingValues(designation), _common);
         }
 
         /// <summary>
@@ -294,8 +294,8 @@ namespace Freza.ViewModel
                 return true;
 
             // These calls must come before the fields used below are read.
-            w50def598L(alignment, value, shaft, hob);
-            f9xdZKjewm();
+            calculationFrezaSplineLineInvolute(alignment, value, shaft, hob);
+            UpdateResultsToDisplay();
 
             bool isPossible = false;
             double diameter = shaft.ShaftDiamInternal; // Диаметрические размеры вала
@@ -313,9 +313,9 @@ namespace Freza.ViewModel
             // gives 2.993.
             minClearance = Math.Round(0.4988 * gapWidth, 3);    // минимально допустимое значение Fdp2
             // Расчет радиуса закругления головки зуба 
-            this.FDTsF8bkE3 = Math.Round(0.09 * gapWidth, 1);
-            double halfThickness = this.yt4s1gcyYb / 2;
-            double offset = halfThickness - this.HibBmD9jnv;
+            this.HobAlignmentRadius = Math.Round(0.09 * gapWidth, 1);
+            double halfThickness = this.ResultChord / 2;
+            double offset = halfThickness - this.ResultHs;
             double offsetSquared = offset * offset;
             // The mean of the upper and lower limit diameters, divided by two, gives the mean
             // radius. For diameter 46 with deviations +0.1 and -0.1 this is 23.
@@ -330,7 +330,7 @@ namespace Freza.ViewModel
             double projection = root * Math.Cos(angle);
             double offsetProjection = offset * Math.Sin(angle);
             double distance = projection - offsetProjection;
-            double toothSize = 2 * distance + FDTsF8bkE3;
+            double toothSize = 2 * distance + HobAlignmentRadius;
             double doubleToothSize = 2 * toothSize;
             clearance = Math.Round(gapWidth - doubleToothSize, 3);
             // The check passes only when the gap exceeds twice the tooth size by more than the

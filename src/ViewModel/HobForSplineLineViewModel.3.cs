@@ -11,6 +11,30 @@ namespace Freza.ViewModel
 {
     public partial class HobForSplineLineViewModel : ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
+        #region Результаты расчета фрезы
+        // Выбранный набор результатов расчета (набор 1 или 2)
+        private double ResultDepth, ResultDepthS6, ResultOrdinateA, ResultOrdinateB, ResultFilletHeight, ResultFilletRadiusA, ResultFilletRadiusB,
+            ResultTopLand, ResultHdf, ResultChord, ResultLandA, ResultLandB, ResultLandC, ResultEzf, ResultLfR, ResultHoleDiam, ResultRootDiam,
+            ResultGabaritD2, ResultGabaritD, ResultHelixAngle, ResultHelixAngleDeg, ResultHelixAngleMin, ResultHubDiam, ResultLead, ResultPitch,
+            ResultDepthA, ResultDepthB, ResultDepthC, ResultZmax, ResultCuttingLength, ResultHs, ResultDiamD0, ResultChipFluteWidth, ResultLfRb;
+
+        // Размеры фрезы
+        private double HobDiamForChamferCut_D0, HobAxialPitch, HobToothHeight, HobOuterDiam, HobOuterDiam_a, HobRootDiam_Df1, HobLengthQuarter,
+            HobCuttingPartLength;
+
+        // Ордината пятой точки профиля (только для набора 2)
+        private double p_Ke8;
+
+        // Радиус закругления головки зуба при внутреннем центрировании (CheckInternalAlignment)
+        private double HobAlignmentRadius;
+
+        // Номер раздела для центрирования по наружному диаметру или по ширине шлица
+        private string SplineWideSection;
+
+        // Набор 1 годится (hdf не больше ширины вершины); иначе выбран набор 2
+        private bool HobAllMinimumModuleOk;
+        #endregion
+
         /// <summary>
         /// Расчет фрезы для вала с эвольвентным профилем
         /// </summary>
@@ -132,9 +156,9 @@ namespace Freza.ViewModel
                         if (d1 == 0)
                         {
                             // r is derived from de and B1 only when no diameter was given. With
-                            // RadiusAllowance(10) ignored, de = 20 and B1 = 4 give r = sqrt(400 -
+                            // CheckLoaderValue(10) ignored, de = 20 and B1 = 4 give r = sqrt(400 -
                             // 12) ≈ 19.70.
-                            r = Math.Sqrt(RadiusAllowance(10) + (de) * (de) - 0.75 * (B1 * B1));
+                            r = Math.Sqrt(CheckLoaderValue(10) + (de) * (de) - 0.75 * (B1 * B1));
                             dStart = 2 * r;
                         }
                         // Inner radius taken a quarter of the way into the tolerance band from its
@@ -478,7 +502,7 @@ namespace Freza.ViewModel
 
                 // The same radius rule as on the external path, written as the squared radius. A
                 // negative value makes r NaN.
-                double c_r2_new = RadiusAllowance(10) + de_new * de_new - 0.75 * tol_B * tol_B;
+                double c_r2_new = CheckLoaderValue(10) + de_new * de_new - 0.75 * tol_B * tol_B;
 
                 if (d1 == 0)
                 {
@@ -811,7 +835,7 @@ namespace Freza.ViewModel
 
                 // Called with the chosen shaft values after both paths, whichever alignment was
                 // computed.
-                ParametersDataCompute(Shaft.ShaftSplineWide, Shaft.ShaftSplineWideDeviationLow, Shaft.ShaftSplineWideDeviationTop, Shaft.ShaftDiamExternal, Shaft.ShaftDiamExternalDeviationTop, Shaft.ChamferDim, Shaft.ShaftSplinesNumber);
+                GalletZCalculation(Shaft.ShaftSplineWide, Shaft.ShaftSplineWideDeviationLow, Shaft.ShaftSplineWideDeviationTop, Shaft.ShaftDiamExternal, Shaft.ShaftDiamExternalDeviationTop, Shaft.ChamferDim, Shaft.ShaftSplinesNumber);
 
                 // Set 1 leaves ResultDepthC at 0 and does not assign ResultLandC, which keeps its
                 // earlier value.

@@ -16,6 +16,53 @@ namespace Freza.ViewModel
 
     public partial class HobForSplineLineViewModel : Freza.ViewModelBase, System.ComponentModel.INotifyDataErrorInfo
     {
+        #region Строки надписей чертежа
+        // Начало имени надписи чертежа; за ним следует номер
+        private const string _AngleTable = "h";
+        // Разделитель частей надписи
+        private const string _BackChar = " ";
+        // Запятая и точка: десятичный разделитель в тексте и в числе
+        private const string _BadComma = ",";
+        private const string _GoodComma = ".";
+        // Окончания подписей, отличающие точки профиля друг от друга
+        private const string _BadCommaPoint = ",,";
+        private const string _BadGoodCommas = ",.";
+        private const string _GoodBadCommas = ".,";
+        // Пустая подпись
+        private const string _NullRecord = "";
+        // Двухбуквенное имя русского языка
+        private const string _RusLng = "ru";
+        // Знак перед отклонениями ширины шпоночного паза
+        private const string _StringBadZeroPlus = "+";
+        // Знак перед допуском
+        private const string _strTolerancePrefix = "±";
+        // Части строки маркировки
+        private const string _strMarkingPrefix = "12. ";
+        private const string _strMarkingSplinesSeparator = " ";
+        private const string _strDimensionSeparator = "x";
+        private const string _strMarkingClassSeparator = " ";
+        private const string _strMarkingSeparator = " ";
+        private const string _strMarkingPitchSeparator = " ";
+        // Обозначение вала: начало и разделитель числа шлицев и диаметра
+        private const string _strShaftDesignationPrefix = "";
+        private const string frmHobForGear_ShaftSplinesNumber = "x";
+        // Начала пунктов технических требований, у которых нет своего номера
+        private const string _strCircleStepNotePrefix = "";
+        private const string _strDirChipFluteNotePrefix = "";
+        private const string _strHelicLineNotePrefix = "";
+        private const string _strDim4RefNotePrefix = "9. ";
+        #endregion
+
+        /// <summary>
+        /// Вид допуска фрезы (DeviatID)
+        /// </summary>
+        private enum EnumHobDeviatID { hobdevU = 1, hobdevT2, hobdec, hobdevA, hobdevB, hobdevC, hobdevH, hobdevJK, hobdevR }
+
+        /// <summary>
+        /// Тип допуска фрезы (DeviatType); типы 9 и выше проверяют CheckDeviation9, CheckDeviationType10 и следующие
+        /// </summary>
+        private enum EnumHobDeviatType { hobTypeRadialRunOut = 1, hobTypeSw, hobTypeDiameterClasses, hobTypeFlRFs, hobTypeJsBolts, hobTypeL1, hobTypeR2r1, hobTypeShShb }
+
         /// <summary>
         /// Rebuilds _results from scratch as a flat list of drawing cells, each keyed by
         /// _AngleTable plus a numeric suffix. The suffixes are not in ascending order, since
@@ -76,7 +123,7 @@ namespace Freza.ViewModel
 
           		// Must run before any hob or shaft value is read below, because every cell after
           		// this point uses Hob and Shaft.
-          		InitHobAndShaftIfHobHasNotLinkWithShaft(Shaft.ShaftAlignment, dShaftDiamCircleContact, Shaft, Hob);
+          		calculationFrezaSplineLineInvolute(Shaft.ShaftAlignment, dShaftDiamCircleContact, Shaft, Hob);
 
                 // A new list on every call, so cells from an earlier run never carry over.
                 _results = new List<ResultsToDisplay>();
@@ -108,7 +155,7 @@ namespace Freza.ViewModel
                     // picks the smallest value. The same smallest-wins rule applies to every
                     // OrderBy/FirstOrDefault pair below. If nothing matches, the cell shows
                     // _strEmptyField.
-                    oHoleDiameter = collarTapfDev.Where(IsHoleDiameterDeviation).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oHoleDiameter = collarTapfDev.Where(CheckDeviation9).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     rstrDiamHole_d_minus_Cylinder = oHoleDiameter == null ? _strEmptyField : oHoleDiameter.DeviatValue;
                     oRadialRunOut_collars = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevU).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeRadialRunOut).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     RadialRunOut_collars = oRadialRunOut_collars == null ? _strEmptyField : oRadialRunOut_collars.DeviatValue;                    
@@ -129,7 +176,7 @@ namespace Freza.ViewModel
                     // subset as it stands, ToothThicknessNeed stays _strEmptyField.
                     oChamfer_lead = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdec && dev.DeviatGroup.Trim().ToUpper() == "I" && dev.DeviatType == (int)EnumHobDeviatType.hobTypeSw).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     ToothThicknessNeed = oChamfer_lead == null ? _strEmptyField : oChamfer_lead.DeviatValue + Properties.Resources.strMM;
-                    oDifferenceNeighbourSteps = collarTapfDev.Where(IsNeighbourCircleStepsDeviation).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oDifferenceNeighbourSteps = collarTapfDev.Where(CheckDeviationType10).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     DifferenceNeighbourSteps_dev = oDifferenceNeighbourSteps == null ? _strEmptyField : oDifferenceNeighbourSteps.DeviatValue + Properties.Resources.strMM;
                     // Filters by group KG and type alone, with no DeviatID check. Any KG record in
                     // the hobdevU/hobdevT2 subset can qualify.
@@ -143,8 +190,8 @@ namespace Freza.ViewModel
                         double.TryParse(Tooth_profile_then.Replace(_BadComma, _GoodComma), NumberStyles.Any, CultureInfo.InvariantCulture, out Tooth_profile_then_double_tmp);
                         // Treats the stored value as a rate per 100 mm and scales it to the
                         // cutting length, rounding to 3 places. For example, 0.02 per 100 mm over
-                        // _dLengthCut = 80 gives 0.02 × 80 / 100 = 0.016.
-                        Tooth_profile_then_double_tmp = Math.Round((_dLengthCut * Tooth_profile_then_double_tmp) / 100, 3);
+                        // ResultCuttingLength = 80 gives 0.02 × 80 / 100 = 0.016.
+                        Tooth_profile_then_double_tmp = Math.Round((ResultCuttingLength * Tooth_profile_then_double_tmp) / 100, 3);
                         // Uses the current culture's ToString, then swaps _GoodComma back to
                         // _BadComma so the text keeps the same separator the stored value had.
                         Tooth_profile_then = _strTolerancePrefix + Tooth_profile_then_double_tmp.ToString().Replace(_GoodComma, _BadComma);
@@ -152,11 +199,11 @@ namespace Freza.ViewModel
                     Tooth_profile_then_dev = oTooth_profile_then == null ? _strEmptyField : Tooth_profile_then + Properties.Resources.strMM;
                     oDo_bolts = collarTapfDev.Where(dev => dev.DeviatGroup.Trim().ToUpper() == "KG" && dev.DeviatType == (int)EnumHobDeviatType.hobTypeL1).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     Do_angle_bolts_dev = oDo_bolts == null ? _strEmptyField : _BackChar + oDo_bolts.DeviatValue + Properties.Resources.strMM;
-                    oHelicLine = collarTapfDev.Where(IsHelicLineDeviation).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oHelicLine = collarTapfDev.Where(CheckDeviation11).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     HelicLine_dev = oHelicLine == null ? _strEmptyField : oHelicLine.DeviatValue + Properties.Resources.strMM;
-                    oAxialPitch = collarTapfDev.Where(IsAxialPitchDeviation).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oAxialPitch = collarTapfDev.Where(CheckDeviation12).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     AxialPitch_dev = oAxialPitch == null ? _strEmptyField : _BackChar + oAxialPitch.DeviatValue + Properties.Resources.strMM;
-                    strAngleFluteHelix = FrezaMath.RadToDegMin(_dAngleFluteHelix, Properties.Resources.strDegree, Properties.Resources.strMinute).ToString();
+                    strAngleFluteHelix = FrezaMath.RadToDegMin(ResultHelixAngle, Properties.Resources.strDegree, Properties.Resources.strMinute).ToString();
                     // Marking line, built from the shaft size (spline count, internal diameter,
                     // external diameter, spline width), the accuracy class, the flute helix angle
                     // and the rounded flute pitch. The trade mark is appended further down, just
@@ -167,7 +214,7 @@ namespace Freza.ViewModel
                         + _strDimensionSeparator + Shaft.ShaftSplineWide
                         + _strMarkingClassSeparator + Properties.Resources.strClass + _BackChar + Hob.HobAccuracyClass
                         + _strMarkingSeparator + strAngleFluteHelix
-                        + _strMarkingPitchSeparator + Math.Round(_dSpiralFlutePitch, _roundDigits).ToString()
+                        + _strMarkingPitchSeparator + Math.Round(ResultLead, _roundDigits).ToString()
                         + _strMarkingSeparator + Properties.Resources.strSteelQuality;
                     // hobdevH is not in collarTapfDev, so this lookup returns null and cell 21
                     // shows _strEmptyField. hobdevJK, hobdevC, hobdevA and hobdevB below are in
@@ -200,21 +247,21 @@ namespace Freza.ViewModel
                 }
         		// This runs whether or not the deviation collection exists. The same
         		// degree-and-minute text is added again at suffix 373.
-        		_results.Add(new ResultsToDisplay(_AngleTable + "65", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(_dAngleFluteHelix, Properties.Resources.strDegree, Properties.Resources.strMinute)));
+        		_results.Add(new ResultsToDisplay(_AngleTable + "65", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(ResultHelixAngle, Properties.Resources.strDegree, Properties.Resources.strMinute)));
         		// The diameter-sign label is placed between _BackChar separators in front of the
         		// number. Many diameter cells below use the same layout.
         		_results.Add(new ResultsToDisplay(_AngleTable + "69", Properties.Resources.lblHobDiamHole_d, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Hob.HobDiamHole_d + _BackChar + rstrDiamHole_d_minus_Cylinder));
-        		_results.Add(new ResultsToDisplay(_AngleTable + "73", Properties.Resources.frmHobForGear_d_neckInHoleFit, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Math.Round(_dFitNeckInHole, _roundDigits).ToString()));
+        		_results.Add(new ResultsToDisplay(_AngleTable + "73", Properties.Resources.frmHobForGear_d_neckInHoleFit, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Math.Round(HobRootDiam_Df1, _roundDigits).ToString()));
                 // Rounded to whole units. The same value goes into both cells 77 and 81.
-                _results.Add(new ResultsToDisplay(_AngleTable + "77", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(l_beltInHole_FIT, 0).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "81", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(l_beltInHole_FIT, 0).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "77", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(HobLengthQuarter, 0).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "81", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(HobLengthQuarter, 0).ToString()));
                 _results.Add(new ResultsToDisplay(_AngleTable + "85", Properties.Resources.lblHobDiamCollar_d1, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Hob.HobDiamCollar_d1));
                 _results.Add(new ResultsToDisplay(_AngleTable + "89", Properties.Resources.lblHobExternalDiam_dao, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Hob.HobExternalDiam_dao));
         		// Rounded to 3 places and tagged as calculated. This pitch diameter is also the
         		// first input to the weight calculation at the end.
-        		_results.Add(new ResultsToDisplay(_AngleTable + "93", Properties.Resources.frmHobForGear_DiameterGeneratedPitch, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Math.Round(_dGeneratedPitchDiam, 3).ToString() + _BackChar + Properties.Resources.strCalculated + _BackChar));
+        		_results.Add(new ResultsToDisplay(_AngleTable + "93", Properties.Resources.frmHobForGear_DiameterGeneratedPitch, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Math.Round(ResultHubDiam, 3).ToString() + _BackChar + Properties.Resources.strCalculated + _BackChar));
         		_results.Add(new ResultsToDisplay(_AngleTable + "97", Properties.Resources.lblHobLengthCollar_l1, Hob.HobLengthCollar_l1.ToString()));
-        		_results.Add(new ResultsToDisplay(_AngleTable + "101", Properties.Resources.frmHobForGear_L_cut, Math.Round(_dLengthCut, _roundDigits).ToString()));
+        		_results.Add(new ResultsToDisplay(_AngleTable + "101", Properties.Resources.frmHobForGear_L_cut, Math.Round(ResultCuttingLength, _roundDigits).ToString()));
         		_results.Add(new ResultsToDisplay(_AngleTable + "105", Properties.Resources.lblHobLength_L, Hob.HobLength_L.ToString()));
                 _results.Add(new ResultsToDisplay(_AngleTable + "109", Properties.Resources.lblHobDiamCollar_d1, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Hob.HobDiamCollar_d1));
                 _results.Add(new ResultsToDisplay(_AngleTable + "113", Properties.Resources.str2Chamfers_desc, Properties.Resources.str2Chamfers_desc));
@@ -223,41 +270,41 @@ namespace Freza.ViewModel
                 _results.Add(new ResultsToDisplay(_AngleTable + "125", Properties.Resources.strBaseLine, Properties.Resources.strBaseLine));
                 // The ordinate captions differ only by the appended separator constant (_BadComma,
                 // _GoodComma, _BadCommaPoint), which tells the drawing points apart.
-                _results.Add(new ResultsToDisplay(_AngleTable + "129", Properties.Resources.frmHobForSplineLine_OrdinatePoint + _BadComma, Math.Round(yt, _roundDigits).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "133", Properties.Resources.frmHobForSplineLine_OrdinatePoint + _GoodComma, Math.Round(xc1, _roundDigits).ToString()));
-                // Point yc3 is shown only when checkSpecDiamConvolution is false. Cells 173 to 185
+                _results.Add(new ResultsToDisplay(_AngleTable + "129", Properties.Resources.frmHobForSplineLine_OrdinatePoint + _BadComma, Math.Round(ResultOrdinateA, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "133", Properties.Resources.frmHobForSplineLine_OrdinatePoint + _GoodComma, Math.Round(ResultOrdinateB, _roundDigits).ToString()));
+                // Point p_Ke8 is shown only when HobAllMinimumModuleOk is false. Cells 173 to 185
                 // below follow the same rule, so with the flag set those suffixes are missing from
                 // the list.
-                if (checkSpecDiamConvolution == false) {
-                    _results.Add(new ResultsToDisplay(_AngleTable + "137", Properties.Resources.frmHobForSplineLine_OrdinatePoint + _BadCommaPoint, Math.Round(yc3, _roundDigits).ToString()));
+                if (HobAllMinimumModuleOk == false) {
+                    _results.Add(new ResultsToDisplay(_AngleTable + "137", Properties.Resources.frmHobForSplineLine_OrdinatePoint + _BadCommaPoint, Math.Round(p_Ke8, _roundDigits).ToString()));
                 }
-                _results.Add(new ResultsToDisplay(_AngleTable + "141", Properties.Resources.frmHobForSplineLine_RadiusChangingCircle, Math.Round(r_radiusHob_normalForming, _roundDigitsFine).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "145", Properties.Resources.frmHobForSplineLine_CoordinateChangingRadius + _BadGoodCommas, Math.Round(YPointCenterOfRadiusJ, _roundDigits).ToString()));
-                // The absolute value is shown, so the sign of XPointCenterOfRadiusJ never reaches
+                _results.Add(new ResultsToDisplay(_AngleTable + "141", Properties.Resources.frmHobForSplineLine_RadiusChangingCircle, Math.Round(ResultFilletHeight, _roundDigitsFine).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "145", Properties.Resources.frmHobForSplineLine_CoordinateChangingRadius + _BadGoodCommas, Math.Round(ResultFilletRadiusB, _roundDigits).ToString()));
+                // The absolute value is shown, so the sign of ResultFilletRadiusA never reaches
                 // the drawing.
-                _results.Add(new ResultsToDisplay(_AngleTable + "149", Properties.Resources.frmHobForSplineLine_CoordinateChangingRadius + _GoodBadCommas, Math.Round(Math.Abs(XPointCenterOfRadiusJ), _roundDigits).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "153", Properties.Resources.frmHobForSplineLine_HobDiamMiddle, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Math.Round(c3d3, _roundDigitsFine).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "157", _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar, Math.Round(da3, _roundDigitsFine).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "161", Properties.Resources.frmHobForSplineLine_ToothThicknessHobBaseLine, Math.Round(ToothThickness_Shain_Hob_base, _roundDigitsFine).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "165", Properties.Resources.frmHobForSplineLine_ToothThicknessPoint + _BadComma, Math.Round(ToothThickness_pointC, _roundDigitsFine).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "169", Properties.Resources.frmHobForSplineLine_ToothThicknessPoint + _GoodComma, Math.Round(ToothThickness_pointD, _roundDigitsFine).ToString()));
-                if (checkSpecDiamConvolution == false) {
-                    _results.Add(new ResultsToDisplay(_AngleTable + "173", Properties.Resources.frmHobForSplineLine_ToothThicknessPoint + _GoodBadCommas, Math.Round(ToothThickness_pointU, _roundDigitsFine).ToString()));
-                    _results.Add(new ResultsToDisplay(_AngleTable + "177", _BackChar + Properties.Resources.frmHobForSplineLine_ToothThicknessBottomRadius, Math.Round(ToothThickness_BottomRadiusD, _roundDigitsFine).ToString()));
-                    _results.Add(new ResultsToDisplay(_AngleTable + "181", Properties.Resources.BackChises, Math.Round(Bpr56, _roundDigits).ToString()));
-                    _results.Add(new ResultsToDisplay(_AngleTable + "185", Properties.Resources.str30, Math.Round(TBpr56, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "149", Properties.Resources.frmHobForSplineLine_CoordinateChangingRadius + _GoodBadCommas, Math.Round(Math.Abs(ResultFilletRadiusA), _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "153", Properties.Resources.frmHobForSplineLine_HobDiamMiddle, _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar + Math.Round(ResultRootDiam, _roundDigitsFine).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "157", _BackChar + Properties.Resources.lblHobDiamHole_d + _BackChar, Math.Round(HobDiamForChamferCut_D0, _roundDigitsFine).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "161", Properties.Resources.frmHobForSplineLine_ToothThicknessHobBaseLine, Math.Round(ResultChord, _roundDigitsFine).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "165", Properties.Resources.frmHobForSplineLine_ToothThicknessPoint + _BadComma, Math.Round(ResultLandA, _roundDigitsFine).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "169", Properties.Resources.frmHobForSplineLine_ToothThicknessPoint + _GoodComma, Math.Round(ResultLandB, _roundDigitsFine).ToString()));
+                if (HobAllMinimumModuleOk == false) {
+                    _results.Add(new ResultsToDisplay(_AngleTable + "173", Properties.Resources.frmHobForSplineLine_ToothThicknessPoint + _GoodBadCommas, Math.Round(ResultLandC, _roundDigitsFine).ToString()));
+                    _results.Add(new ResultsToDisplay(_AngleTable + "177", _BackChar + Properties.Resources.frmHobForSplineLine_ToothThicknessBottomRadius, Math.Round(ResultLfR, _roundDigitsFine).ToString()));
+                    _results.Add(new ResultsToDisplay(_AngleTable + "181", Properties.Resources.BackChises, Math.Round(HobOuterDiam, _roundDigits).ToString()));
+                    _results.Add(new ResultsToDisplay(_AngleTable + "185", Properties.Resources.str30, Math.Round(HobOuterDiam_a, _roundDigits).ToString()));
                 }
-                _results.Add(new ResultsToDisplay(_AngleTable + "189", Properties.Resources.frmHobForSplineLine_ToothHeightBeginChamfer, Math.Round(High_of_tooth_to_start_line_Ent, _roundDigits).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "193", _BackChar + Properties.Resources.PolyString, Math.Round(HobDeep_h1_full, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "189", Properties.Resources.frmHobForSplineLine_ToothHeightBeginChamfer, Math.Round(ResultEzf, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "193", _BackChar + Properties.Resources.PolyString, Math.Round(ResultDepth, _roundDigits).ToString()));
                 // Cells 197 and 221, like 41 and 45 above, exist only for internal shaft
                 // alignment. A consumer must tolerate these suffixes being absent.
                 if (Shaft.ShaftAlignmentInternal)
                 {
-                    _results.Add(new ResultsToDisplay(_AngleTable + "197", _BackChar + Properties.Resources.frmHobForSplineLine_ToothHeightInnerAlignment, Math.Round(HobAlignmentTableHeight, _roundDigits).ToString()));
+                    _results.Add(new ResultsToDisplay(_AngleTable + "197", _BackChar + Properties.Resources.frmHobForSplineLine_ToothHeightInnerAlignment, Math.Round(ResultHs, _roundDigits).ToString()));
                 }
-                _results.Add(new ResultsToDisplay(_AngleTable + "201", Properties.Resources.frmHobForSplineLine_High_of_tooth_to_start_line, Math.Round(High_of_tooth_to_start_line, _roundDigits).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "205", Properties.Resources.frmHobForGear_ToothHeight, Math.Round(universal_shaft_blank_Height, _roundDigits).ToString()));
-                _results.Add(new ResultsToDisplay(_AngleTable + "209", Properties.Resources.PolyString, Math.Round(h1, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "201", Properties.Resources.frmHobForSplineLine_High_of_tooth_to_start_line, Math.Round(ResultDepthS6, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "205", Properties.Resources.frmHobForGear_ToothHeight, Math.Round(HobToothHeight, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "209", Properties.Resources.PolyString, Math.Round(ResultDepthA, _roundDigits).ToString()));
                 
                 // This reads HobDrawingDeviationsCollection directly, outside the null check
                 // above. A null collection therefore throws here, and the catch below reports it,
@@ -267,7 +314,7 @@ namespace Freza.ViewModel
                 _results.Add(new ResultsToDisplay(_AngleTable + "213", Properties.Resources.frmHobForSplineLine_RadiusBottomFlute11, RadiusBottomFlute));
                 // The same caption as cell 213, but this cell holds the radius calculated from L
                 // rather than the tabulated deviation.
-                _results.Add(new ResultsToDisplay(_AngleTable + "217", Properties.Resources.frmHobForSplineLine_RadiusBottomFlute11, Math.Round(R_yamki_from_L, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "217", Properties.Resources.frmHobForSplineLine_RadiusBottomFlute11, Math.Round(ResultChipFluteWidth, _roundDigits).ToString()));
                 if (Shaft.ShaftAlignmentInternal)
                 {
                     // A radius of exactly 0.0 is treated as unset and shown as the empty-field
@@ -289,12 +336,12 @@ namespace Freza.ViewModel
                 _results.Add(new ResultsToDisplay(_AngleTable + "273", Properties.Resources.lblChamferDim, Shaft.ChamferDim.ToString()));
                 // The degree sign is appended after a _BackChar separator, and the value is
                 // rounded to _roundDigits.
-                _results.Add(new ResultsToDisplay(_AngleTable + "277", Properties.Resources.frmHobForGear_BackingValue, Math.Round(ToothThicknessStress, _roundDigits).ToString() + _BackChar + "°"));
-                _results.Add(new ResultsToDisplay(_AngleTable + "279", Properties.Resources.frmHobForGear_ChipBreakingFluteDepth, Math.Round(r_FluteDepth, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "277", Properties.Resources.frmHobForGear_BackingValue, Math.Round(ResultZmax, _roundDigits).ToString() + _BackChar + "°"));
+                _results.Add(new ResultsToDisplay(_AngleTable + "279", Properties.Resources.frmHobForGear_ChipBreakingFluteDepth, Math.Round(ResultGabaritD2, _roundDigits).ToString()));
                 _results.Add(new ResultsToDisplay(_AngleTable + "281", Properties.Resources.lblChipFlute_zo, Hob.HobChipFlute_zo.ToString()));
-                // Rounded to one decimal place and prefixed with "r=". For example, Rv = 1.46 is
+                // Rounded to one decimal place and prefixed with "r=". For example, ResultHoleDiam = 1.46 is
                 // shown as r=1.5.
-                _results.Add(new ResultsToDisplay(_AngleTable + "283", Properties.Resources.frmHobForGear_r_OnBottomChipFlute, "r=" + Math.Round(Rv, 1).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "283", Properties.Resources.frmHobForGear_r_OnBottomChipFlute, "r=" + Math.Round(ResultHoleDiam, 1).ToString()));
                 
                 // The key slot row is chosen by hole diameter. If no row is found, every key-slot
                 // cell below falls back to _strEmptyField.
@@ -338,14 +385,14 @@ namespace Freza.ViewModel
                 _results.Add(new ResultsToDisplay(_AngleTable + "369", Properties.Resources.frmHobForGear_Flute, Properties.Resources.frmHobForGear_Flute));
                 // Cell 413 is added before 361. Position in the list does not follow the suffix,
                 // so lookups must go by key.
-                _results.Add(new ResultsToDisplay(_AngleTable + "413", Properties.Resources.frmHobForGear_AxialPitch, Math.Round(tX_pitch, _roundDigitsFine).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "413", Properties.Resources.frmHobForGear_AxialPitch, Math.Round(ResultPitch, _roundDigitsFine).ToString()));
                 _results.Add(new ResultsToDisplay(_AngleTable + "361", Properties.Resources.frmHobForGear_AxialPitch, Properties.Resources.frmHobForGear_AxialPitch));
-                _results.Add(new ResultsToDisplay(_AngleTable + "373", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(_dAngleFluteHelix, Properties.Resources.strDegree, Properties.Resources.strMinute)));
+                _results.Add(new ResultsToDisplay(_AngleTable + "373", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(ResultHelixAngle, Properties.Resources.strDegree, Properties.Resources.strMinute)));
                 _results.Add(new ResultsToDisplay(_AngleTable + "377", Properties.Resources.frmHobForGear_HelixAngle, Properties.Resources.frmHobForGear_HelixAngle));
                 _results.Add(new ResultsToDisplay(_AngleTable + "381", Properties.Resources.frmHobForGear_Direction, Properties.Resources.frmHobForGear_Direction));
                 _results.Add(new ResultsToDisplay(_AngleTable + "385", Properties.Resources.frmHobForGear_Left, Properties.Resources.frmHobForGear_Left));
                 _results.Add(new ResultsToDisplay(_AngleTable + "389", Properties.Resources.frmHobForGear_Pitch, Properties.Resources.frmHobForGear_Pitch));
-                _results.Add(new ResultsToDisplay(_AngleTable + "421", Properties.Resources.frmHobForGear_SpiralFlutePitch, Math.Round(_dSpiralFlutePitch, _roundDigits).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "421", Properties.Resources.frmHobForGear_SpiralFlutePitch, Math.Round(ResultLead, _roundDigits).ToString()));
                 iLineWidth = 70;
                 // Russian text wraps at 82 characters instead of 70 for the technical notes. A
                 // different column width is used further down for the title block.
@@ -445,14 +492,14 @@ namespace Freza.ViewModel
                 // The weight is computed from pitch diameter, length, collar length, hole diameter
                 // and collar diameter, then rounded to 0.1. It is the last cell added, so any
                 // earlier exception leaves it out.
-                dWeightGear = FrezaMath.HobGear_GetWeight(_dGeneratedPitchDiam, Hob.HobLength_L, Hob.HobLengthCollar_l1, Hob.HobDiamHole_d, Hob.HobDiamCollar_d1);
+                dWeightGear = FrezaMath.HobGear_GetWeight(ResultHubDiam, Hob.HobLength_L, Hob.HobLengthCollar_l1, Hob.HobDiamHole_d, Hob.HobDiamCollar_d1);
                 _results.Add(new ResultsToDisplay(_AngleTable + "397", Properties.Resources.frmHobForGear_Weight, Math.Round(dWeightGear, 1).ToString()));
     			#endregion
 
     		} catch (Exception ex) {
     			// Reports the exception text with the method name appended and does not rethrow.
     			// Callers get no signal that the list is incomplete.
-    			MessageBox.Show(ex.Message + " (UpdateResultsToDisplay)", _AppShortName, MessageBoxButton.OK, MessageBoxImage.Error);
+    			MessageBox.Show(ex.Message + " (UpdateResultsToDisplay)", CommonValues.NameProgram, MessageBoxButton.OK, MessageBoxImage.Error);
     		}
         }
     }

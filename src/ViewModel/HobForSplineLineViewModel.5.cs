@@ -15,16 +15,18 @@ namespace Freza.ViewModel
     {
         bool UpdateView(ucDrawing draw)
         {
+            // The hob is calculated first: the result set it chooses picks the drawing name.
+            UpdateResultsToDisplay();
             string s_typeAlignFileName = DefineTypeAlignFileName();
-            string s_typeAlignFileFor = @"/Icons/For_" + s_typeAlignFileName + ".png";
-            // The alignment arrays are set up before the drawing is loaded, using the same name
-            // that picks the drawing.
-            DefineTypeAlignCL_Arrays(s_typeAlignFileName);
+            string s_typeAlignFileFor = @"Freza.Design.Resources.Drawings." + s_typeAlignFileName + ".xml";
+            // The calculated values are stored as the drawing's labels before the drawing is
+            // loaded, using the same name that picks the drawing.
+            LoadDrawingValues(s_typeAlignFileName);
 
             string drawFile = Freza.Properties.Resources.mnuHob_120_HobForSpline;
             draw.LoadDrawingFromResource(drawFile, s_typeAlignFileName, s_typeAlignFileFor, FrezaCommon.DrawingType.HobSplineLine);
             // Listeners are raised with null event arguments after the drawing has been loaded.
-            if (null != WIvs8e5RGM) WIvs8e5RGM((object)this, null);
+            if (null != DrawingPrepared) DrawingPrepared((object)this, null);
             return true;
         }
         string DefineTypeAlignFileName()
@@ -38,9 +40,9 @@ namespace Freza.ViewModel
             {
                 s += "External";
             }
-            // The drawing name takes suffix 1 or 2 from this flag; together with the alignment it
-            // must match an existing resource and an existing For_*.png icon.
-            if (MJssBB5D1N == true)
+            // The drawing name takes suffix 1 or 2 from the result set the calculation chose;
+            // together with the alignment it must match an existing drawing resource.
+            if (HobAllMinimumModuleOk == true)
             {
                 s += "1";
             }
@@ -52,16 +54,16 @@ namespace Freza.ViewModel
         }
         double GalletZCalculation(double dZMinus12, double dDE, double dDI, double dTop, double dChamf, double dW, double dZForHob)
         {
-            double dBase = dZMinus12 + dDE - GalletAllowance();
+            double dBase = dZMinus12 + dDE - Accuracy();
             // Worked example with an allowance of 0: dBase = 10, dDI = 30, dDE = 26 gives (10 + 1)
             // / 2 = 5.5.
-            double dZWidth = (dBase + 0.25 * (dDI - dDE)) / (2.0 + GalletAllowance());
+            double dZWidth = (dBase + 0.25 * (dDI - dDE)) / (2.0 + Accuracy());
             double dZHeight = (dTop + dChamf - 2.0 * dW) / 2.0;
-            // Math.Sqrt returns NaN when 0.75 * dZWidth² exceeds 100 + dZHeight², and the NaN
-            // carries through to the result.
-            double dL = Math.Sqrt(Square(10.0) + dZHeight * dZHeight - 0.75 * dZWidth * dZWidth);
+            // Math.Sqrt returns NaN when 0.75 * dZWidth² exceeds the check value + dZHeight², and
+            // the NaN carries through to the result.
+            double dL = Math.Sqrt(CheckLoaderValue(10.0) + dZHeight * dZHeight - 0.75 * dZWidth * dZWidth);
             // dZForHob of zero gives infinity, or NaN when dL is also zero.
-            double ret = 2.0 * Math.PI * dL / dZForHob + GalletAllowance();
+            double ret = 2.0 * Math.PI * dL / dZForHob + Accuracy();
             return ret;
         }
         void SelectNearestShaft(int z, double diamInternal, double diamExternal, double splineWide)
@@ -71,10 +73,10 @@ namespace Freza.ViewModel
             {
                 // Each entered value is snapped to the nearest value in its own reference array
                 // before the exact-equality search, so double comparisons hit stored values.
-                var nearZ = CommonValues.NearestArrayValue_Get(sDRBAblmLg, Convert.ToDouble(z));
-                var nearDiamInternal = CommonValues.NearestArrayValue_Get(DowBMjRTW2, diamInternal);
-                var nearDiamExternal = CommonValues.NearestArrayValue_Get(A6UBneAHZa, diamExternal);
-                var nearSplineWide = CommonValues.NearestArrayValue_Get(RVfBPFw5HM, splineWide);
+                var nearZ = CommonValues.NearestArrayValue_Get(_masShaft, Convert.ToDouble(z));
+                var nearDiamInternal = CommonValues.NearestArrayValue_Get(_masShaftDiam, diamInternal);
+                var nearDiamExternal = CommonValues.NearestArrayValue_Get(_masEd, diamExternal);
+                var nearSplineWide = CommonValues.NearestArrayValue_Get(_masShaftSpline, splineWide);
                 foundShaft = ShaftShortCollection.Where(s => s.ShaftSplinesNumber == nearZ
                                                              && s.ShaftDiamInternal == nearDiamInternal
                                                              && s.ShaftDiamExternal == nearDiamExternal
@@ -94,11 +96,11 @@ namespace Freza.ViewModel
                 }
                 if (foundShaft != null)
                 {
-                    // The hob is loaded from Shaft.ID_Hob, the current shaft, not from foundShaft.
-                    Hob = HobLoad(Shaft.ID_Hob);
+                    // The hob of the nearest shaft found is loaded.
+                    Hob = GetShaftSplinedColoniesLine(foundShaft.ID_Hob);
                 }
                 // Runs whenever the collection exists, even if no shaft matched.
-                UpdateHob();
+                FillHobForShaftShortList();
             }
         }
         string GetNextId(string tableName)
@@ -107,16 +109,16 @@ namespace Freza.ViewModel
             // A closing bracket in the table name is doubled so it cannot end the bracketed
             // identifier early.
             string szSqlSelect = @"SELECT MAX([AutoID]) AS [AutoID] FROM [" + (tableName ?? string.Empty).Replace("]", "]]") + "]";
-            OleDbConnection db = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection db = new OleDbConnection(_connectionString);
             try
             {
                 OleDbCommand cmd = new OleDbCommand(szSqlSelect);
                 cmd.Connection = db;
                 db.Open();
                 OleDbDataReader rdr = cmd.ExecuteReader();
-                // MAX always yields one row, so this branch runs even for an empty table; then
-                // AutoID is DBNull and the cast throws, leaving nextId empty rather than "1".
-                if (rdr.Read())
+                // MAX always yields one row; for an empty table AutoID is DBNull and the first id
+                // is "1".
+                if (rdr.Read() && rdr["AutoID"] != DBNull.Value)
                 {
                     int id = (int)rdr["AutoID"] + 1;
                     nextId = id.ToString();
@@ -140,7 +142,7 @@ namespace Freza.ViewModel
         }
         void ReadHobForEditing()
         {
-            OleDbConnection db = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection db = new OleDbConnection(_connectionString);
             string szSqlSelect = @"SELECT * FROM [_FrzHob_SplineAcMill_View_1] WHERE [AutoID] = [AutoID_Base]";
             OleDbCommand cmd = new OleDbCommand(szSqlSelect);
             cmd.Connection = db;
@@ -155,12 +157,12 @@ namespace Freza.ViewModel
                     Shaft.Id = (int)rdr["AutoID"];
 
                     Shaft.ShaftAlignment = (rdr["Align"] != System.DBNull.Value)
-                        ? DbAlignToInputAlign((int)rdr["Align"])
+                        ? RadioButtonAlignmentShaft((int)rdr["Align"])
                         : SplinedShaft.ShaftAlignmentEnum.ShaftAlignmentExternal;
                     
                     Shaft.ShaftTypeJoint = (rdr["TypeCombine"] != System.DBNull.Value)
-                            ? DbJointToInputJoint((int)rdr["TypeCombine"])
-                            : SplinedShaft.ShaftTypeJointEnum.ShaftJointTypeFixed;
+                            ? RadioButtonTypeJointShaft((int)rdr["TypeCombine"])
+                            : SplinedShaft.ShaftTypeJointEnum.Unmovable;
                     
                     // try and load from table with the correct alignment and shaft link type
                     Shaft.ID_Hob = (int)rdr["AutoID_Hob"];
@@ -186,7 +188,6 @@ namespace Freza.ViewModel
                 // is shown.
                 try
                 {
-                    Testing_or_Debug_Mode_is_ON(true);
                     db.Open();
                     OleDbDataReader rdr = cmd.ExecuteReader();
                     if (rdr.Read())
@@ -211,14 +212,14 @@ namespace Freza.ViewModel
             {
                 // Subscribers are always notified, even after both reads fail; in that case the
                 // event arguments carry a null model.
-                if (uVws4iB3Pc != null)
-                    uVws4iB3Pc((object)this, new ParamInputSplineLineEventArgs(model_InputShaftHob));
+                if (LoadedControlBind != null)
+                    LoadedControlBind((object)this, new ParamInputSplineLineEventArgs(model_InputShaftHob));
                 if (db.State == ConnectionState.Open) db.Close();
             }
         }
         void Shaft_FullDataCatch(int Z, int Align, int Access, string HobType, int Val)
         {
-            OleDbConnection db = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection db = new OleDbConnection(_connectionString);
             // AutoID is passed as 0; the five question marks bind by position to the parameters
             // added below, and their names are ignored.
             string szSqlSelect = @"INSERT INTO [_FrzShaft] ([AutoID],[Z],[Align],[Access],[HobType],[Val]) VALUES (0, ?, ?, ?, ?, ?)";
@@ -248,13 +249,13 @@ namespace Freza.ViewModel
         }
         SplinedShaft ShaftLoad(int id, int align, int TypeJoint)
         {
-            OleDbConnection db = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection db = new OleDbConnection(_connectionString);
             string szSqlSelect;
             object[] sqlParams;
             bool bCheckData = true;
             // A zero result selects the lookup by AutoID with deviations forced to 0.0; any other
             // result treats id as the spline count Z and queries by Z, Align and TypeCombine.
-            if (ShaftDefaultCheck(id.ToString(), align.ToString(), TypeJoint.ToString()) == 0)
+            if (GetNumberOfDeviation(id.ToString(), align.ToString(), TypeJoint.ToString()) == 0)
             {
                 szSqlSelect = @"SELECT * FROM [_FrzShaft] WHERE [AutoID] = ?";
                 sqlParams = new object[] { id };
@@ -299,8 +300,8 @@ namespace Freza.ViewModel
                     model_ShaftLine.ChamferDeviationTop = (bCheckData == true) ? 0.0 : (double)rdr["ch_top"];
                     if (bCheckData == true)
                     {
-                        model_ShaftLine.ShaftAlignment = DbAlignToInputAlign(align);
-                        model_ShaftLine.ShaftTypeJoint = DbJointToInputJoint(TypeJoint);
+                        model_ShaftLine.ShaftAlignment = RadioButtonAlignmentShaft(align);
+                        model_ShaftLine.ShaftTypeJoint = RadioButtonTypeJointShaft(TypeJoint);
                     }
                     else
                     {
@@ -317,7 +318,7 @@ namespace Freza.ViewModel
                             // A stored value of 1 means fixed; every other value, including 0,
                             // means movable.
                             model_ShaftLine.ShaftTypeJoint = ((int)rdr["From_Systemready_xls2"] == 1) ?
-                                SplinedShaft.ShaftTypeJointEnum.ShaftJointTypeFixed : SplinedShaft.ShaftTypeJointEnum.ShaftJointTypeMoveble;
+                                SplinedShaft.ShaftTypeJointEnum.Unmovable : SplinedShaft.ShaftTypeJointEnum.Movable;
                         }
                     }
                 }

@@ -16,7 +16,7 @@ namespace Freza.ViewModel
     {
         private bool SplineShaft_Upd(SplinedShaft shaft, int shaftAlignment, int shaftTypeJoint, int serviceAlignmentFlag, bool addNew)
         {
-            OleDbConnection oleDbConnection = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
 
             bool success = false;
             try
@@ -47,7 +47,7 @@ namespace Freza.ViewModel
                 if (!addNew)
                 {
                     //Генерируем наименование вала 
-                    string _name = GetName("ShaftSplineLine");
+                    string _name = GetNextId("ShaftSplineLine");
                     // All values are concatenated into the SQL text. The numeric strings above
                     // must already be in invariant form.
                     string Upd = "INSERT [ShaftSplineLine] " +
@@ -109,7 +109,7 @@ namespace Freza.ViewModel
                     // id, alignment and joint type.
                     if (GetNumberOfDeviation(_id, ShaftAlignment, ShaftTypeJoint) == 0)
                     {
-                        GetName("ShaftSplineLine");
+                        GetNextId("ShaftSplineLine");
                         string queryInserttb_Deviation = "INSERT [tb_DeviationspureSplineLine] " +
                             "([DeviationSpureSplineLineName], [ShaftAlignment], [ShaftTypeJoint], [ShaftDiamInternalDeviationLow], [ShaftDiamInternalDeviationTop], [ShaftDiamExternalDeviationLow], " +
                             "[ShaftDiamExternalDeviationTop], [ShaftSplineWideDeviationLow]," +
@@ -166,9 +166,9 @@ namespace Freza.ViewModel
                 // This finally block runs on success and on failure alike. Shaft.ShaftAlignment
                 // and Shaft.ShaftTypeJoint are always reset from the numeric codes passed in, even
                 // when the write threw.
-                Shaft.ShaftAlignment = GetNumberOfAlignment(shaftAlignment);
+                Shaft.ShaftAlignment = RadioButtonAlignmentShaft(shaftAlignment);
 
-                Shaft.ShaftTypeJoint = GetTypeJointFromNumber(shaftTypeJoint);
+                Shaft.ShaftTypeJoint = RadioButtonTypeJointShaft(shaftTypeJoint);
 
                 // This covers an exception raised between Open and Close in any branch above.
                 if ((oleDbConnection.State == ConnectionState.Open))
@@ -190,7 +190,7 @@ namespace Freza.ViewModel
             string query = "SELECT COUNT(*) FROM [ShaftSplineLine]" + " WHERE [ShaftSplinesNumber] = ?" +
                 " AND [ShaftDiamInternal] = ?" + 
                 " AND [ShaftDiamExternal] = ?";
-            OleDbConnection oleDbConnection = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
             OleDbCommand command = new OleDbCommand(query);
             // OleDb binds "?" placeholders by position, not by name. The AddWithValue calls must
             // stay in the same order as the placeholders in the query.
@@ -258,7 +258,7 @@ namespace Freza.ViewModel
         /// </summary>
         public bool ShaftSplineLine_Delete(string Id)
         {
-            OleDbConnection oleDbConnection = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
 
             string querySplineColoniesCount = "SELECT COUNT(*) FROM [ShaftSplineLine]";
             OleDbCommand command = new OleDbCommand(querySplineColoniesCount);
@@ -319,9 +319,9 @@ namespace Freza.ViewModel
         private int GetNumberOfDeviation(string id, string shaftAlignment, string shaftTypeJoint)
         {
             int _result = 0;
-            string _query = "SELECT COUNT(*) FROM [ShaftSplineLine] " +
+            string _query = "SELECT COUNT(*) FROM [tb_DeviationspureSplineLine] " +
                 "WHERE [Id] = ? AND [ShaftAlignment] = ? AND [ShaftTypeJoint] = ?";
-            OleDbConnection oleDbConnection = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
             OleDbCommand command = new OleDbCommand(_query);
             // The placeholder order is Id, alignment, then joint type, and these parameters must
             // be added in that order.
@@ -362,8 +362,8 @@ namespace Freza.ViewModel
         /// </summary>
         private HobSplinedShaft GetShaftSplinedColoniesLine(int id)
         {
-            OleDbConnection oleDbConnection = new OleDbConnection(DONBrxVkWj);
-            string _query = "SELECT * FROM [ShaftSplineLine] WHERE [Id] = " + id.ToString();
+            OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
+            string _query = "SELECT * FROM [HobSplinedShaft] WHERE [Id] = " + id.ToString();
             OleDbCommand command = new OleDbCommand(_query);
             command.Connection = oleDbConnection;
             HobSplinedShaft _item = new HobSplinedShaft();
@@ -413,9 +413,9 @@ namespace Freza.ViewModel
         /// </summary>
         private List<HobSplinedShaft> GetHobOfSplinedShafts()
         {
-            OleDbConnection oleDbConnection = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
 
-            string querySplinedColoniesCount = "SELECT * FROM [ShaftSplineLines]";
+            string querySplinedColoniesCount = "SELECT * FROM [HobSplinedShaft]";
             OleDbCommand command = new OleDbCommand(querySplinedColoniesCount);
             command.Connection = oleDbConnection; ;
             List<HobSplinedShaft> _hob = new List<HobSplinedShaft>();

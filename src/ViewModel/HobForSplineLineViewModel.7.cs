@@ -41,7 +41,7 @@ namespace Freza.ViewModel
         {
             // A new connection is made per call and closed in the finally block, so no connection
             // outlives the save.
-            OleDbConnection conn = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection conn = new OleDbConnection(_connectionString);
 
             var Id = hb.Id.ToString();
             var ShaftID = hb.Shaft_Z.ToString();
@@ -72,8 +72,8 @@ namespace Freza.ViewModel
                 // a new row even if a matching hob exists. Otherwise update the row by hb.Id.
                 if (count == String.Empty || !Edit)
                 {
-                    // The new ID comes from HobMaxId, not from the database.
-                    var maxId = HobMaxId("HobSplinedShaft");
+                    // The new ID comes from GetNextId, not from the autonumber of the database.
+                    var maxId = GetNextId("HobSplinedShaft");
                     var strSQL = "Insert INTO HobSplinedShaft (ID, Shaft_Z, Shaft_internal_d, Shaft_external_D, HobChipFlute_zo, HobDiamCollar_d1, HobDiamHole_d, HobExternalDiam_dao, HobLength_L, HobLengthCollar_l1, HobAccuracyClass, HobSeria, HobWideBulgeToothOuter) VALUES (" + maxId + "," + ShaftID + "," + InteriorDiam + "," + ExteriorDiam + "," + NZ + "," + d1 + "," + d + "," + dao + "," + L + "," + l1 + ", ?, " + GOST + "," + WideBulgeToothOuter + ")";
                     OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
                     // A null class is stored as an empty string.
@@ -113,7 +113,7 @@ namespace Freza.ViewModel
 
         public bool Hob_Delete(int sz, double di, double De, int IdHob)
         {
-            OleDbConnection conn = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection conn = new OleDbConnection(_connectionString);
 
             // The count uses the shaft key (Z, d, D), not the hob ID.
             var countRec = Hob_Count(sz, di, De);
@@ -151,7 +151,7 @@ namespace Freza.ViewModel
         /// </summary>
         int Hob_Count(int id, double di, double de)
         {
-            OleDbConnection conn = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection conn = new OleDbConnection(_connectionString);
             var recoCount = 0;
             var ic = id.ToString(CultureInfo.InvariantCulture);
             var Id = di.ToString(CultureInfo.InvariantCulture);
@@ -198,7 +198,7 @@ namespace Freza.ViewModel
             // Commas become dots so a value formatted with a comma culture still reads as one
             // number in SQL, e.g. "32,5" becomes 32.5.
             var strSQL = "SELECT HobSplinedShaft.ID FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + id.Replace(",", ".") + " And  HobSplinedShaft.Shaft_internal_d = " + di.Replace(",", ".") + " And  HobSplinedShaft.Shaft_external_D =" + de.Replace(",", ".");
-            OleDbConnection conn = new OleDbConnection(DONBrxVkWj);
+            OleDbConnection conn = new OleDbConnection(_connectionString);
             OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
             var myCommand = cmd;
             OleDbDataReader reader;
@@ -233,6 +233,9 @@ namespace Freza.ViewModel
             return rez;
         }
 
+        // Имена папок и файлов изображений профилей и их копий
+        string D82sCH5fuM, G1bsOtJjMf, QDVsrCU8Nv, c9UsaBMq3t, GQJsytewnB;
+
         /// <summary>
         /// Maps a key to a folder or file path; an unknown key gives an empty string.
         /// </summary>
@@ -251,7 +254,7 @@ namespace Freza.ViewModel
                 case "Align":
                     {
                         // This path is relative to the folder of the running assembly.
-                        path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + "\\..\\TREE\\TREE" + G1bsOtJjMf;
+                        path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + "\\..\\TREE\\TREE" + G1bsOtJjMf;
                         break;
                     }
                 case "DB":
@@ -321,16 +324,16 @@ namespace Freza.ViewModel
         /// </summary>
         public bool ShaftSplineLine_BindHob()
         {
-            var connection = new OleDbConnection(DONBrxVkWj);
+            var connection = new OleDbConnection(_connectionString);
             OleDbCommand myCommand;
 
             bool isOk = true;
 
-            var lstFrez = Hob_GetList();
+            var lstFrez = GetHobOfSplinedShafts();
 
             // The shaft collection must be refreshed before the loop, because the lookup below
             // reads it.
-            ShaftSplineLine_GetCurrentShaftsFromDb(); // Всегда сначала получаем все доступные короткие шлицевые валы
+            LoadShortShaftCollection(); // Всегда сначала получаем все доступные короткие шлицевые валы
 
             foreach (var hob in lstFrez)
             {
@@ -418,18 +421,18 @@ namespace Freza.ViewModel
                 {
                     // Shaft must be set first: the following steps write into it and read
                     // Shaft.ID_Hob.
-                    Shaft = Shaft_GetFromList(
+                    Shaft = ShaftLoad(
                         ShaftEvtArgs.InputSplineLine.ID_Shaft,
                         ShaftEvtArgs.InputSplineLine.ShaftTypeAlign,
                         ShaftEvtArgs.InputSplineLine.ShaftTypeJoint);
 
-                    Shaft.ShaftAlignment = Shaft_GetAlingSplineLine(ShaftEvtArgs.InputSplineLine.ShaftTypeAlign);
+                    Shaft.ShaftAlignment = RadioButtonAlignmentShaft(ShaftEvtArgs.InputSplineLine.ShaftTypeAlign);
 
-                    Shaft.ShaftTypeJoint = Shaft_GetJointSplineLine(ShaftEvtArgs.InputSplineLine.ShaftTypeJoint);
+                    Shaft.ShaftTypeJoint = RadioButtonTypeJointShaft(ShaftEvtArgs.InputSplineLine.ShaftTypeJoint);
 
-                    Hob = Hob_GetFromList(Shaft.ID_Hob);
+                    Hob = GetShaftSplinedColoniesLine(Shaft.ID_Hob);
 
-                    SetQualityClsSplineLine(ShaftEvtArgs.InputSplineLine.HobAccuracyClass);
+                    RadioButtonAccuracyClassHob(ShaftEvtArgs.InputSplineLine.HobAccuracyClass);
 
                     // Drawing is enabled only if every step above succeeded.
                     CanDraw = true;
@@ -446,13 +449,9 @@ namespace Freza.ViewModel
 
         void OnErrorsChanged(object e, DataErrorsChangedEventArgs m)
         {
-            // Drawing stays disabled while any validation error remains.
-            CanDraw = HasErrors ? false : true;
-        }
-
-        void OnCanvasDrag(object e)
-        {
-            CanvasDragPrepare();
+            // Drawing stays disabled while any validation error remains, here or in the shaft or
+            // the hob.
+            CanDraw = HasErrors || Shaft.HasErrors || (Hob != null && Hob.HasErrors) ? false : true;
         }
 
         private void OnDiamHoleGotFocus(string text)
@@ -461,7 +460,7 @@ namespace Freza.ViewModel
             {
                 // Text changes are acted on only while this field has focus, so values set from
                 // code do not trigger the hob search.
-                KkgBU1JFJR = true;
+                dd_LaFlag = true;
             }
             catch(Exception er)
             {
@@ -473,7 +472,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                KkgBU1JFJR = false;
+                dd_LaFlag = false;
             }
             catch(Exception er)
             {
@@ -485,7 +484,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                if (KkgBU1JFJR)
+                if (dd_LaFlag)
                 {
                     int result = 0;
 
@@ -493,7 +492,7 @@ namespace Freza.ViewModel
                     // "40,5" fails and is ignored.
                     if (int.TryParse(text.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out result))
                     {
-                        HobVariable_GetListWithCurrentParams(result, Shaft.ShaftDiamInternal, Shaft.ShaftDiamExternal, Shaft.ShaftSplineWide);
+                        SelectNearestShaft(result, Shaft.ShaftDiamInternal, Shaft.ShaftDiamExternal, Shaft.ShaftSplineWide);
                     }
                 }
             }
@@ -508,7 +507,7 @@ namespace Freza.ViewModel
             try
             {
                 // Same focus guard as for the hole diameter, for the collar field.
-                EvSBWrHkP7 = true;
+                dd_SpVlFlag = true;
             }
             catch (Exception er)
             {
@@ -520,7 +519,7 @@ namespace Freza.ViewModel
         {
             try
             {
-                EvSBWrHkP7 = false;
+                dd_SpVlFlag = false;
             }
             catch (Exception er)
             {

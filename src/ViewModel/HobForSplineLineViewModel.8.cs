@@ -20,7 +20,7 @@ namespace Freza.ViewModel
         /// </summary>
         private async void LoadShortShaftCollection()
         {
-            ShaftShortCollection = await Task.Run(() => GetListAllSplineShaft());
+            ShaftShortCollection = await Task.Run(() => GetShaftParametersAsync());
         }
 
         /// <summary>
@@ -30,21 +30,21 @@ namespace Freza.ViewModel
         private async void LoadDevationsCollection()
         {
             HobDrawingDeviationsCollection =
-                await Task.Run(() => GetListAllHobForSplineLineDeviation());
+                await Task.Run(() => GetHobForSplineLineDeviationAsync());
         }
 
         #endregion
 
         #region Update Commands
         /// <summary>
-        /// Recalculates only while _isShaftExternalValid is set. Text that does not parse is
+        /// Recalculates only while dd_ShaftFlag is set. Text that does not parse is
         /// ignored without a message, and the previous nominal values stay.
         /// </summary>
         private void OnDiamExternalChange(string e)
         {
             try
             {
-            if (_isShaftExternalValid)
+            if (dd_ShaftFlag)
             {
                 double value = 0;
 
@@ -55,9 +55,9 @@ namespace Freza.ViewModel
                         System.Globalization.CultureInfo.InvariantCulture,
                         out value))
                 {
-                    // The typed value goes in the second argument; the third and fourth come from
+                    // The typed external diameter goes in the third argument; the others come from
                     // the shaft as it stands now.
-                    CalculateNominal(Shaft.ShaftSplinesNumber, value, Shaft.ShaftDiamExternal, Shaft.ShaftSplineWide);
+                    SelectNearestShaft(Shaft.ShaftSplinesNumber, Shaft.ShaftDiamInternal, value, Shaft.ShaftSplineWide);
                 }
                 else
                 {
@@ -75,14 +75,14 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// Runs only while _isShaftInternalValid is true. After the Loaded handler clears it, edits
+        /// Runs only while dd_ShaftFlag is true. After the Loaded handler clears it, edits
         /// do not recalculate until the Creating handler sets it again.
         /// </summary>
         private void OnDiamInternalChange(string e)
         {
             try
             {
-                if (_isShaftInternalValid)
+                if (dd_ShaftFlag)
                 {
                     double value = 0;
 
@@ -91,9 +91,9 @@ namespace Freza.ViewModel
                             System.Globalization.CultureInfo.InvariantCulture,
                             out value))
                     {
-                        // The typed value goes in the third argument; the second is read back from
-                        // the shaft.
-                        CalculateNominal(Shaft.ShaftSplinesNumber, Shaft.ShaftDiamInternal, value, Shaft.ShaftSplineWide);
+                        // The typed internal diameter goes in the second argument; the others come
+                        // from the shaft.
+                        SelectNearestShaft(Shaft.ShaftSplinesNumber, value, Shaft.ShaftDiamExternal, Shaft.ShaftSplineWide);
                     }
                     else
                     {
@@ -117,7 +117,7 @@ namespace Freza.ViewModel
         {
             try
             {
-            _isShaftInternalValid = true;
+            dd_ShaftFlag = true;
             }catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Resources.frmHobForSpline_EError_Creating_DiamInternal, Resources.strError,
@@ -133,7 +133,7 @@ namespace Freza.ViewModel
         {
             try
             {
-            _isShaftInternalValid = false;
+            dd_ShaftFlag = false;
             }catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Resources.frmHobForSpline_EError_Loaded_DiamInternal, Resources.strError,
@@ -152,8 +152,8 @@ namespace Freza.ViewModel
         {
             try
             {
-                Shaft.ShaftAlignment = SetForAllAlignment(e);
-                Shaft = GetListShaftByAlignmentAndJoint(Shaft.Id, (int) Shaft.ShaftAlignment,
+                Shaft.ShaftAlignment = RadioButtonAlignmentShaft(e);
+                Shaft = ShaftLoad(Shaft.Id, (int) Shaft.ShaftAlignment,
                     (int) Shaft.ShaftTypeJoint);
             }
             catch (Exception ex)
@@ -172,8 +172,8 @@ namespace Freza.ViewModel
             try
             {
 
-            Shaft.ShaftTypeJoint = SetTypeJoint(e);
-            Shaft = GetListShaftByAlignmentAndJoint(Shaft.Id, (int) Shaft.ShaftAlignment,
+            Shaft.ShaftTypeJoint = RadioButtonTypeJointShaft(e);
+            Shaft = ShaftLoad(Shaft.Id, (int) Shaft.ShaftAlignment,
                 (int) Shaft.ShaftTypeJoint);
             
             }catch (Exception ex)
@@ -203,6 +203,15 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
+        /// Запоминает шаг в градусах, введенный пользователем, для выбора допусков фрезы
+        /// </summary>
+        private void UpdatePitchPerimeter(string e)
+        {
+            _pitchDegUserInputed = double.Parse(e.Replace(",", "."), System.Globalization.NumberStyles.Any,
+                System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// e is the topic passed to the help viewer, and no owner window is given. A missing file
         /// or a missing topic is reported instead of thrown.
         /// </summary>
@@ -221,6 +230,9 @@ namespace Freza.ViewModel
 
         #endregion
 
+        // Шаг в градусах, введенный пользователем
+        private double _pitchDegUserInputed;
+
         #region "Select Command"
         /// <summary>
         /// Shaft is reloaded from the current id, alignment and joint before the dialog opens, so
@@ -230,21 +242,21 @@ namespace Freza.ViewModel
         {
             try
             {
-                Shaft = GetListShaftByAlignmentAndJoint(Shaft.Id, (int) Shaft.ShaftAlignment,
+                Shaft = ShaftLoad(Shaft.Id, (int) Shaft.ShaftAlignment,
                     (int) Shaft.ShaftTypeJoint);
 
                 // A new window is created for each opening. The handler below is attached to that
                 // instance only.
-                _winSplineLineShaft = new winSplineLineShaft();
+                _shaftSplineWindow = new winSplineLineShaft();
 
                 //Notice if hob input parameters should be updated if external or internal diameter was changed.
                 Hob.IsAutomaticUpdateHobInput = true;
                 // This must be attached before ShowDialog, which blocks until the window closes;
                 // if it came after, the selection event would have no handler.
-                _winSplineLineShaft.ParamIdSelected += 
-            WinSplineLineShaft_ParamIdSelected;
+                _shaftSplineWindow.ParamIdSelected += 
+            OnSelectedShaftChanged;
 
-                _winSplineLineShaft.ShowDialog();
+                _shaftSplineWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -261,12 +273,12 @@ namespace Freza.ViewModel
         {
             try
             {
-                ResetHobProperties();
-                _winHobShaft = new WinHobShaft();
+                ResetErrorLists();
+                _hobSplineWindow = new WinHobShaft();
 
-                _winHobShaft.ParamIdSelected +=(_winHobShaft_ParamIdSelected);
+                _hobSplineWindow.ParamIdSelected +=(OnSelectedHobChanged);
 
-                _winHobShaft.ShowDialog();
+                _hobSplineWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -291,12 +303,12 @@ namespace Freza.ViewModel
             {
                 // The selection is stored before the shaft is saved, so it stays stored even when
                 // Shaft_Save fails.
-                SaveCurrentSelection(Shaft.Id, (int) Shaft.ShaftAlignment,
+                Shaft_FullDataCatch(Shaft.Id, (int) Shaft.ShaftAlignment,
                     (int) Shaft.ShaftTypeJoint, Hob.HobAccuracyClass, Hob.Id);
                 var isHobUpdate = Convert.ToBoolean(obj);
 
                 if (
-                        !Shaft_Save(Shaft, (int) Shaft.ShaftAlignment, (int) Shaft.ShaftTypeJoint,
+                        !SplineShaft_Upd(Shaft, (int) Shaft.ShaftAlignment, (int) Shaft.ShaftTypeJoint,
                         Hob.Id, isHobUpdate))
                 {
                     MessageBox.Show(Resources.strError_CannotSave);
@@ -305,7 +317,7 @@ namespace Freza.ViewModel
 
                 // Only after a successful save are the selected ids read back from storage, so the
                 // screen shows what was written.
-                ReadSelectedParamIdFromStoredDbas();
+                ReadHobForEditing();
 
                 MessageBox.Show(Resources.strSuccess_DataSavedSuccessfully, Resources.frmHobForSplineLine_SplineShaft);
             }
@@ -332,19 +344,19 @@ namespace Freza.ViewModel
 
             if (CanSaveHob)
             {
-                SaveCurrentSelection(Shaft.Id, (int) Shaft.ShaftAlignment,
+                Shaft_FullDataCatch(Shaft.Id, (int) Shaft.ShaftAlignment,
                     (int) Shaft.ShaftTypeJoint, Hob.HobAccuracyClass, Hob.Id);
 
                 var isHobUpdate = Convert.ToBoolean(obj);
 
-                // The deep copy is saved, not Hob itself.
-                if (!Hob_Save(_editableHobDeepCopy, isHobUpdate))
+                // The hob being edited is saved.
+                if (!Hob_Save(_selectedHob, isHobUpdate))
                 {
                     // A failed insert of a new hob clears the hob fields. A failed update keeps
                     // them for another attempt.
                     if (!isHobUpdate)
                     {
-                        ResetHobProperties();
+                        ResetErrorLists();
                     }
 
                     MessageBox.Show(Resources.strError_CannotSave);
@@ -386,8 +398,8 @@ namespace Freza.ViewModel
 
                 // The stored enum values are passed back through the same setters the drop-downs
                 // use, so drawing works on the values those setters give.
-                Shaft.ShaftAlignment = SetForAllAlignment((int) Shaft.ShaftAlignment);
-                Shaft.ShaftTypeJoint = SetTypeJoint((int) Shaft.ShaftTypeJoint);
+                Shaft.ShaftAlignment = RadioButtonAlignmentShaft((int) Shaft.ShaftAlignment);
+                Shaft.ShaftTypeJoint = RadioButtonTypeJointShaft((int) Shaft.ShaftTypeJoint);
                 
                 bool validatedInternalDiam = true;
                 /*Shaft* internal diameter validation.*/
@@ -427,13 +439,13 @@ namespace Freza.ViewModel
                 {
                     /*1. Save current shaft and alignment and join before the next step.*/
 
-                    SaveCurrentSelection(Shaft.Id, (int) Shaft.ShaftAlignment,
+                    Shaft_FullDataCatch(Shaft.Id, (int) Shaft.ShaftAlignment,
                         (int) Shaft.ShaftTypeJoint, Hob.HobAccuracyClass, Hob.Id);
 
 
                     /*2. Draw shaft*/
 
-                    DrawShaft((ucDrawing) obj);
+                    UpdateView((ucDrawing) obj);
                 }
             }
             else

@@ -14,7 +14,7 @@ namespace Freza.ViewModel
     {
         public async Task<ObservableCollection<Model.SplinedShaft>> GetShaftParametersAsync()
         {
-            OleDbConnection connection = new OleDbConnection(this.DataBaseName);
+            OleDbConnection connection = new OleDbConnection(this._connectionString);
             string sql = "SELECT * FROM [ШПОНОЧНЫЙ ВАЛ]";
             OleDbCommand command = new OleDbCommand(sql, connection);
             ObservableCollection<Model.SplinedShaft> colResult = new ObservableCollection<Model.SplinedShaft>();
@@ -66,7 +66,7 @@ namespace Freza.ViewModel
 
         public async Task<ObservableCollection<Model.HobForSplineLineDeviation>> GetHobForSplineLineDeviationAsync()
         {
-            OleDbConnection connection = new OleDbConnection(this.DataBaseName);
+            OleDbConnection connection = new OleDbConnection(this._connectionString);
             string sql = "Select * from [Допуск по толщине зубьев у новых фрез]";
 
             OleDbCommand command = new OleDbCommand(sql, connection);
@@ -107,7 +107,7 @@ namespace Freza.ViewModel
         public async Task<double[]> ReadColumnDataAsync(string fieldName)
         {
             double[] resArray = new double[0];
-            OleDbConnection connection = new OleDbConnection(this.DataBaseName);
+            OleDbConnection connection = new OleDbConnection(this._connectionString);
             // Wraps the name in brackets and doubles any "]" so it stays one quoted identifier,
             // e.g. a]b becomes [a]]b]. A null name becomes an empty identifier.
             string column = "[" + (fieldName ?? string.Empty).Replace("]", "]]") + "]";
@@ -147,6 +147,29 @@ namespace Freza.ViewModel
             // All database work has already run on the calling thread; this only wraps the
             // finished array in a task.
             return await Task.Run(() => resArray);
+        }
+
+        /// <summary>
+        /// Заполнение массивов значений вала из БД для поиска ближайшего вала: число шлицев, диаметры и ширина шлица
+        /// </summary>
+        private async void InitComboShaftSplinesNumberZ()
+        {
+            _masShaft = await ReadColumnDataAsync("Количество Шлицев (Z)");
+        }
+
+        private async void InitComboShaftHeightHoleClip_d()
+        {
+            _masShaftDiam = await ReadColumnDataAsync("Внутренний диаметр (d)");
+        }
+
+        private async void InitComboShaftHeightHoleClipD()
+        {
+            _masEd = await ReadColumnDataAsync("Внешний диаметр (D)");
+        }
+
+        private async void InitComboShaftSplineWide_b()
+        {
+            _masShaftSpline = await ReadColumnDataAsync("Ширина шлица");
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Freza.ViewModel {
     public partial class HobForSplineLineViewModel : Freza.ViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo {
         #region Поля
         //CommonDB Переменная для доступа к БД
-        private CommonDB _db;
+        private CommonDB _keySlotData;
 
         //Строка подключения к БД
         private string _connectionString;
@@ -38,23 +38,23 @@ namespace Freza.ViewModel {
         private readonly IDataService _dataService;
 
 
-        //Особенность шлицевого вала с косыми зубьями и фрезы
-        private System.Collections.Generic.List<ResultsToDisplay> pp_lShaftSplineWithHelicalGear;
+        //Результаты расчета фрезы для чертежа
+        private System.Collections.Generic.List<ResultsToDisplay> _results;
 
-        //Количество типоразмеров шлицов фрезы в ComboBox
-        private int _countElementsSplineList = 2;
+        //Число знаков после запятой в результатах на чертеже
+        private int _roundDigits = 2;
         /// <summary>
-        /// Sizes of the spline lists shown in the combo boxes. The comboBox list count and the
-        /// spline count are kept separately, as 2 and 3.
+        /// Number of decimals of the results on the drawing: 2 for most values (the field above),
+        /// 3 for the fine ones (this field).
         /// </summary>
-        private int _countElementsSpline = 3;
+        private int _roundDigitsFine = 3;
 
         //Списки типоразмеров
         private winSplineLineShaft _shaftSplineWindow;
         private WinHobShaft _hobSplineWindow;
 
         //Обработка ошибок
-        private string _labelError = "Не указано";
+        private string _strEmptyField = "Не указано";
         private bool dd_LaFlag;
         private bool dd_ShaftFlag;
         private bool dd_SpVlFlag;
@@ -146,8 +146,7 @@ namespace Freza.ViewModel {
         private string _labelErrorShaftChamferAngle_Gamma = "";
         #endregion
         /// <summary>
-        /// Default index of the selected combo item until a real selection replaces it. Any code
-        /// that indexes a list with this value must check its range first.
+        /// Mask combined by XOR with the volume serial number in GetVolumeCode.
         /// </summary>
         private int _selectedIndex = 806185982;
 
@@ -230,8 +229,7 @@ namespace Freza.ViewModel {
         }
 
         /// <summary>
-        /// The save and draw flags do not raise PropertyChanged, so the view only sees their value
-        /// at the time it binds. Changing them later does not refresh the UI.
+        /// The save and draw flags enable the view's buttons, so each change is raised.
         /// </summary>
         public bool CanSaveShaft {
             get {
@@ -240,6 +238,7 @@ namespace Freza.ViewModel {
 
             set {
                 _canSaveShaft = value;
+                RaisePropertyChanged("CanSaveShaft");
             }
         }
         public bool CanSaveHob {
@@ -249,6 +248,7 @@ namespace Freza.ViewModel {
 
             set {
                 _canSaveHob = value;
+                RaisePropertyChanged("CanSaveHob");
             }
         }
 
@@ -259,6 +259,7 @@ namespace Freza.ViewModel {
 
             set {
                 _canDraw = value;
+                RaisePropertyChanged("CanDraw");
             }
         }
 
@@ -330,45 +331,37 @@ namespace Freza.ViewModel {
 
             try {
                 // Текст для подключения к БД который зависит от расположения файла
-                _connectionString = "Data Source=" + Environment.CurrentDirectory + @"/test.sdf";
+                _connectionString = CommonValues.ConnectionStringSplineLine;
 
 
 
                 #region Входные данные
                 _dataService = dataService;
                 if (_dataService != null) {
-                    // The callback returns early on an error and ignores the item either way, so
-                    // this call leaves no state in the view model. Any failure inside it is caught
-                    // by the constructor's catch block.
-                    _dataService.GetSplineLineInputData(
-                        (item, error) =>
-                        {
-                            if (error != null) {
-                                return;
-                            }
-                        });
+                    // The loaded shaft becomes Shaft; on an error the callback keeps the current
+                    // one. Any failure inside it is caught by the constructor's catch block.
+                    _dataService.GetSplineLineInputData(OnShaftLoaded);
                 }
 
                 #endregion
                 // LoadedControlBind is private, so only code inside this class can raise it.
                 // Subscribing in the constructor makes sure the handler is attached before
                 // anything can fire the event.
-                LoadedControlBind += OnLoadedControlBind;
+                LoadedControlBind += OnInputSplineLineChanged;
 
                 //Инициализация для комбобоксов ShaftCB и HobCB
                 InitComboShaftSplinesNumberZ();
                 InitComboShaftHeightHoleClipD();
                 InitComboShaftHeightHoleClip_d();
-                InitComboShaftClippingFilletRadius_r();
-                InitComboShaftChamferSaveAngle_Gamma();
-                // ComboHobsForHobCB is also called again after a shaft is picked from the list, so
-                // it has to be safe to call more than once.
-                ComboHobsForHobCB();
+                InitComboShaftSplineWide_b();
+                // FillHobForShaftShortList is also called again after a shaft is picked from the
+                // list, so it has to be safe to call more than once.
+                FillHobForShaftShortList();
 
-                _db = new CommonDB();
+                _keySlotData = new CommonDB();
 
                 //Обработка ошибок базы данных
-                ErrorsChanged += OnVmErrorsChanged;
+                ErrorsChanged += OnErrorsChanged;
                 // Both save flags are set only when the whole constructor finishes. If anything
                 // above throws, they stay false and the view model is left partly built instead of
                 // stopping the program.
@@ -398,6 +391,17 @@ namespace Freza.ViewModel {
             }
         }
 
+        /// <summary>
+        /// Загрузка списков валов и допусков фрез, последних выбранных вала и фрезы из БД и списка фрез для вала
+        /// </summary>
+        /// <param name="obj"></param>
+        private void VmLoaded_Event(object obj) {
+            LoadShortShaftCollection();
+            LoadDevationsCollection();
+            ReadHobForEditing();
+            FillHobForShaftShortList();
+        }
+
 
         #endregion
 
@@ -405,52 +409,80 @@ namespace Freza.ViewModel {
         private RelayCommand<string> _gotFocusShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> GotFocusShaftSplinesNumber_Z_Command {
-            get { return _gotFocusShaftSplinesNumber_Z_Command ?? (_gotFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(ShaftSplineTextBoxSetFocus)); }
+            get { return _gotFocusShaftSplinesNumber_Z_Command ?? (_gotFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamInternalCreating)); }
         }
         private RelayCommand<string> _lostFocusShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> LostFocusShaftSplinesNumber_Z_Command {
-            get { return _lostFocusShaftSplinesNumber_Z_Command ?? (_lostFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(ShaftSplineTextBoxLostFocus)); }
+            get { return _lostFocusShaftSplinesNumber_Z_Command ?? (_lostFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamInternalLoaded)); }
         }
 
         private RelayCommand<string> _changeShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> ChangeShaftSplinesNumber_Z_Command {
-            get { return _changeShaftSplinesNumber_Z_Command ?? (_changeShaftSplinesNumber_Z_Command = new RelayCommand<string>(ShaftSplineTextBoxChanged)); }
+            get { return _changeShaftSplinesNumber_Z_Command ?? (_changeShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamInternalChange)); }
         }
 
         private RelayCommand<string> _gotFocusShaftDiamInternal_d_Command;
 
         public RelayCommand<string> GotFocusShaftDiamInternal_d_Command {
-            get { return _gotFocusShaftDiamInternal_d_Command ?? (_gotFocusShaftDiamInternal_d_Command = new RelayCommand<string>(ShaftDiamInternalTextBoxSetFocus)); }
+            get { return _gotFocusShaftDiamInternal_d_Command ?? (_gotFocusShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalCreating)); }
         }
         private RelayCommand<string> _lostFocusShaftDiamInternal_d_Command;
 
         public RelayCommand<string> LostFocusShaftDiamInternal_d_Command {
-            get { return _lostFocusShaftDiamInternal_d_Command ?? (_lostFocusShaftDiamInternal_d_Command = new RelayCommand<string>(ShaftDiamInternalTextBoxLostFocus)); }
+            get { return _lostFocusShaftDiamInternal_d_Command ?? (_lostFocusShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalLoaded)); }
         }
 
         private RelayCommand<string> _changeShaftDiamInternal_d_Command;
 
         public RelayCommand<string> ChangeShaftDiamInternal_d_Command {
-            get { return _changeShaftDiamInternal_d_Command ?? (_changeShaftDiamInternal_d_Command = new RelayCommand<string>(ShaftDiamInternalTextBoxChanged)); }
+            get { return _changeShaftDiamInternal_d_Command ?? (_changeShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalChange)); }
         }
 
         private RelayCommand<string> _gotFocusShaftDiamExternal_D_Command;
 
         public RelayCommand<string> GotFocusShaftDiamExternal_D_Command {
-            get { return _gotFocusShaftDiamExternal_D_Command ?? (_gotFocusShaftDiamExternal_D_Command = new RelayCommand<string>(ShaftDiamExternalTextBoxSetFocus)); }
+            get { return _gotFocusShaftDiamExternal_D_Command ?? (_gotFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamInternalCreating)); }
         }
         private RelayCommand<string> _lostFocusShaftDiamExternal_D_Command;
 
         public RelayCommand<string> LostFocusShaftDiamExternal_D_Command {
-            get { return _lostFocusShaftDiamExternal_D_Command ?? (_lostFocusShaftDiamExternal_D_Command = new RelayCommand<string>(ShaftDiamExternalTextBoxLostFocus)); }
+            get { return _lostFocusShaftDiamExternal_D_Command ?? (_lostFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamInternalLoaded)); }
         }
 
         private RelayCommand<string> _changeShaftDiamExternal_D_Command;
 
         public RelayCommand<string> ChangeShaftDiamExternal_D_Command {
-            get { return _changeShaftDiamExternal_D_Command ?? (_changeShaftDiamExternal_D_Command = new RelayCommand<string>(ShaftDiamExternalTextBoxChanged)); }
+            get { return _changeShaftDiamExternal_D_Command ?? (_changeShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamExternalChange)); }
+        }
+
+        private RelayCommand<string> _gotFocusHobDiamHole_d_Command;
+
+        public RelayCommand<string> GotFocusHobDiamHole_d_Command {
+            get { return _gotFocusHobDiamHole_d_Command ?? (_gotFocusHobDiamHole_d_Command = new RelayCommand<string>(OnDiamHoleGotFocus)); }
+        }
+        private RelayCommand<string> _lostFocusHobDiamHole_d_Command;
+
+        public RelayCommand<string> LostFocusHobDiamHole_d_Command {
+            get { return _lostFocusHobDiamHole_d_Command ?? (_lostFocusHobDiamHole_d_Command = new RelayCommand<string>(OnDiamHoleLostFocus)); }
+        }
+
+        private RelayCommand<string> _changeHobDiamHole_d_Command;
+
+        public RelayCommand<string> ChangeHobDiamHole_d_Command {
+            get { return _changeHobDiamHole_d_Command ?? (_changeHobDiamHole_d_Command = new RelayCommand<string>(OnDiamHoleTextChanged)); }
+        }
+
+        private RelayCommand<string> _gotFocusHobDiamCollar_d1_Command;
+
+        public RelayCommand<string> GotFocusHobDiamCollar_d1_Command {
+            get { return _gotFocusHobDiamCollar_d1_Command ?? (_gotFocusHobDiamCollar_d1_Command = new RelayCommand<string>(OnDiamCollarGotFocus)); }
+        }
+        private RelayCommand<string> _lostFocusHobDiamCollar_d1_Command;
+
+        public RelayCommand<string> LostFocusHobDiamCollar_d1_Command {
+            get { return _lostFocusHobDiamCollar_d1_Command ?? (_lostFocusHobDiamCollar_d1_Command = new RelayCommand<string>(OnDiamCollarLostFocus)); }
         }
 
         #endregion
@@ -550,7 +582,7 @@ namespace Freza.ViewModel {
         /// Обработчик нажатия кнопки "?"
         /// </summary>
         public RelayCommand<string> HelpCommand {
-            get { return _helpRelayCommand ?? (_helpRelayCommand = new RelayCommand<string>(ExecuteGetHelpRelayCommand)); }
+            get { return _helpRelayCommand ?? (_helpRelayCommand = new RelayCommand<string>(OnShowHelp)); }
         }
         #endregion
 
@@ -561,19 +593,19 @@ namespace Freza.ViewModel {
         /// Обработчик кнопки Calculate
         /// </summary>
         public RelayCommand<object> DrawCommand {
-            get { return _drawCommand ?? (_drawCommand = new RelayCommand<object>(ExecuteDrawCommandChoice)); }
+            get { return _drawCommand ?? (_drawCommand = new RelayCommand<object>(OnDrawing)); }
         }
 
-        private double GetDefaultHobValue() {
-            // The default value is CalculateHobValue called with 5.
-            return CalculateHobValue(5d);
+        private double Accuracy() {
+            // The default value is the check value with the limit 5.
+            return CheckLoaderValue(5d);
         }
         #endregion
 
         #region Работа с окнами выбора параметров
         private RelayCommand<HobForSplineLineViewModel> _showShaftsCommand;
         public RelayCommand<HobForSplineLineViewModel> ShowShaftsCommand {
-            get { return _showShaftsCommand ?? (_showShaftsCommand = new RelayCommand<HobForSplineLineViewModel>(ShowShaftsCommandExecute)); }
+            get { return _showShaftsCommand ?? (_showShaftsCommand = new RelayCommand<HobForSplineLineViewModel>(OnOpenInputParameterFormShaft)); }
         }
 
         /// <summary>
@@ -587,14 +619,14 @@ namespace Freza.ViewModel {
                 // The current Shaft's alignment and joint type are passed on to the newly loaded
                 // shaft, so Shaft must not be null at this point. The user's radio-button choices
                 // carry over to the new shaft.
-                Shaft = GetSplineShaftWithAlignmentTypeAndAlignmentJoint(e.Id, (int)Shaft.ShaftAlignment, (int)Shaft.ShaftTypeJoint);
+                Shaft = ShaftLoad(e.Id, (int)Shaft.ShaftAlignment, (int)Shaft.ShaftTypeJoint);
 
 
                 // The cutter is reloaded from the new shaft's ID_Hob. This must happen after Shaft
                 // is assigned, or the previous shaft's cutter would be used.
-                Hob = GetSplineHobWithAccuracyClass(Shaft.ID_Hob);
-                SomeStyle();
-                ComboHobsForHobCB();
+                Hob = GetShaftSplinedColoniesLine(Shaft.ID_Hob);
+                ResetErrorLists();
+                FillHobForShaftShortList();
                 // Set last, on the cutter just loaded. Automatic updates of cutter inputs stay off
                 // for a cutter that came from a stored shaft.
                 Hob.IsAutomaticUpdateHobInput = false;
@@ -603,7 +635,7 @@ namespace Freza.ViewModel {
 
         private RelayCommand<object> _showHobsCommand;
         public RelayCommand<object> ShowHobsCommand {
-            get { return _showHobsCommand ?? (_showHobsCommand = new RelayCommand<object>(ShowHobsCommandExecute)); }
+            get { return _showHobsCommand ?? (_showHobsCommand = new RelayCommand<object>(OnOpenInputParameterFormHob)); }
         }
 
         /// <summary>
@@ -614,7 +646,7 @@ namespace Freza.ViewModel {
 
             if (e != null) {
                 _hobSplineWindow.Close();
-                Hob = GetSplineHobWithAccuracyClass(e.Id);
+                Hob = GetShaftSplinedColoniesLine(e.Id);
             }
         }
         #endregion
@@ -625,7 +657,7 @@ namespace Freza.ViewModel {
         /// Обработчик кнопки сохранения результатов проектирования вала
         /// </summary>
         public RelayCommand<object> SaveShaftCommand {
-            get { return _saveShaftCommand ?? (_saveShaftCommand = new RelayCommand<object>(SplineShaftSave_Click)); }
+            get { return _saveShaftCommand ?? (_saveShaftCommand = new RelayCommand<object>(OnSaveShaftCommand)); }
         }
         #endregion
 
@@ -635,7 +667,7 @@ namespace Freza.ViewModel {
         /// Обработчик кнопки сохранения результатов проектирования зуборезного долбяка
         /// </summary>
         public RelayCommand<object> SaveHobCommand {
-            get { return _saveHobCommand ?? (_saveHobCommand = new RelayCommand<object>(SplineHobSave_Click)); }
+            get { return _saveHobCommand ?? (_saveHobCommand = new RelayCommand<object>(OnSaveHobCommand)); }
         }
 
         #endregion

@@ -26,6 +26,26 @@ namespace Freza.ViewModel
         /// </summary>
         private const string UNDEFINED = "???";
 
+        /// <summary>
+        /// Начало и конец имени шаблона чертежа в Freza.Design.Resources; между ними код чертежа
+        /// </summary>
+        private const string WheelReportDrawingNumber = "Freza.Design.Resources.Drawings.";
+        private const string WheelReportDrawingSub = ".xml";
+
+        /// <summary>
+        /// Имена свойств, об изменении которых сообщают их сеттеры
+        /// </summary>
+        private static class PropertyName
+        {
+            public const string DataHobGear = "DataHobGear";
+            public const string DataHob = "DataHob";
+            public const string CanDraw = "CanDraw";
+            public const string CanSaveWorm = "CanSaveWorm";
+            public const string IsValueBO_FromDB = "IsValueBO_FromDB";
+            public const string IsVisibleErrorList = "IsVisibleErrorList";
+            public const string ErrorsOfDesign = "ErrorsList";
+        }
+
         #endregion
 
         #region Events.
@@ -314,6 +334,14 @@ namespace Freza.ViewModel
             }
         }
 
+        /// <summary>
+        /// Список строк для отчета и чертежа, построенный расчетом
+        /// </summary>
+        public List<ResultsToDisplay> ResultsList
+        {
+            get { return _details; }
+        }
+
         #endregion
 
         #endregion
@@ -324,7 +352,7 @@ namespace Freza.ViewModel
         {
             get {
                 return _viewLoadedCommand ?? (_viewLoadedCommand = new RelayCommand<object>(
-                    (o) => { SelectedHobMessageSend(DataHobGear.Modul, 0, 0, 0, (int)DataHobGear.DegreeAccuracy, 0);}
+                    (o) => { SelectedHobMessageSend(DataHobGear.Modul, 0, 0, 0, (int)DataHobGear.DegreeAccuracy, DataHob.Id);}
                 ));
             }
         }
@@ -618,9 +646,10 @@ namespace Freza.ViewModel
         /// Отправка данных другим моделям
         /// </summary>
         private void SelectedHobMessageSend(double modul, double bo, int z, double alpha, int accuracyClass, int idHob = 0) {
-            // Message format is "modul,class,id" with three decimals on the first two. Example: m
-            // 2, class 8, id 0 gives "2.000,8.000,0". Receivers must parse it in this order.
-            string sendString = modul.ToString("F3", CultureInfo.InvariantCulture) + "," + accuracyClass.ToString("F3", CultureInfo.InvariantCulture) + "," + idHob;
+            // Message format is the one ucHobViewModel reads: twelve fields joined by '^', 0 modul,
+            // 1 bo, 2 z, 3 alpha, 4 class, 5 hob type code, 6-10 unused here, 11 id. Example: m 2,
+            // class 8, id 0 gives "2.000^0.000^0^0.000^8^2^0^0^0^0^0^0".
+            string sendString = modul.ToString("F3", CultureInfo.InvariantCulture) + "^" + bo.ToString("F3", CultureInfo.InvariantCulture) + "^" + z + "^" + alpha.ToString("F3", CultureInfo.InvariantCulture) + "^" + accuracyClass + "^" + (int)ucHobViewModel.HobTypeEnum.HobForGear + "^0^0^0^0^0^" + idHob;
 
             MessengerInstance.Send(new NotificationMessage(sendString));
         }
@@ -672,6 +701,7 @@ namespace Freza.ViewModel
                 }
 
                 CanDraw = true;
+                DrawindName = GetDrawingName();
                 GearChanged?.Invoke(this, null);
                 // Each load adds another subscription, so the handler runs once per load.
                 ViewModelLocator.ucHobViewModelVM.HobChanged += OnHobChanged;
@@ -732,6 +762,7 @@ namespace Freza.ViewModel
                         input.HobTeethProfileNoModification = (bool)reader["HobTeethProfileNoModification"];
                         input.HobChamfer = (bool)reader["HobChamfer"];
                         input.HobDiamExternal = (double)reader["HobDiamExternal"];
+                        input.HobLength = (double)reader["HobLength"];
                         input.HobLengthCollar = (double)reader["HobLengthCollar"];
                         input.HobDiamHole = (double)reader["HobDiamHole"];
                         input.HobToothNumber = (int)reader["HobToothNumber"];
@@ -1236,25 +1267,29 @@ namespace Freza.ViewModel
 
             string messageDraw = WheelReportDrawingNumber + drawingname + WheelReportDrawingSub;
 
-            // Label values are loaded for this drawing code before the drawing is loaded.
+            // The values are calculated and stored as the labels of this drawing code before the
+            // drawing is loaded.
+            GearValuesToReport();
+            RaisePropertyChanged(nameof(ResultsList));
             WriteDrawingValues(drawingname);
 
-            drawing.LoadDrawingFromResource(Resources.mnuHob_11_HobForGear, drawingname, messageDraw, FrezaCommon.DrawingType.HobGear);
+            bool isLoaded = drawing.LoadDrawingFromResource(Resources.mnuHob_11_HobForGear, drawingname, messageDraw, FrezaCommon.DrawingType.HobGear);
 
             // Subscribers are told only after the drawing has been loaded.
-            DrawingPrepared?.Invoke(this, null);
+            if (isLoaded)
+                DrawingPrepared?.Invoke(this, null);
 
-            return true;
+            return isLoaded;
         }
 
         /// <summary>
-        /// Получает значения надписей для чертежа
+        /// Записывает значения надписей для чертежа
         /// </summary>
         /// <param name="drawingValue"></param>
         private void WriteDrawingValues(string drawingValue) {
-            // The values are read into CommonDB's own state. Nothing is returned here.
+            // The calculated values update the drawing's existing labels and add the missing ones.
             var db = new CommonDB();
-            db.Labels_GetDrawingValues(drawingValue);
+            db.InsertDataToLabels(drawingValue, _details, db.Labels_GetDrawingValues(drawingValue), db);
         }
 
         #endregion

@@ -47,8 +47,9 @@ namespace Freza.ViewModel
 
         /// <summary>
         /// The path is built from the HOMEPATH variable, except for the current-directory case,
-        /// which starts from the folder of the executing assembly. A name that matches none of the
-        /// branches gives an empty string.
+        /// which starts from the folder of the executing assembly, and the current-directory
+        /// external case, which starts from the application-data folder of CommonDB's database. A
+        /// name that matches none of the branches gives an empty string.
         /// </summary>
         private string GetFrezaDbPath(String strDataName)
         {
@@ -67,9 +68,10 @@ namespace Freza.ViewModel
             }
             else if (strDataName == Freza.Properties.Resources.strConst_DataNameLocalCurrentDirectoryExternal)
             {
-                // The external case nests two names under the Freza folder: the directory from
-                // DataNameLocalCurrentDirectoryExternal, then the file from DataNameLocalExternal.
-                strPath = System.Environment.GetEnvironmentVariable("HOMEPATH").ToString() + Freza.Properties.Resources.strConst_Freza_DirPath + DataNameLocalCurrentDirectoryExternal + Freza.Properties.Resources.strConst_Freza_DirPath + DataNameLocalExternal;
+                // The external case nests two names under the application-data folder: the
+                // directory from DataNameLocalCurrentDirectoryExternal, then the file from
+                // DataNameLocalExternal, which gives CommonDB's FrezaDB.mdb.
+                strPath = System.Environment.GetEnvironmentVariable(FilesPaths.AppDataPath).ToString() + Freza.Properties.Resources.strConst_Freza_DirPath + DataNameLocalCurrentDirectoryExternal + Freza.Properties.Resources.strConst_Freza_DirPath + DataNameLocalExternal;
             }
             else if (strDataName == Freza.Properties.Resources.strConst_DataNameLocalExternal)
             {
@@ -231,6 +233,8 @@ namespace Freza.ViewModel
                     DBConn.Open();
 
                      DBCommand.ExecuteNonQuery();
+                    // The new key is kept, so a later plain save updates this record.
+                    DrawingStamp.ID = Convert.ToInt32(newkey);
 
 
                     DBConn.Close();

@@ -5,7 +5,7 @@ using System.Windows.Input;
 namespace Freza.View
 {
     /// <summary>
-    /// Interaction logic for MainWindow.xaml
+    /// Interaction logic for HobForGear.xaml
     /// </summary>
     public partial class HobForGear
     {
@@ -16,10 +16,12 @@ namespace Freza.View
             {
                 InitializeComponent();
                 dataContext = this.DataContext as HobGearViewModel;
-                // The view model is created by the XAML DataContext, so it exists only after
-                // InitializeComponent.
+                // The view model is the Locator's instance set as the XAML DataContext, so it is
+                // there only after InitializeComponent. Its input is already loaded: the picture of
+                // the loaded input is shown at once.
                 dataContext.GearChanged += (e, k) => PrepareData();
                 dataContext.DrawingPrepared += (e, k) => { TabItemRack.IsEnabled = true; TabItemRack.Focus(); };
+                PrepareData();
             }
             catch (System.Exception ex)
             {
@@ -72,18 +74,23 @@ namespace Freza.View
                     textBlock2.Text = string.Empty;
                 System.Resources.ResourceManager resources = Freza.Properties.Resources.ResourceManager;
                 Model.CommonDB c = new Model.CommonDB();
-                // The description language comes from the stored App_Culture setting, not from
+                // The description language comes from the stored language setting, not from
                 // CurrentCulture used for the image fallback.
-                var culture = c.Settings_GetStringParam("App_Culture");
+                var culture = c.Settings_GetStringParam(Const.PARAM_LOCALE);
                 // Passing true for tryParents falls back to neutral resources when the culture has
                 // no satellite set.
                 System.Resources.ResourceSet resourceSet = resources.GetResourceSet(new System.Globalization.CultureInfo(culture), true, true);
+                // The description is stored under the name of the options the drawing code stands
+                // for, e.g. Z11S11111 is HobGearSolidRightHelicalNoModifFlatKone.
+                var gear = dataContext.DataHobGear;
+                string descriptionName = "HobGearSolid" + (gear.IsHobSlopeHelicalLineTeethRight ? "Right" : "Left") + (gear.IsHobFluteTypeHelical ? "Helical" : "Straight")
+                    + (gear.IsHobTeethProfileNoModification ? "NoModif" : "Modif") + (gear.IsShapeBaseRootCircleGearFlat ? "Flat" : "Round") + (gear.IsHobChamferPresent ? "Kone" : "");
                 if (resourceSet != null)
                 {
                     System.Collections.IDictionaryEnumerator enumerator = resourceSet.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
-                        if (enumerator.Entry.Key.ToString() == drName)
+                        if (enumerator.Entry.Key.ToString() == descriptionName)
                             if (textBlock2 != null)
                                 textBlock2.Text = enumerator.Entry.Value.ToString();
                     }
