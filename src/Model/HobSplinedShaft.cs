@@ -367,9 +367,7 @@ namespace Freza.Model
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
             if (!instance.IsAutomaticUpdateHobInput && instance.HobExternalDiam_dao <= instance.HobDiamHole_d)
             {
-                // Reuses the collar-versus-hole message text, although the check compares the
-                // outer diameter with the hole.
-                return new ValidationResult(Resources.strError_d_collar_must_more_d_hole,
+                return new ValidationResult(Resources.strError_internal_must_less_external,
               new List<string> { nameof(
                 instance.HobExternalDiam_dao),
                 nameof(instance.HobDiamHole_d) });

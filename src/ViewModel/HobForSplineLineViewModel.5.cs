@@ -59,12 +59,16 @@ namespace Freza.ViewModel
             // / 2 = 5.5.
             double dZWidth = (dBase + 0.25 * (dDI - dDE)) / (2.0 + Accuracy());
             double dZHeight = (dTop + dChamf - 2.0 * dW) / 2.0;
-            // Math.Sqrt returns NaN when 0.75 * dZWidth² exceeds the check value + dZHeight², and
-            // the NaN carries through to the result.
-            double dL = Math.Sqrt(CheckLoaderValue(10.0) + dZHeight * dZHeight - 0.75 * dZWidth * dZWidth);
+            // Math.Sqrt returns NaN when 0.75 * dZWidth² exceeds 100 + dZHeight², and the NaN
+            // carries through to the result.
+            double dL = Math.Sqrt(Square(10.0) + dZHeight * dZHeight - 0.75 * dZWidth * dZWidth);
             // dZForHob of zero gives infinity, or NaN when dL is also zero.
             double ret = 2.0 * Math.PI * dL / dZForHob + Accuracy();
             return ret;
+        }
+        static double Square(double d)
+        {
+            return d * d;
         }
         void SelectNearestShaft(int z, double diamInternal, double diamExternal, double splineWide)
         {

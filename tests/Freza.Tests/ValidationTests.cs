@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using Freza.Helper;
+using Freza.Model;
+using Xunit;
+
+namespace Freza.Tests
+{
+    /// <summary>
+    /// The input rules of the three pages, run through the models' own attributes and the
+    /// validation base class as a property change raises them.
+    /// </summary>
+    public class ValidationTests
+    {
+        /// <summary>
+        /// Each model's own ErrorsChanged handler reports to a view model that needs WPF, which
+        /// does not load here: it is taken off, so the test sees what the handler would get.
+        /// </summary>
+        static T WithoutViewHandler<T>(T model, List<string> changed) where T : ViewModelBase
+        {
+            typeof(ViewModelBase).GetField("ErrorsChanged", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(model, null);
+            model.ErrorsChanged += (s, e) => changed.Add(e.PropertyName);
+            return model;
+        }
+
+        [Fact]
+        public void ShaftRangeRule_SetsAndClearsTheErrorOfTheProperty()
+        {
+            var changed = new List<string>();
+            var shaft = WithoutViewHandler(new SplinedShaft(), changed);
+
+            shaft.ShaftSplinesNumber = 2;
+
+            Assert.True(shaft.HasErrors);
+            string message = shaft.GetErrors("ShaftSplinesNumber").Cast<string>().Single();
+            Assert.Contains("3", message);
+            Assert.Contains("60", message);
+            Assert.Equal(new[] { "ShaftSplinesNumber" }, changed);
+
+            shaft.ShaftSplinesNumber = 2;   // the same error again: nothing changes
+            Assert.Single(changed);
+
+            shaft.ShaftSplinesNumber = 6;
+
+            Assert.False(shaft.HasErrors);
+            Assert.Null(shaft.GetErrors("ShaftSplinesNumber"));
+            Assert.Equal(2, changed.Count);
+        }
+
+        [Fact]
+        public void GearRangeRule_RejectsAModuleOutsideItsBounds()
+        {
+            var gear = WithoutViewHandler(new HobGearData.HobGear(), new List<string>());
+
+            gear.Modul = 0;
+            Assert.Contains("Modul", gear.Errors.Keys);
+
+            gear.Modul = 100;   // the bounds are inclusive
+            Assert.False(gear.HasErrors);
+        }
+
+        [Fact]
+        public void WormRangeRule_RejectsAModuleOutsideItsBounds()
+        {
+            var worm = WithoutViewHandler(new ArchimedWormData(), new List<string>());
+
+            worm.Modul = 100.5;
+            Assert.Contains("Modul", worm.Errors.Keys);
+
+            worm.Modul = 0.1;
+            Assert.False(worm.HasErrors);
+        }
+
+        [Fact]
+        public void SplineHobRangeRule_RejectsTooFewChipFlutes()
+        {
+            var hob = WithoutViewHandler(new HobSplinedShaft(), new List<string>());
+
+            hob.HobChipFlute_zo = 2;
+            Assert.Equal(new[] { "HobChipFlute_zo" }, hob.Errors.Keys.ToArray());
+
+            hob.HobChipFlute_zo = 12;
+            Assert.False(hob.HasErrors);
+        }
+
+        [Fact]
+        public void ShaftAlignmentAndJoint_FollowTheFlagThatIsSet()
+        {
+            var shaft = new SplinedShaft();
+
+            shaft.ShaftAlignmentInternal = true;
+            Assert.Equal(SplinedShaft.ShaftAlignmentEnum.ShaftAlignmentInternal, shaft.ShaftAlignment);
+            shaft.ShaftAlignmentInternal = false;
+            shaft.ShaftAlignmentWideSpline = true;
+            Assert.Equal(SplinedShaft.ShaftAlignmentEnum.ShaftAlignmentWideSpline, shaft.ShaftAlignment);
+
+            shaft.TypeJointUnmovable = true;
+            Assert.Equal(SplinedShaft.ShaftTypeJointEnum.Unmovable, shaft.ShaftTypeJoint);
+            shaft.TypeJointUnmovable = false;
+            shaft.TypeJointMovable = true;
+            Assert.Equal(SplinedShaft.ShaftTypeJointEnum.Movable, shaft.ShaftTypeJoint);
+        }
+
+        [Fact]
+        public void DrawingStamp_ReportsOnlyRealChanges()
+        {
+            var stamp = new DrawingStamp();
+            var changed = new List<string>();
+            stamp.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            stamp.Developer = "Ivanov";
+            stamp.Developer = "Ivanov";
+            stamp.Material = "HSS";
+
+            Assert.Equal(new[] { "Developer", "Material" }, changed);
+        }
+    }
+}
