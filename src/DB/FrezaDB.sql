@@ -12,9 +12,10 @@ CREATE TABLE Labels (
     RemainDot LONG
 );
 
-CREATE TABLE DrawingList (
-    Drawing TEXT(255)
-);
+-- The drawings that have labels (CommonDB.Labels_GetDrawingNames, the database window's list); nothing
+-- writes DrawingList itself. CREATE VIEW needs the ANSI-92 syntax (OLE DB).
+CREATE VIEW DrawingList AS
+    SELECT DISTINCT Drawing FROM Labels;
 
 CREATE TABLE KeySlots (
     R_indentmin DOUBLE,

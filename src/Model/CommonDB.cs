@@ -295,7 +295,7 @@ namespace Freza.Model
             // other label has 1. In InsertDataToLabels, a 0 makes the value's commas become dots.
             string cmdText =
                 "UPDATE Labels" +
-                " SET RemainDot = CASE WHEN (VariableName = \"DrawingNumber\" AND (LabelName = \"LblStampDrawingNumber\" OR LabelName = \"LblStampDrawingNumber2\")) THEN 0 ELSE 1 END";
+                " SET RemainDot = IIF((VariableName = \"DrawingNumber\" AND (LabelName = \"LblStampDrawingNumber\" OR LabelName = \"LblStampDrawingNumber2\")), 0, 1)";
 
             OleDbConnection conn = new OleDbConnection(connectionString);
             try

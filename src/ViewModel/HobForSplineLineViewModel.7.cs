@@ -333,7 +333,7 @@ namespace Freza.ViewModel
 
             // The shaft collection must be refreshed before the loop, because the lookup below
             // reads it.
-            LoadShortShaftCollection(); // Всегда сначала получаем все доступные короткие шлицевые валы
+            ShaftShortCollection = System.Threading.Tasks.Task.Run(() => GetShaftParametersAsync()).Result; // Всегда сначала получаем все доступные короткие шлицевые валы
 
             foreach (var hob in lstFrez)
             {

@@ -37,14 +37,14 @@ namespace Freza.ViewModel
 
         #region Update Commands
         /// <summary>
-        /// Recalculates only while dd_ShaftFlag is set. Text that does not parse is
+        /// Recalculates only while dd_SpVlFlag is set. Text that does not parse is
         /// ignored without a message, and the previous nominal values stay.
         /// </summary>
         private void OnDiamExternalChange(string e)
         {
             try
             {
-            if (dd_ShaftFlag)
+            if (dd_SpVlFlag)
             {
                 double value = 0;
 

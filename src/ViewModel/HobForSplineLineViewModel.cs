@@ -409,18 +409,18 @@ namespace Freza.ViewModel {
         private RelayCommand<string> _gotFocusShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> GotFocusShaftSplinesNumber_Z_Command {
-            get { return _gotFocusShaftSplinesNumber_Z_Command ?? (_gotFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamInternalCreating)); }
+            get { return _gotFocusShaftSplinesNumber_Z_Command ?? (_gotFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamHoleGotFocus)); }
         }
         private RelayCommand<string> _lostFocusShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> LostFocusShaftSplinesNumber_Z_Command {
-            get { return _lostFocusShaftSplinesNumber_Z_Command ?? (_lostFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamInternalLoaded)); }
+            get { return _lostFocusShaftSplinesNumber_Z_Command ?? (_lostFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamHoleLostFocus)); }
         }
 
         private RelayCommand<string> _changeShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> ChangeShaftSplinesNumber_Z_Command {
-            get { return _changeShaftSplinesNumber_Z_Command ?? (_changeShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamInternalChange)); }
+            get { return _changeShaftSplinesNumber_Z_Command ?? (_changeShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamHoleTextChanged)); }
         }
 
         private RelayCommand<string> _gotFocusShaftDiamInternal_d_Command;
@@ -443,46 +443,18 @@ namespace Freza.ViewModel {
         private RelayCommand<string> _gotFocusShaftDiamExternal_D_Command;
 
         public RelayCommand<string> GotFocusShaftDiamExternal_D_Command {
-            get { return _gotFocusShaftDiamExternal_D_Command ?? (_gotFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamInternalCreating)); }
+            get { return _gotFocusShaftDiamExternal_D_Command ?? (_gotFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamCollarGotFocus)); }
         }
         private RelayCommand<string> _lostFocusShaftDiamExternal_D_Command;
 
         public RelayCommand<string> LostFocusShaftDiamExternal_D_Command {
-            get { return _lostFocusShaftDiamExternal_D_Command ?? (_lostFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamInternalLoaded)); }
+            get { return _lostFocusShaftDiamExternal_D_Command ?? (_lostFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamCollarLostFocus)); }
         }
 
         private RelayCommand<string> _changeShaftDiamExternal_D_Command;
 
         public RelayCommand<string> ChangeShaftDiamExternal_D_Command {
             get { return _changeShaftDiamExternal_D_Command ?? (_changeShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamExternalChange)); }
-        }
-
-        private RelayCommand<string> _gotFocusHobDiamHole_d_Command;
-
-        public RelayCommand<string> GotFocusHobDiamHole_d_Command {
-            get { return _gotFocusHobDiamHole_d_Command ?? (_gotFocusHobDiamHole_d_Command = new RelayCommand<string>(OnDiamHoleGotFocus)); }
-        }
-        private RelayCommand<string> _lostFocusHobDiamHole_d_Command;
-
-        public RelayCommand<string> LostFocusHobDiamHole_d_Command {
-            get { return _lostFocusHobDiamHole_d_Command ?? (_lostFocusHobDiamHole_d_Command = new RelayCommand<string>(OnDiamHoleLostFocus)); }
-        }
-
-        private RelayCommand<string> _changeHobDiamHole_d_Command;
-
-        public RelayCommand<string> ChangeHobDiamHole_d_Command {
-            get { return _changeHobDiamHole_d_Command ?? (_changeHobDiamHole_d_Command = new RelayCommand<string>(OnDiamHoleTextChanged)); }
-        }
-
-        private RelayCommand<string> _gotFocusHobDiamCollar_d1_Command;
-
-        public RelayCommand<string> GotFocusHobDiamCollar_d1_Command {
-            get { return _gotFocusHobDiamCollar_d1_Command ?? (_gotFocusHobDiamCollar_d1_Command = new RelayCommand<string>(OnDiamCollarGotFocus)); }
-        }
-        private RelayCommand<string> _lostFocusHobDiamCollar_d1_Command;
-
-        public RelayCommand<string> LostFocusHobDiamCollar_d1_Command {
-            get { return _lostFocusHobDiamCollar_d1_Command ?? (_lostFocusHobDiamCollar_d1_Command = new RelayCommand<string>(OnDiamCollarLostFocus)); }
         }
 
         #endregion

@@ -694,6 +694,9 @@ namespace Freza.ViewModel
                 DataHob.ChipFlute_zo = args.Input.HobToothNumber;
                 DataHob.Id = args.Input.Id_Hob;
 
+                // Each load adds another subscription, so the handler runs once per load.
+                ViewModelLocator.ucHobViewModelVM.HobChanged += OnHobChanged;
+
                 // The message is sent only when the hob view has registered to receive it.
                 if (ViewModelLocator.ucHobViewModelVM.IsMessenger_Register)
                 {
@@ -703,8 +706,6 @@ namespace Freza.ViewModel
                 CanDraw = true;
                 DrawindName = GetDrawingName();
                 GearChanged?.Invoke(this, null);
-                // Each load adds another subscription, so the handler runs once per load.
-                ViewModelLocator.ucHobViewModelVM.HobChanged += OnHobChanged;
             }
         }
 
