@@ -51,8 +51,12 @@ namespace Freza
             foreach (string member in Validate(propertyName))
                 if (member != propertyName)
                     partners.Add(member);
-            // A pair rule is also written on its other member: run that member's own rules again,
-            // so a message the partner raised earlier clears once the pair is valid.
+            // A pair rule stands on both its members, but only one of them may carry it: run again
+            // the rules of the partners and of every member whose last results named this one, so
+            // a pair message clears from both once the pair is valid.
+            foreach (var source in _resultsBySource.ToList())
+                if (source.Key != propertyName && source.Value.Any(r => MembersOf(r, source.Key).Contains(propertyName)))
+                    partners.Add(source.Key);
             foreach (string partner in partners)
                 Validate(partner);
         }
