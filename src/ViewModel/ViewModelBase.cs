@@ -66,16 +66,8 @@ namespace Freza
         {
             if (string.IsNullOrEmpty(propertyName))
                 return new string[0];
-            PropertyInfo property;
-            try
-            {
-                property = GetType().GetProperty(propertyName);
-            }
-            catch (AmbiguousMatchException)
-            {
-                property = GetType().GetProperties().First(p => p.Name == propertyName && p.DeclaringType == GetType());
-            }
-            if (property == null || property.GetIndexParameters().Length > 0 || !property.GetCustomAttributes<ValidationAttribute>(true).Any())
+            PropertyInfo property = GetType().GetProperty(propertyName);
+            if (property == null || !property.GetCustomAttributes<ValidationAttribute>(true).Any())
                 return new string[0];
 
             List<ValidationResult> results = new List<ValidationResult>();
