@@ -110,6 +110,16 @@ namespace Freza.ViewModel
         [DllImport("kernel32.dll", EntryPoint = "GetVolumeInformation")]
         private static extern bool GetVolumeInformation(string rootPathName, StringBuilder volumeNameBuffer, int volumeNameSize, ref int volumeSerialNumber, ref int maximumComponentLength, ref int fileSystemFlags, StringBuilder fileSystemNameBuffer, int fileSystemNameSize);
 
+        /// <summary>
+        /// The serial number of the volume whose root is given, as decimal digits.
+        /// </summary>
+        private static string GetVolumeSerial(string rootPathName)
+        {
+            int volumeSerial = 0, maximumComponentLength = 0, fileSystemFlags = 0;
+            GetVolumeInformation(rootPathName, new StringBuilder(256), 256, ref volumeSerial, ref maximumComponentLength, ref fileSystemFlags, new StringBuilder(256), 256);
+            return volumeSerial.ToString();
+        }
+
         public ArchimedWormData DataArchimedWorm
         {
             get { return _DataArchimedWorm; }
@@ -235,9 +245,7 @@ namespace Freza.ViewModel
             try
             {
                 // The machine id is the volume serial wrapped in fixed text.
-                int volumeSerial = 0, maximumComponentLength = 0, fileSystemFlags = 0;
-                GetVolumeInformation("ID_SOURCE", new StringBuilder(256), 256, ref volumeSerial, ref maximumComponentLength, ref fileSystemFlags, new StringBuilder(256), 256);
-                _MachineId = String.Concat("ID_PREFIX", volumeSerial, "ID_SUFFIX");
+                _MachineId = String.Concat("ID_PREFIX", GetVolumeSerial("ID_SOURCE"), "ID_SUFFIX");
 
                 // DataArchimedWorm is assigned from the item passed to the callback; the error
                 // argument is not read here.
