@@ -50,8 +50,10 @@ CREATE TABLE ThinningToothOB (
     B_Top DOUBLE
 );
 
+-- One row per deviation type (ID), accuracy class (Module) and module range (HobFT to Ball), so ID is no key.
+-- No rows ship: their values are not stated here from the standard, and the results show "???" for them.
 CREATE TABLE Deviations (
-    ID COUNTER CONSTRAINT PK_Deviations PRIMARY KEY,
+    ID LONG,
     [Module] LONG,
     HobFT DOUBLE,
     Ball DOUBLE,
@@ -63,6 +65,85 @@ CREATE TABLE Modules (
     [Module] DOUBLE,
     TableName TEXT(255)
 );
+
+-- The rows are read with no ORDER BY and searched as a sorted array (CommonValues.NearestArrayValue_Get), so
+-- each table's modules are inserted in ascending order.
+-- 'm0': the standard module series of GOST 9563-60 (from 1 to 50 the same as ISO 54), first and second
+-- series, within the input's range 0.1 to 100.
+INSERT INTO Modules ([Module], TableName) VALUES (0.1, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.11, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.12, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.14, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.15, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.18, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.2, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.22, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.25, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.28, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.3, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.35, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.4, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.45, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.55, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.6, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.7, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.8, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (0.9, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (1, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (1.125, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (1.25, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (1.375, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (1.5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (1.75, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (2, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (2.25, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (2.5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (2.75, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (3, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (3.5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (4, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (4.5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (5.5, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (6, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (7, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (8, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (9, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (10, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (11, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (12, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (14, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (16, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (18, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (20, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (22, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (25, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (28, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (32, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (36, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (40, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (45, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (50, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (55, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (60, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (70, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (80, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (90, 'm0');
+INSERT INTO Modules ([Module], TableName) VALUES (100, 'm0');
+
+-- 'RTable10_8': the modules of the starting hob library (Hobs.sql, HobForGear), so the nearest module always has a hob.
+INSERT INTO Modules ([Module], TableName) VALUES (1, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (1.25, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (1.5, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (2, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (2.5, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (3, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (4, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (5, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (6, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (8, 'RTable10_8');
+INSERT INTO Modules ([Module], TableName) VALUES (10, 'RTable10_8');
 
 -- The hob tables of the hob library (Hobs.sql): CommonDB.ChangeTableColumns repairs the table of that
 -- name here, taking the columns of the reference copy.
@@ -76,7 +157,7 @@ CREATE TABLE HobForGear (
     OstrDeystv DOUBLE,
     LengthKolca DOUBLE,
     QualityDegree LONG,
-    Tablica LONG
+    Tablica LONG DEFAULT 2
 );
 
 CREATE TABLE HobArchimedes (
