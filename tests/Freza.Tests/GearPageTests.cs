@@ -15,7 +15,7 @@ namespace Freza.Tests
     /// </summary>
     public class GearPageTests
     {
-        static string Repo(string path)
+        internal static string Repo(string path)
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "src", "Freza.csproj")))

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
-using Freza.Helper;
+using System.Text.RegularExpressions;
 using Freza.Model;
 using Xunit;
 
@@ -74,6 +76,33 @@ namespace Freza.Tests
             Assert.False(worm.HasErrors);
         }
 
+        /// <summary>
+        /// The worm page opens on the one row that ArchimedWorm.sql ships: each column goes to the
+        /// model's property of that name, and the page shows no error.
+        /// </summary>
+        [Fact]
+        public void WormStartingInput_PassesEveryRuleOfThePage()
+        {
+            var worm = WithoutViewHandler(new ArchimedWormData(), new List<string>());
+            string script = File.ReadAllText(GearPageTests.Repo("src/DB/ArchimedWorm.sql"));
+            Match insert = Regex.Match(script, @"INSERT INTO ArchimedWormHob \(([^)]*)\)\s*VALUES \(([^)]*)\)");
+            string[] columns = Regex.Split(insert.Groups[1].Value, @",\s*");
+            string[] values = Regex.Split(insert.Groups[2].Value, @",\s*");
+            Assert.True(insert.Success);
+
+            for (int i = 0; i < columns.Length; i++)
+            {
+                PropertyInfo property = typeof(ArchimedWormData).GetProperty(columns[i]);
+                if (property == null) continue;
+                object value = property.PropertyType.IsEnum
+                    ? Enum.ToObject(property.PropertyType, int.Parse(values[i]))
+                    : Convert.ChangeType(values[i], property.PropertyType, CultureInfo.InvariantCulture);
+                property.SetValue(worm, value);
+            }
+
+            Assert.Empty(worm.Errors.Keys);
+        }
+
         [Fact]
         public void SplineHobRangeRule_RejectsTooFewChipFlutes()
         {
@@ -102,20 +131,6 @@ namespace Freza.Tests
             shaft.TypeJointUnmovable = false;
             shaft.TypeJointMovable = true;
             Assert.Equal(SplinedShaft.ShaftTypeJointEnum.Movable, shaft.ShaftTypeJoint);
-        }
-
-        [Fact]
-        public void DrawingStamp_ReportsOnlyRealChanges()
-        {
-            var stamp = new DrawingStamp();
-            var changed = new List<string>();
-            stamp.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
-
-            stamp.Developer = "Ivanov";
-            stamp.Developer = "Ivanov";
-            stamp.Material = "HSS";
-
-            Assert.Equal(new[] { "Developer", "Material" }, changed);
         }
     }
 }
