@@ -112,7 +112,7 @@ namespace Freza.ViewModel
             string nextId = string.Empty;
             // A closing bracket in the table name is doubled so it cannot end the bracketed
             // identifier early.
-            string szSqlSelect = @"SELECT MAX([AutoID]) AS [AutoID] FROM [" + (tableName ?? string.Empty).Replace("]", "]]") + "]";
+            string szSqlSelect = @"SELECT MAX([AutoID]) AS [MaxAutoID] FROM [" + (tableName ?? string.Empty).Replace("]", "]]") + "]";
             OleDbConnection db = new OleDbConnection(_connectionString);
             try
             {
@@ -120,11 +120,11 @@ namespace Freza.ViewModel
                 cmd.Connection = db;
                 db.Open();
                 OleDbDataReader rdr = cmd.ExecuteReader();
-                // MAX always yields one row; for an empty table AutoID is DBNull and the first id
+                // MAX always yields one row; for an empty table MaxAutoID is DBNull and the first id
                 // is "1".
-                if (rdr.Read() && rdr["AutoID"] != DBNull.Value)
+                if (rdr.Read() && rdr["MaxAutoID"] != DBNull.Value)
                 {
-                    int id = (int)rdr["AutoID"] + 1;
+                    int id = (int)rdr["MaxAutoID"] + 1;
                     nextId = id.ToString();
                 }
                 else
@@ -251,6 +251,32 @@ namespace Freza.ViewModel
                 if (db.State == ConnectionState.Open) db.Close();
             }
         }
+        /// <summary>
+        /// The number of rows of _FrzShaft that ShaftLoad's query by Z, Align and TypeCombine finds;
+        /// 0 when there are none or the query fails.
+        /// </summary>
+        int ShaftDefaultCheck(string id, string align, string joint)
+        {
+            OleDbConnection db = new OleDbConnection(_connectionString);
+            OleDbCommand cmd = new OleDbCommand(@"SELECT COUNT(*) FROM [_FrzShaft] WHERE [Z] = ? AND [Align] = ? AND [TypeCombine] = ?", db);
+            cmd.Parameters.AddWithValue("?", ToIntParameter(id));
+            cmd.Parameters.AddWithValue("?", ToIntParameter(align));
+            cmd.Parameters.AddWithValue("?", ToIntParameter(joint));
+            try
+            {
+                db.Open();
+                return (int)cmd.ExecuteScalar();
+            }
+            catch (Exception et)
+            {
+                MessageBox.Show(@"Error occurred in ShaftDefaultCheck" + Environment.NewLine + et.Message, @"Информация", MessageBoxButton.OK, MessageBoxImage.Error);
+                return 0;
+            }
+            finally
+            {
+                if (db.State == ConnectionState.Open) db.Close();
+            }
+        }
         SplinedShaft ShaftLoad(int id, int align, int TypeJoint)
         {
             OleDbConnection db = new OleDbConnection(_connectionString);
@@ -259,7 +285,7 @@ namespace Freza.ViewModel
             bool bCheckData = true;
             // A zero result selects the lookup by AutoID with deviations forced to 0.0; any other
             // result treats id as the spline count Z and queries by Z, Align and TypeCombine.
-            if (GetNumberOfDeviation(id.ToString(), align.ToString(), TypeJoint.ToString()) == 0)
+            if (ShaftDefaultCheck(id.ToString(), align.ToString(), TypeJoint.ToString()) == 0)
             {
                 szSqlSelect = @"SELECT * FROM [_FrzShaft] WHERE [AutoID] = ?";
                 sqlParams = new object[] { id };

@@ -50,7 +50,7 @@ namespace Freza.ViewModel
                     string _name = GetNextId("ShaftSplineLine");
                     // All values are concatenated into the SQL text. The numeric strings above
                     // must already be in invariant form.
-                    string Upd = "INSERT [ShaftSplineLine] " +
+                    string Upd = "INSERT INTO [ShaftSplineLine] " +
                     "([Name], [ShaftSplinesNumber], [ShaftDiamInternal], [ShaftDiamExternal], " +
                     "[ShaftSplineWide], [ChamferDim], [ServiceAlignmentFlag]) " +
                     "VALUES (" + _name + "," + ShaftSplinesNumber + "," + ShaftDiamInternal + "," + ShaftDiamExternal + "," + ShaftSplineWide +
@@ -67,7 +67,7 @@ namespace Freza.ViewModel
                     }
 
                     // Вставляем отклонения в табл.отклонений
-                    string queryInserttb_Deviation = "INSERT [tb_DeviationspureSplineLine] " +
+                    string queryInserttb_Deviation = "INSERT INTO [tb_DeviationspureSplineLine] " +
                         "([DeviationSpureSplineLineName], [ShaftAlignment], [ShaftTypeJoint], [ShaftDiamInternalDeviationLow], [ShaftDiamInternalDeviationTop], [ShaftDiamExternalDeviationLow], " +
                             "[ShaftDiamExternalDeviationTop], [ShaftSplineWideDeviationLow]," +
                             "[ShaftSplineWideDeviationTop], [ChamferDeviationTop]) VALUES (" +
@@ -110,7 +110,7 @@ namespace Freza.ViewModel
                     if (GetNumberOfDeviation(_id, ShaftAlignment, ShaftTypeJoint) == 0)
                     {
                         GetNextId("ShaftSplineLine");
-                        string queryInserttb_Deviation = "INSERT [tb_DeviationspureSplineLine] " +
+                        string queryInserttb_Deviation = "INSERT INTO [tb_DeviationspureSplineLine] " +
                             "([DeviationSpureSplineLineName], [ShaftAlignment], [ShaftTypeJoint], [ShaftDiamInternalDeviationLow], [ShaftDiamInternalDeviationTop], [ShaftDiamExternalDeviationLow], " +
                             "[ShaftDiamExternalDeviationTop], [ShaftSplineWideDeviationLow]," +
                             "[ShaftSplineWideDeviationTop], [ChamferDeviationTop]) VALUES (" +
@@ -142,7 +142,7 @@ namespace Freza.ViewModel
                             "[ShaftSplineWideDeviationTop] = " + ShaftSplineWideDeviationTop + ", " +
                             "[ShaftSplineWideDeviationLow] = " + ShaftSplineWideDeviationLow + ", " +
                             "[ChamferDeviationTop] = " + ChamferDeviationTop +
-                            " WHERE [Id] = " + _id + " AND [ShaftAlignment] = " + ShaftAlignment + " AND [ShaftTypeJoint] = " + ShaftTypeJoint;
+                            " WHERE [DeviationSpureSplineLineName] = " + _id + " AND [ShaftAlignment] = " + ShaftAlignment + " AND [ShaftTypeJoint] = " + ShaftTypeJoint;
                         
                         OleDbCommand command1 = new OleDbCommand(queryUpdatetb_Deviation);
                         command1.Connection = oleDbConnection;
@@ -312,19 +312,19 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// Returns the number of rows with this id, alignment and joint type. It returns 0 both
-        /// when none match and when the query fails, after showing the message. The caller then
-        /// takes the insert path.
+        /// Returns the number of deviation rows of this shaft id, alignment and joint type. It
+        /// returns 0 both when none match and when the query fails, after showing the message. The
+        /// caller then takes the insert path.
         /// </summary>
         private int GetNumberOfDeviation(string id, string shaftAlignment, string shaftTypeJoint)
         {
             int _result = 0;
             string _query = "SELECT COUNT(*) FROM [tb_DeviationspureSplineLine] " +
-                "WHERE [Id] = ? AND [ShaftAlignment] = ? AND [ShaftTypeJoint] = ?";
+                "WHERE [DeviationSpureSplineLineName] = ? AND [ShaftAlignment] = ? AND [ShaftTypeJoint] = ?";
             OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
             OleDbCommand command = new OleDbCommand(_query);
-            // The placeholder order is Id, alignment, then joint type, and these parameters must
-            // be added in that order.
+            // The placeholder order is the shaft id, alignment, then joint type, and these
+            // parameters must be added in that order.
             command.Parameters.AddWithValue("@Id", ToIntParameter(id));
             command.Parameters.AddWithValue("@ShaftAlignment", ToIntParameter(shaftAlignment));
             command.Parameters.AddWithValue("@ShaftTypeJoint", ToIntParameter(shaftTypeJoint));

@@ -316,7 +316,8 @@ namespace Freza.ViewModel
                 }
 
                 // Only after a successful save are the selected ids read back from storage, so the
-                // screen shows what was written.
+                // screen shows what was written, and the shaft list is read again with the saved shaft.
+                LoadShortShaftCollection();
                 ReadHobForEditing();
 
                 MessageBox.Show(Resources.strSuccess_DataSavedSuccessfully, Resources.frmHobForSplineLine_SplineShaft);
@@ -349,7 +350,10 @@ namespace Freza.ViewModel
 
                 var isHobUpdate = Convert.ToBoolean(obj);
 
-                // The hob being edited is saved.
+                // The hob being edited is saved for the current shaft, by which the hob list finds it.
+                Hob.Shaft_Z = Shaft.ShaftSplinesNumber;
+                Hob.Shaft_internal_d = Shaft.ShaftDiamInternal;
+                Hob.Shaft_external_D = Shaft.ShaftDiamExternal;
                 if (!Hob_Save(_selectedHob, isHobUpdate))
                 {
                     // A failed insert of a new hob clears the hob fields. A failed update keeps
@@ -363,6 +367,7 @@ namespace Freza.ViewModel
                 }
                 else
                 {
+                    FillHobForShaftShortList();
                     MessageBox.Show(Resources.strSuccess_DataSavedSuccessfully, Resources.strHob);
                 }
             }
