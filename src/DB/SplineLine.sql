@@ -40,9 +40,11 @@ CREATE TABLE [_FrzShaft] (
 INSERT INTO [_FrzShaft] (AutoID, Z, Di, De, b, ch) VALUES (1, 6, 11, 14, 4, 0.3);
 
 -- The last selection written to _FrzShaft (Z = shaft id, Access = joint type, HobType = accuracy class of the
--- hob, Val = hob id), under the names ReadHobForEditing reads. CREATE VIEW needs the ANSI-92 syntax (OLE DB).
+-- hob, Val = hob id), under the names ReadHobForEditing reads; a hob with no class yet (NULL) reads as ''.
+-- CREATE VIEW needs the ANSI-92 syntax (OLE DB).
 CREATE VIEW [_FrzHob_SplineAcMill_View_1] AS
-    SELECT Z AS AutoID, Align, [Access] AS TypeCombine, [Val] AS AutoID_Hob, HobType AS HobAccuracyClass, Z AS AutoID_Base
+    SELECT Z AS AutoID, Align, [Access] AS TypeCombine, [Val] AS AutoID_Hob, IIF(HobType IS NULL, '', HobType) AS HobAccuracyClass,
+        Z AS AutoID_Base
     FROM [_FrzShaft]
     WHERE RowNr = (SELECT MAX(RowNr) FROM [_FrzShaft] WHERE AutoID = 0);
 
