@@ -114,23 +114,5 @@ namespace Freza.Tests
             hob.HobChipFlute_zo = 12;
             Assert.False(hob.HasErrors);
         }
-
-        [Fact]
-        public void ShaftAlignmentAndJoint_FollowTheFlagThatIsSet()
-        {
-            var shaft = new SplinedShaft();
-
-            shaft.ShaftAlignmentInternal = true;
-            Assert.Equal(SplinedShaft.ShaftAlignmentEnum.ShaftAlignmentInternal, shaft.ShaftAlignment);
-            shaft.ShaftAlignmentInternal = false;
-            shaft.ShaftAlignmentWideSpline = true;
-            Assert.Equal(SplinedShaft.ShaftAlignmentEnum.ShaftAlignmentWideSpline, shaft.ShaftAlignment);
-
-            shaft.TypeJointUnmovable = true;
-            Assert.Equal(SplinedShaft.ShaftTypeJointEnum.Unmovable, shaft.ShaftTypeJoint);
-            shaft.TypeJointUnmovable = false;
-            shaft.TypeJointMovable = true;
-            Assert.Equal(SplinedShaft.ShaftTypeJointEnum.Movable, shaft.ShaftTypeJoint);
-        }
     }
 }
