@@ -35,9 +35,14 @@ CREATE TABLE [_FrzShaft] (
 );
 
 -- A starting library of user data, not values of a standard: one shaft, the page's own starting shaft
--- (SplinedShaft's constructor: 6 splines, d 11, D 14, spline width 4, chamfer 0.3), with no hob yet, so that the
--- shaft list is never empty (the page falls back to its first shaft, and the list keeps its last shaft).
-INSERT INTO [_FrzShaft] (AutoID, Z, Di, De, b, ch) VALUES (1, 6, 11, 14, 4, 0.3);
+-- (SplinedShaft's constructor: 6 splines, d 11, D 14, spline width 4, chamfer 0.3), with its hob 1 (HobSplinedShaft
+-- below), so that the shaft list is never empty (the page falls back to its first shaft, and the list keeps its
+-- last shaft).
+INSERT INTO [_FrzShaft] (AutoID, Z, Di, De, b, ch, AutoID_Hob) VALUES (1, 6, 11, 14, 4, 0.3, 1);
+
+-- The page's starting selection: shaft 1, centred on the outer diameter (Align 1), fixed joint (Access 2),
+-- hob 1 of class A.
+INSERT INTO [_FrzShaft] (AutoID, Z, Align, [Access], HobType, [Val]) VALUES (0, 1, 1, 2, 'A', 1);
 
 -- The last selection written to _FrzShaft (Z = shaft id, Access = joint type, HobType = accuracy class of the
 -- hob, Val = hob id), under the names ReadHobForEditing reads; a hob with no class yet (NULL) reads as ''.
@@ -91,6 +96,12 @@ CREATE TABLE HobSplinedShaft (
     HobSeria LONG,
     AutoID COUNTER CONSTRAINT PK_HobSplinedShaft PRIMARY KEY
 );
+
+-- A sample hob for the starting shaft 6 x 11 x 14, not values of a standard: dao 50, L 40, hole d 22, collar d1 32
+-- and l1 4, 12 chip flutes, class A.
+INSERT INTO HobSplinedShaft (ID, Shaft_Z, Shaft_internal_d, Shaft_external_D, HobExternalDiam_dao, HobLength_L,
+    HobDiamHole_d, HobDiamCollar_d1, HobLengthCollar_l1, HobChipFlute_zo, HobAccuracyClass, HobWideBulgeToothOuter,
+    HobSeria) VALUES (1, 6, 11, 14, 50, 40, 22, 32, 4, 12, 'A', 0, 0);
 
 CREATE TABLE SplinedSplineLine (
     ID_Hob LONG,

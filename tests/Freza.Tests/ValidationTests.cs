@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -113,6 +114,39 @@ namespace Freza.Tests
 
             hob.HobChipFlute_zo = 12;
             Assert.False(hob.HasErrors);
+        }
+
+        static List<Dictionary<string, string>> Rows(string script, string table)
+        {
+            return Regex.Matches(script, @"INSERT INTO " + Regex.Escape(table) + @" \(([^)]*)\)\s*VALUES \(([^)]*)\)").Cast<Match>()
+                .Select(m => Regex.Split(m.Groups[1].Value.Replace("[", "").Replace("]", ""), @",\s*")
+                    .Zip(Regex.Split(m.Groups[2].Value.Replace("'", ""), @",\s*"), (c, v) => new { c, v }).ToDictionary(x => x.c, x => x.v))
+                .ToList();
+        }
+
+        /// <summary>
+        /// The spline page opens on the last selection that SplineLine.sql ships: ShaftLoad finds
+        /// shaft 1 by its id (no row answers its query by Z, Align and TypeCombine), and hob 1 is
+        /// that shaft's hob and passes the hob's range rules (the pair rules need WPF).
+        /// </summary>
+        [Fact]
+        public void SplineStartingInput_LoadsTheStartingShaftAndAValidHob()
+        {
+            string script = File.ReadAllText(GearPageTests.Repo("src/DB/SplineLine.sql"));
+            var frzShaft = Rows(script, "[_FrzShaft]");
+            var selection = frzShaft.Single(r => r["AutoID"] == "0");
+            var shaft = frzShaft.Single(r => r["AutoID"] == selection["Z"]);
+            var hob = Rows(script, "HobSplinedShaft").Single(r => r["ID"] == selection["Val"]);
+
+            Func<Dictionary<string, string>, string, string> valueOf = (r, c) => r.ContainsKey(c) ? r[c] : "0";   // DEFAULT 0
+            Assert.DoesNotContain(frzShaft, r => r["Z"] == selection["Z"] && valueOf(r, "Align") == selection["Align"] && valueOf(r, "TypeCombine") == selection["Access"]);
+            Assert.True(Enum.IsDefined(typeof(SplinedShaft.ShaftAlignmentEnum), int.Parse(selection["Align"])));
+            Assert.True(Enum.IsDefined(typeof(SplinedShaft.ShaftTypeJointEnum), int.Parse(selection["Access"])));
+            Assert.Equal(new[] { selection["Val"], shaft["Z"], shaft["Di"], shaft["De"], selection["HobType"] },
+                new[] { shaft["AutoID_Hob"], hob["Shaft_Z"], hob["Shaft_internal_d"], hob["Shaft_external_D"], hob["HobAccuracyClass"] });
+            foreach (var column in hob)
+                foreach (var range in typeof(HobSplinedShaft).GetProperty(column.Key)?.GetCustomAttributes<RangeAttribute>() ?? new RangeAttribute[0])
+                    Assert.True(range.IsValid(double.Parse(column.Value, CultureInfo.InvariantCulture)), column.Key);
         }
     }
 }
