@@ -86,18 +86,14 @@ namespace Freza.Tests
         {
             var worm = WithoutViewHandler(new ArchimedWormData(), new List<string>());
             string script = File.ReadAllText(GearPageTests.Repo("src/DB/ArchimedWorm.sql"));
-            Match insert = Regex.Match(script, @"INSERT INTO ArchimedWormHob \(([^)]*)\)\s*VALUES \(([^)]*)\)");
-            string[] columns = Regex.Split(insert.Groups[1].Value, @",\s*");
-            string[] values = Regex.Split(insert.Groups[2].Value, @",\s*");
-            Assert.True(insert.Success);
 
-            for (int i = 0; i < columns.Length; i++)
+            foreach (var column in Rows(script, "ArchimedWormHob").Single())
             {
-                PropertyInfo property = typeof(ArchimedWormData).GetProperty(columns[i]);
+                PropertyInfo property = typeof(ArchimedWormData).GetProperty(column.Key);
                 if (property == null) continue;
                 object value = property.PropertyType.IsEnum
-                    ? Enum.ToObject(property.PropertyType, int.Parse(values[i]))
-                    : Convert.ChangeType(values[i], property.PropertyType, CultureInfo.InvariantCulture);
+                    ? Enum.ToObject(property.PropertyType, int.Parse(column.Value))
+                    : Convert.ChangeType(column.Value, property.PropertyType, CultureInfo.InvariantCulture);
                 property.SetValue(worm, value);
             }
 
