@@ -24,6 +24,18 @@ namespace Freza.Tests
         }
 
         /// <summary>
+        /// The rows a script inserts into a table, each by its column names (brackets and quotes
+        /// dropped).
+        /// </summary>
+        internal static List<Dictionary<string, string>> Rows(string script, string table)
+        {
+            return Regex.Matches(script, @"INSERT INTO " + Regex.Escape(table) + @" \(([^)]*)\)\s*VALUES \(([^)]*)\)").Cast<Match>()
+                .Select(m => Regex.Split(m.Groups[1].Value.Replace("[", "").Replace("]", ""), @",\s*")
+                    .Zip(Regex.Split(m.Groups[2].Value.Replace("'", ""), @",\s*"), (c, v) => new { c, v }).ToDictionary(x => x.c, x => x.v))
+                .ToList();
+        }
+
+        /// <summary>
         /// MVVM Light's RelayCommand&lt;T&gt; casts its parameter without converting it, so a
         /// parameter written as an attribute (a string) only fits a command of object or string.
         /// </summary>
@@ -48,8 +60,8 @@ namespace Freza.Tests
 
         static double[] Modules(string table)
         {
-            return Regex.Matches(File.ReadAllText(Repo("src/DB/FrezaDB.sql")), @"VALUES \(([\d.]+), '" + table + @"'\)")
-                .Cast<Match>().Select(m => double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+            return Rows(File.ReadAllText(Repo("src/DB/FrezaDB.sql")), "Modules").Where(r => r["TableName"] == table)
+                .Select(r => double.Parse(r["Module"], CultureInfo.InvariantCulture)).ToArray();
         }
 
         [Fact]
@@ -60,8 +72,8 @@ namespace Freza.Tests
             Assert.Equal(series.OrderBy(m => m), series);
 
             // Each hob module has a row of Tablica 1 and of Tablica 2, as hobGear_Get looks for them.
-            var hobs = Regex.Matches(File.ReadAllText(Repo("src/DB/Hobs.sql")), @"INSERT INTO HobForGear .* VALUES \(([\d.]+),.* (\d)\);")
-                .Cast<Match>().Select(m => Tuple.Create(double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), m.Groups[2].Value)).ToList();
+            var hobs = Rows(File.ReadAllText(Repo("src/DB/Hobs.sql")), "HobForGear")
+                .Select(r => Tuple.Create(double.Parse(r["Modul"], CultureInfo.InvariantCulture), r["Tablica"])).ToList();
             double[] hobModules = Modules("RTable10_8");
             Assert.Equal(hobModules.OrderBy(m => m), hobModules);
             foreach (double m in series)

@@ -87,7 +87,7 @@ namespace Freza.Tests
             var worm = WithoutViewHandler(new ArchimedWormData(), new List<string>());
             string script = File.ReadAllText(GearPageTests.Repo("src/DB/ArchimedWorm.sql"));
 
-            foreach (var column in Rows(script, "ArchimedWormHob").Single())
+            foreach (var column in GearPageTests.Rows(script, "ArchimedWormHob").Single())
             {
                 PropertyInfo property = typeof(ArchimedWormData).GetProperty(column.Key);
                 if (property == null) continue;
@@ -112,14 +112,6 @@ namespace Freza.Tests
             Assert.False(hob.HasErrors);
         }
 
-        static List<Dictionary<string, string>> Rows(string script, string table)
-        {
-            return Regex.Matches(script, @"INSERT INTO " + Regex.Escape(table) + @" \(([^)]*)\)\s*VALUES \(([^)]*)\)").Cast<Match>()
-                .Select(m => Regex.Split(m.Groups[1].Value.Replace("[", "").Replace("]", ""), @",\s*")
-                    .Zip(Regex.Split(m.Groups[2].Value.Replace("'", ""), @",\s*"), (c, v) => new { c, v }).ToDictionary(x => x.c, x => x.v))
-                .ToList();
-        }
-
         /// <summary>
         /// The spline page opens on the last selection that SplineLine.sql ships: ShaftLoad finds
         /// shaft 1 by its id (no row answers its query by Z, Align and TypeCombine), and hob 1 is
@@ -129,10 +121,10 @@ namespace Freza.Tests
         public void SplineStartingInput_LoadsTheStartingShaftAndAValidHob()
         {
             string script = File.ReadAllText(GearPageTests.Repo("src/DB/SplineLine.sql"));
-            var frzShaft = Rows(script, "[_FrzShaft]");
+            var frzShaft = GearPageTests.Rows(script, "[_FrzShaft]");
             var selection = frzShaft.Single(r => r["AutoID"] == "0");
             var shaft = frzShaft.Single(r => r["AutoID"] == selection["Z"]);
-            var hob = Rows(script, "HobSplinedShaft").Single(r => r["ID"] == selection["Val"]);
+            var hob = GearPageTests.Rows(script, "HobSplinedShaft").Single(r => r["ID"] == selection["Val"]);
 
             Func<Dictionary<string, string>, string, string> valueOf = (r, c) => r.ContainsKey(c) ? r[c] : "0";   // DEFAULT 0
             Assert.DoesNotContain(frzShaft, r => r["Z"] == selection["Z"] && valueOf(r, "Align") == selection["Align"] && valueOf(r, "TypeCombine") == selection["Access"]);

@@ -22,12 +22,12 @@ namespace Freza.Tests
             {
                 if (box.Groups[1].Value == "txtParameter3")
                     continue;
-                var triggers = Regex.Matches(box.Value, "EventName=\"(\\w+)\">\\s*<cmd:EventToCommand Command=\"\\{Binding (\\w+)\\}\"")
-                    .Cast<Match>().Select(m => m.Groups[1].Value + " " + m.Groups[2].Value).ToList();
-                int lostFocus = triggers.FindIndex(t => t.StartsWith("LostFocus LostFocus"));
+                // Each trigger's event name and its command, in the order they run.
+                var triggers = Regex.Matches(box.Value, "EventName=\"(\\w+)\">\\s*<cmd:EventToCommand Command=\"\\{Binding (\\w+)\\}\"").Cast<Match>().ToList();
+                int lostFocus = triggers.FindIndex(t => t.Groups[2].Value.StartsWith("LostFocus"));
                 for (int i = 0; i < triggers.Count; i++)
-                    if (triggers[i].Split(' ')[1].StartsWith("Change") && (!triggers[i].StartsWith("LostFocus ") || i < lostFocus))
-                        wrong.Add(box.Groups[1].Value + ": " + triggers[i]);
+                    if (triggers[i].Groups[2].Value.StartsWith("Change") && (triggers[i].Groups[1].Value != "LostFocus" || i < lostFocus))
+                        wrong.Add(box.Groups[1].Value + ": " + triggers[i].Groups[1].Value + " " + triggers[i].Groups[2].Value);
             }
             Assert.Empty(wrong);
         }
