@@ -799,9 +799,8 @@ namespace Freza.ViewModel
                 double Zmax_R = Math.Round(L1TG_L1TG_D0_W - c_Lf_a2 - 4 * Shaft.ChamferDim); zmax2 = Zmax_R;
 
                 double P45 = s1 * (chamferDiam - s1);
-                // The first length has an extra factor under the root. The second uses only the
-                // chord term 2·sqrt(P45). A negative product gives NaN.
-                double LgO012 = 2 * Math.Sqrt(P45 * (Shaft.ShaftDiamExternal - P45)) + c_Lf_a1; cuttingLength1 = LgO012;
+                // s1·(D0 − s1) is the squared half chord at depth s1, as on the external path.
+                double LgO012 = 2 * Math.Sqrt(P45) + c_Lf_a1; cuttingLength1 = LgO012;
                 double LgO012_r = 2 * Math.Sqrt(P45) + c_Lf_a2; cuttingLength2 = LgO012_r;
 
                 double ZJP45_2 = Gabarit_freza_d + ou7 + 2;
