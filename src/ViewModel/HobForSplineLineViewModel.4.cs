@@ -147,9 +147,9 @@ namespace Freza.ViewModel
                 // notes text still gets the _strEmptyField defaults.
                 if (HobDrawingDeviationsCollection != null)
                 {
-                    // Narrows the collection to the hobdevU and hobdevT2 records. Every lookup in
-                    // this block searches only this subset, so a filter below on any other
-                    // DeviatID cannot match anything here.
+                    // Narrows the collection to the hobdevU and hobdevT2 records. The lookups that
+                    // read collarTapfDev search only this subset; those that filter on another
+                    // DeviatID search the whole collection.
                     collarTapfDev = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevU || dev.DeviatID == (int)EnumHobDeviatID.hobdevT2).ToList();
                     // Several records can match, so sorting by DeviatValueNum and taking the first
                     // picks the smallest value. The same smallest-wins rule applies to every
@@ -167,14 +167,14 @@ namespace Freza.ViewModel
                     End_play_collar = oEnd_play_collar == null ? _strEmptyField : oEnd_play_collar.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "9", Properties.Resources.frmHobForGear_devEndPlayCollars3, End_play_collar));
                     _results.Add(new ResultsToDisplay(_AngleTable + "13", Properties.Resources.frmHobForGear_devEndPlayCollars3, End_play_collar));
-                    // The hobdec branch of this filter cannot match, because collarTapfDev holds
-                    // only hobdevU and hobdevT2. In practice only hobdevU records are considered.
-                    oRadialRunOut_on_the_outer_of_tooth = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevU || (dev.DeviatID == (int)EnumHobDeviatID.hobdec && dev.DeviatGroup.Trim().ToUpper() == "I")).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeRadialRunOut).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    // Searches the whole collection, so hobdevU records and hobdec records of group
+                    // I are both considered.
+                    oRadialRunOut_on_the_outer_of_tooth = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevU || (dev.DeviatID == (int)EnumHobDeviatID.hobdec && dev.DeviatGroup.Trim().ToUpper() == "I")).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeRadialRunOut).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     RadialRunOut_on_the_outer = oRadialRunOut_on_the_outer_of_tooth == null ? _strEmptyField : oRadialRunOut_on_the_outer_of_tooth.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "17", Properties.Resources.frmHobForGear_devRadialRunOutOnOuterOfTooth4, RadialRunOut_on_the_outer));
-                    // Requires DeviatID hobdec, which collarTapfDev never contains. With the
-                    // subset as it stands, ToothThicknessNeed stays _strEmptyField.
-                    oChamfer_lead = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdec && dev.DeviatGroup.Trim().ToUpper() == "I" && dev.DeviatType == (int)EnumHobDeviatType.hobTypeSw).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    // Requires DeviatID hobdec, so it searches the whole collection; without such a
+                    // record ToothThicknessNeed stays _strEmptyField.
+                    oChamfer_lead = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdec && dev.DeviatGroup.Trim().ToUpper() == "I" && dev.DeviatType == (int)EnumHobDeviatType.hobTypeSw).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     ToothThicknessNeed = oChamfer_lead == null ? _strEmptyField : oChamfer_lead.DeviatValue + Properties.Resources.strMM;
                     oDifferenceNeighbourSteps = collarTapfDev.Where(CheckDeviationType10).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     DifferenceNeighbourSteps_dev = oDifferenceNeighbourSteps == null ? _strEmptyField : oDifferenceNeighbourSteps.DeviatValue + Properties.Resources.strMM;
@@ -216,18 +216,17 @@ namespace Freza.ViewModel
                         + _strMarkingSeparator + strAngleFluteHelix
                         + _strMarkingPitchSeparator + Math.Round(ResultLead, _roundDigits).ToString()
                         + _strMarkingSeparator + Properties.Resources.strSteelQuality;
-                    // hobdevH is not in collarTapfDev, so this lookup returns null and cell 21
-                    // shows _strEmptyField. hobdevJK, hobdevC, hobdevA and hobdevB below are in
-                    // the same position.
-                    oRough_fit_hole = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevH).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeDiameterClasses).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    // hobdevH is not in collarTapfDev, so this lookup and those of hobdevJK,
+                    // hobdevC, hobdevA and hobdevB below search the whole collection.
+                    oRough_fit_hole = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevH).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeDiameterClasses).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     Rough_fit_hole = oRough_fit_hole == null ? _strEmptyField : oRough_fit_hole.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "21", Properties.Resources.frmHobForGear_roughFitHole13, Rough_fit_hole));
-                    oRough_fit_hole_dev = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevJK).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeDiameterClasses).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oRough_fit_hole_dev = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevJK).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeDiameterClasses).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     Rough_fit_hole_dev = oRough_fit_hole_dev == null ? _strEmptyField : oRough_fit_hole_dev.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "25", Properties.Resources.frmHobForGear_roughFitHole13, Rough_fit_hole_dev));
                     // One roughness value fills cells 29, 33 and 37. With internal alignment it
                     // also fills 41 and 45, which have no caption (_NullRecord).
-                    oRough_back_side_tooth_surf = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevC).ToList().Where(dev => dev.DeviatGroup.Trim().ToUpper() == "H").OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oRough_back_side_tooth_surf = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevC).ToList().Where(dev => dev.DeviatGroup.Trim().ToUpper() == "H").OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     Rough_back_surf_tooth = oRough_back_side_tooth_surf == null ? _strEmptyField : oRough_back_side_tooth_surf.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "29", Properties.Resources.frmHobForGear_roughBackSideToothSurf15, Rough_back_surf_tooth));
                     _results.Add(new ResultsToDisplay(_AngleTable + "33", Properties.Resources.frmHobForGear_roughBackSurfToothOuter16, Rough_back_surf_tooth));
@@ -236,11 +235,11 @@ namespace Freza.ViewModel
                         _results.Add(new ResultsToDisplay(_AngleTable + "41", _NullRecord, Rough_back_surf_tooth));
                         _results.Add(new ResultsToDisplay(_AngleTable + "45", _NullRecord, Rough_back_surf_tooth));
                     }
-                    oRough_Cilinder_surf_collar = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevA).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeShShb).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oRough_Cilinder_surf_collar = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevA).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeShShb).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     Rough_Cilinder_surf_collar = oRough_Cilinder_surf_collar == null ? _strEmptyField : oRough_Cilinder_surf_collar.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "49", Properties.Resources.frmHobForGear_roughCilinderSurfCollar17, Rough_Cilinder_surf_collar));
                     _results.Add(new ResultsToDisplay(_AngleTable + "53", Properties.Resources.frmHobForGear_roughCilinderSurfCollar17, Rough_Cilinder_surf_collar));
-                    oRough_collar_end = collarTapfDev.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevB).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeFlRFs).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                    oRough_collar_end = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevB).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeFlRFs).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                     Rough_collar_end = oRough_collar_end == null ? _strEmptyField : oRough_collar_end.DeviatValue;
                     _results.Add(new ResultsToDisplay(_AngleTable + "57", Properties.Resources.frmHobForGear_roughCollarEnd18, Rough_collar_end));
                     _results.Add(new ResultsToDisplay(_AngleTable + "61", Properties.Resources.frmHobForGear_roughCollarEnd18, Rough_collar_end));
@@ -307,9 +306,8 @@ namespace Freza.ViewModel
                 _results.Add(new ResultsToDisplay(_AngleTable + "209", Properties.Resources.PolyString, Math.Round(ResultDepthA, _roundDigits).ToString()));
                 
                 // This reads HobDrawingDeviationsCollection directly, outside the null check
-                // above. A null collection therefore throws here, and the catch below reports it,
-                // which leaves every later cell unbuilt.
-                oRadiusBottomFlute = HobDrawingDeviationsCollection.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevR).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeR2r1).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
+                // above, so a null collection gives no record and cell 213 shows _strEmptyField.
+                oRadiusBottomFlute = HobDrawingDeviationsCollection?.Where(dev => dev.DeviatID == (int)EnumHobDeviatID.hobdevR).ToList().Where(dev => dev.DeviatType == (int)EnumHobDeviatType.hobTypeR2r1).OrderBy(dev => dev.DeviatValueNum).FirstOrDefault();
                 RadiusBottomFlute = oRadiusBottomFlute == null ? _strEmptyField : oRadiusBottomFlute.DeviatValue;
                 _results.Add(new ResultsToDisplay(_AngleTable + "213", Properties.Resources.frmHobForSplineLine_RadiusBottomFlute11, RadiusBottomFlute));
                 // The same caption as cell 213, but this cell holds the radius calculated from L
