@@ -401,16 +401,16 @@ namespace Freza.ViewModel
                         double circumference = Math.PI * dd;
                         double angleRad = Math.Asin(I / circumference);
                         double angleDeg = FrezaMath.RadToDeg(angleRad);
-                        // Math.Round, not truncation, so the minutes can be negative. With 3.7°,
-                        // deg is 4 and minutes are −18. The angle rebuilt from them is still 3.7°.
-                        double deg = Math.Round(angleDeg);
+                        // Truncation keeps the minutes between 0 and 60, as on the internal path.
+                        // With 3.7°, deg is 3 and minutes are 42.
+                        double deg = Math.Truncate(angleDeg);
                         double minutes = (angleDeg - deg) * 60;
                         double minutesRound = Math.Round(minutes);
                         // The angle is rebuilt from the whole minutes, so the published radians
                         // match the displayed degrees and minutes.
                         helixAngle1 = FrezaMath.DegToRad(minutesRound / 60 + deg) + Accuracy();
                         double HobCoefForHob_K_1 = helixAngle1;
-                        double deg2 = Math.Round(angleDeg);
+                        double deg2 = Math.Truncate(angleDeg);
                         double minutesRound2 = Math.Round(minutes);
                         helixAngle2 = FrezaMath.DegToRad(minutesRound2 / 60 + deg2) + Accuracy();
                         double HobCoefForHob_K_2 = helixAngle2;
@@ -836,8 +836,8 @@ namespace Freza.ViewModel
                 // computed.
                 GalletZCalculation(Shaft.ShaftSplineWide, Shaft.ShaftSplineWideDeviationLow, Shaft.ShaftSplineWideDeviationTop, Shaft.ShaftDiamExternal, Shaft.ShaftDiamExternalDeviationTop, Shaft.ChamferDim, Shaft.ShaftSplinesNumber);
 
-                // Set 1 leaves ResultDepthC at 0 and does not assign ResultLandC, which keeps its
-                // earlier value.
+                // Set 1 sets ResultDepthC and ResultLandC to 0, so no value of an earlier set 2
+                // is kept.
                 if (HobAllMinimumModuleOk)
                 {
                     ResultDepth = depth1;
@@ -852,6 +852,7 @@ namespace Freza.ViewModel
                     ResultChord = chord1;
                     ResultLandA = land1;
                     ResultLandB = land3;
+                    ResultLandC = 0;
                     ResultEzf = ezf1;
                     ResultLfR = lfR1;
                     ResultHoleDiam = holeDiam1;
