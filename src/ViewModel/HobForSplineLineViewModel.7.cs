@@ -138,6 +138,13 @@ namespace Freza.ViewModel
                     MessageBox.Show(err.Message + "\nОшибка при удалении фрезы из БД", @"Удаление из БД", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return false;
                 }
+                finally
+                {
+                    if (conn.State == ConnectionState.Open)
+                    {
+                        conn.Close();
+                    }
+                }
             }
             else
             {
@@ -376,6 +383,11 @@ namespace Freza.ViewModel
                             @"Включение записи в БД",
                             MessageBoxButton.OK,
                             MessageBoxImage.Hand);
+
+                        if (connection.State == ConnectionState.Open)
+                        {
+                            connection.Close();
+                        }
 
                         // Stops at the first failure; updates already executed for earlier hobs
                         // stay in the database.
