@@ -24,6 +24,7 @@ namespace Freza.View
         /// something else.
         /// </summary>
         private HobArchimedWormViewModel viewModel;
+        private XpsDocument helpDocument;
         public HobArchimedWorm()
         {
             InitializeComponent();
@@ -128,8 +129,11 @@ namespace Freza.View
                 return;
             XpsDocument doc = new XpsDocument(link, System.IO.FileAccess.Read);
             docViewer.Document = doc.GetFixedDocumentSequence();
-            // The package is closed right after the sequence is handed to the viewer.
-            doc.Close();
+            // The viewer loads pages from the package as they are shown, so the package stays
+            // open; only the one shown before is closed.
+            if (helpDocument != null)
+                helpDocument.Close();
+            helpDocument = doc;
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ namespace Freza.View
     public partial class HobForGear
     {
         private Freza.ViewModel.HobGearViewModel dataContext;
+        private System.Windows.Xps.Packaging.XpsDocument helpDocument;
         public HobForGear()
         {
             try
@@ -57,9 +58,9 @@ namespace Freza.View
                     stream = asm.GetManifestResourceStream(path);
                 }
 
-                // The fallback stream is an XPS package fed to BitmapImage, so decoding it can
-                // throw and land in the catch below.
-                if (stream != null)
+                // Only a picture is decoded; the fallback is an XPS package, which no bitmap decoder
+                // reads, so it leaves the picture as it is.
+                if (stream != null && path.EndsWith(".png"))
                     if (this.image != null)
                     {
                         var image = new System.Windows.Media.Imaging.BitmapImage();
@@ -109,17 +110,19 @@ namespace Freza.View
             {
                 path = Freza.BL.Path.HobXPS + @"\HobEng.xps";
             }
-            else if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "en")
+            else
             {
                 path = Freza.BL.Path.HobXPS + @"\HobEng.xps";
             }
-            // Both branches open the same file; a culture other than "ru" or "en" leaves the path
-            // empty and the constructor throws, with no catch here.
+            // Both branches open the same file, the only reference document that ships; every
+            // culture other than "ru" takes the English one.
             var xpsDoc = new System.Windows.Xps.Packaging.XpsDocument(path, System.IO.FileAccess.Read);
             documentViewer2.Document = xpsDoc.GetFixedDocumentSequence();
-            // Closing right after handing over the sequence relies on the viewer keeping the
-            // loaded pages.
-            xpsDoc.Close();
+            // The viewer loads pages from the package as they are shown, so the package stays
+            // open; only the one shown before is closed.
+            if (helpDocument != null)
+                helpDocument.Close();
+            helpDocument = xpsDoc;
         }
     }
 }

@@ -13,6 +13,7 @@ using Freza.ViewModel;
 namespace Freza.View {
     public partial class HobForSplineLine : Page {
         HobForSplineLineViewModel _VM;
+        XpsDocument _helpDocument;
         public HobForSplineLine() {
             InitializeComponent();
             // DataContext must already be set by the XAML when InitializeComponent returns,
@@ -37,8 +38,11 @@ namespace Freza.View {
             // relative to the working directory.
             XpsDocument _S = new XpsDocument(StrName, FileAccess.Read);
             SergDocumentViewer.Document = _S.GetFixedDocumentSequence() as IDocumentPaginatorSource;
-            // The package is closed right after the sequence is handed to the viewer.
-            _S.Close();
+            // The viewer loads pages from the package as they are shown, so the package stays
+            // open; only the one shown before is closed.
+            if (_helpDocument != null)
+                _helpDocument.Close();
+            _helpDocument = _S;
         }
 
         private void HobTab_GotFocus(object sender, RoutedEventArgs e)
