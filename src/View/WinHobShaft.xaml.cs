@@ -13,8 +13,8 @@ namespace Freza.View
     public partial class WinHobShaft : Window
     {
         /// <summary>
-        /// Raised only from the choose button, and only if a handler is attached; the window closes
-        /// either way.
+        /// Raised only from the choose button, and only if a handler is attached and a row is
+        /// selected; the window closes either way.
         /// </summary>
         public event EventHandler<ParamIdSelectedEventArgs> ParamIdSelected;
         
@@ -42,7 +42,7 @@ namespace Freza.View
         // выбор записи в датагридгрид
         private void btnChooseHobForSpline_Click(object sender, RoutedEventArgs e)
         {
-            if (ParamIdSelected != null)
+            if (ParamIdSelected != null && DGridWindowHobsShaft.SelectedItem != null)
             {
                 // Column 0 of the generated table is taken as the record id and must be an Int32,
                 // or the cast throws.
@@ -56,6 +56,8 @@ namespace Freza.View
         private void btnDeleteHobForSpline_Click(object sender, RoutedEventArgs e)
         {
             string cap = Properties.Resources.strDeleteRow;            
+            if (DGridWindowHobsShaft.SelectedItem == null)
+                return;
             id = (Int32)(((DataRowView)DGridWindowHobsShaft.SelectedItem).Row[0]);
             // The record is found in the view model collection by the id read from the grid row.
             HobSplinedShaft hobTodel = vmHobForSplineLineViewModel.HobForShaftShortCol.Where(t => t.Id == id).FirstOrDefault();

@@ -14,8 +14,8 @@ namespace Freza.View
     public partial class winArchimedWorms : Window
     {
         /// <summary>
-        /// Raised only from the choose button, and only if a handler is attached; the window closes
-        /// either way.
+        /// Raised only from the choose button, and only if a handler is attached and a row is
+        /// selected; the window closes either way.
         /// </summary>
         public event EventHandler<ParamIdSelectedEventArgs> ParamIdSelected;
 
@@ -45,7 +45,7 @@ namespace Freza.View
 
         private void btnChooseWorm_Click(object sender, RoutedEventArgs e)
         {
-            if (ParamIdSelected != null)
+            if (ParamIdSelected != null && DGridWindowArchimedWorms.SelectedItem != null)
             {
                 // Column 0 of the generated table is taken as the record id and must be an Int32,
                 // or the cast throws.
@@ -58,6 +58,8 @@ namespace Freza.View
         private void btnDeleteWorm_Click(object sender, RoutedEventArgs e)
         {
             string cap = Properties.Resources.strDeleteRow;
+            if (DGridWindowArchimedWorms.SelectedItem == null)
+                return;
             id = (Int32)(((DataRowView)DGridWindowArchimedWorms.SelectedItem).Row[0]);
             // ScanID compares against the id field, so id has to be set on the line above before
             // this lookup runs.

@@ -46,7 +46,7 @@ namespace Freza.View
         #region event handler
         private void btnSelect_Click(object sender, RoutedEventArgs e)
         {
-            if (ParamIdSelected != null)
+            if (ParamIdSelected != null && dgHobs.SelectedItem != null)
             {
                 _selectedId = (int)((DataRowView)dgHobs.SelectedItem).Row[0];
                 ParamIdSelected(this, new ParamIdSelectedEventArgs { Id = _selectedId });
@@ -56,6 +56,8 @@ namespace Freza.View
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             string strCaption= Properties.Resources.strDeleteRow;
+            if (dgHobs.SelectedItem == null)
+                return;
             _selectedId = (int)((DataRowView)dgHobs.SelectedItem).Row[0];
             _selectedHob = _ucHobVm.HobsShortCol.Where(r => r.Id == _selectedId).FirstOrDefault();
             string strMessage = string.Format("{0}\nModel: {1}\nD_ext {2}mm\nL {3}mm\nD_col {4}mm\nL_col {5}mm\nD_hole {6}mm\nN {7}", Properties.Resources.strDeleteRowQuestion,_selectedHob.Modul, _selectedHob.HobExternalDiam_dao, _selectedHob.HobLength_L,

@@ -20,8 +20,8 @@ namespace Freza.View
     {
         /// <summary>
         /// Raised only when the user picks a row with the select button, carrying the id from the
-        /// first column of that row. The handler is checked for null, so a window with no
-        /// subscriber just closes.
+        /// first column of that row. The handler and the selected row are checked for null, so a
+        /// window with no subscriber or no selected row just closes.
         /// </summary>
         public event EventHandler<ParamIdSelectedEventArgs> ParamIdSelected;
         private SplinedShaft mySshaft;
@@ -43,7 +43,7 @@ namespace Freza.View
         }
         private void bbb_Click(object sender, RoutedEventArgs e)
         {
-            if (ParamIdSelected != null)
+            if (ParamIdSelected != null && dataGrid1.SelectedItem != null)
             {
                 // Column 0 of the converted table is taken as the shaft id, so the first property
                 // of SplinedShaft must stay Id and stay an int, or this cast fails.
@@ -55,6 +55,8 @@ namespace Freza.View
         private void DeleteButton_Click(object sender, RoutedEventArgs e)
         {
             string caption = Properties.Resources.strDeleteRow;
+            if (dataGrid1.SelectedItem == null)
+                return;
             hobSelectedID = (int)((System.Data.DataRowView)dataGrid1.SelectedItem).Row[0];
             // The dialog text and the delete call both use this entry, so a missing id here would
             // fail on the message line below.
