@@ -210,14 +210,26 @@ namespace Freza.View
             OleDbCommand myCommand = new OleDbCommand(isMaterial);
             myCommand.Connection = connection;
             
-            connection.Open();
-            OleDbDataReader rdr = myCommand.ExecuteReader();
-
-            if (rdr.Read())
+            try
             {
-                // The cast expects the provider to return Count(*) as Int32. If the reader returns
-                // no row, userTable stays 0.
-                userTable = (Int32)rdr[0];
+                connection.Open();
+                OleDbDataReader rdr = myCommand.ExecuteReader();
+
+                if (rdr.Read())
+                {
+                    // The cast expects the provider to return Count(*) as Int32. If the reader
+                    // returns no row, userTable stays 0.
+                    userTable = (Int32)rdr[0];
+                }
+            }
+            catch (Exception exceptions)
+            {
+                // A missing file or table is shown like a failed step, and no step runs.
+                tb_status.Visibility = Visibility.Hidden;
+                tb_description.Visibility = Visibility.Visible;
+                tb_description.Content = exceptions.Message;
+                connection.Close();
+                return;
             }
 
             if (connection.State == ConnectionState.Open)
@@ -227,7 +239,7 @@ namespace Freza.View
 
 
             // The test inserts run only when Materials already holds more than one row. With zero
-            // or one row they are skipped, noErrors stays false and the delete below still runs.
+            // or one row they are skipped, noErrors stays false and the deletes below still run.
             if (userTable > 1)
             {
                 string sqlExpression = "INSERT INTO Materials (MaterialGroup, MaterialName, Qty, Value, Q1, Q2, Q3, Q4, Q5, Q6, Q7, Q8, Q9, LinkTo, GroupTo, Comment) VALUES ('Stahl', 'C45', -48, 1.00, 100, 50, 0, 0, 0, 0, 0, 0, 0, 100, 100,'Test data material')";
@@ -288,19 +300,25 @@ namespace Freza.View
             }
 
 
-            // noErrors is set to true when either insert fails, so the delete runs only when both
+            // noErrors is set to true when either insert fails, so the deletes run only when both
             // inserts succeeded or were skipped.
             if (!noErrors)
             {
                 try
                 {
-                    // This removes every Materials row named C45, not only the test row inserted
-                    // above. The Feeds test row is not removed here.
-                    string sqlExpression2 = "DELETE FROM Materials Where MaterialName='C45'";
+                    // This removes only the test rows inserted above, known by their comment and
+                    // name, so the user's own C45 and Feeds rows stay.
+                    string sqlExpression2 = "DELETE FROM Materials Where MaterialName='C45' AND [Comment]=?";
                     command = new OleDbCommand(sqlExpression2);
+                    command.Parameters.AddWithValue("?", "Test data material");
                     command.Connection = connection;
 
                     connection.Open();
+                    command.ExecuteNonQuery();
+                    command = new OleDbCommand("DELETE FROM Feeds WHERE FeedGroup=? AND Bezeichnung=? AND Qty=?", connection);
+                    command.Parameters.AddWithValue("?", "Schnitt");
+                    command.Parameters.AddWithValue("?", "Test");
+                    command.Parameters.AddWithValue("?", -32);
                     command.ExecuteNonQuery();
                     tb_status.Visibility = Visibility.Visible;
 
