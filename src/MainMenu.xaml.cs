@@ -287,7 +287,7 @@ namespace Freza
             catch (Exception ex)
             {
                 string strErrMessage = ex.Message;
-                System.Windows.MessageBox.Show("Поддержка сайта support.example \n\n E-mail: info@support.example \n Skype: support_contact", "О программе");
+                System.Windows.MessageBox.Show(strErrMessage + "\n\n" + "Поддержка сайта support.example \n\n E-mail: info@support.example \n Skype: support_contact", "О программе");
 
             }
         }
@@ -474,9 +474,9 @@ namespace Freza
         }
 
         /// <summary>
-        /// The user database is compacted into Prj_tmp.mdb, the original is deleted, and the
-        /// compacted file is moved into its place. Any temporary file left from earlier is removed
-        /// first, because CompactDatabase fails if the target already exists.
+        /// The user database is compacted into Prj_tmp.mdb, and the compacted file then replaces
+        /// the original. Any temporary file left from earlier is removed first, because
+        /// CompactDatabase fails if the target already exists.
         /// </summary>
         private void CompactDb()
         {
@@ -507,10 +507,9 @@ namespace Freza
                     //move to source with replacing
                     string srcPath = fnGetConfigSourceFilePath(mnIDUserConfigSourceFile);
                     string tmpPath = fnGetConfigSourceFilePath(mnIDCompactPath);
-                    // The delete must come before the move, because File.Move does not overwrite
-                    // an existing target.
-                    File.Delete(srcPath);
-                    File.Move(tmpPath, srcPath);
+                    // File.Replace swaps the files in one step, so if it fails the original stays
+                    // in place instead of being deleted before the compacted file is moved in.
+                    File.Replace(tmpPath, srcPath, null);
                 }
             }
             catch (Exception ex)
