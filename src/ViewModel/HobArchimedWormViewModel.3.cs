@@ -41,8 +41,8 @@ namespace Freza.ViewModel
                 double topDeviationThinningToothBO = DataArchimedWorm.TopDeviationThinningTooth_BO;
                 // Lead angle of the thread: atan(m·n / d). For example, m = 4, n = 1, q = 10 gives
                 // d = 40 and atan(0.1) ≈ 0.0997 rad ≈ 5°43'. It is in radians and is reused for
-                // the flute helix angle, the tooth thickness in the normal section and the flute
-                // lead.
+                // the flute helix angle, the pitch and tooth thickness in the normal section and
+                // the flute lead.
                 double modul1 = Math.Atan((modul3 * (double)numberThreadWormN) / coefficientWormDiameterQ - GetCheckValue());
                 // Axial pitch, π·m. For m = 4 it is 12.566.
                 double modul2 = 3.1415926535897931 * modul3;
@@ -131,7 +131,7 @@ namespace Freza.ViewModel
                 this.resultsToDisplay.Add(new ResultsToDisplay("12", Properties.Resources.frmHobForGear_Direction, Properties.Resources.frmHobForGear_Direction));
                 this.resultsToDisplay.Add(new ResultsToDisplay("13", Properties.Resources.frmHobForGear_Left, Properties.Resources.frmHobForGear_Left));
                 this.resultsToDisplay.Add(new ResultsToDisplay("14", Properties.Resources.frmHobForGear_Pitch, Properties.Resources.frmHobForGear_Pitch));
-                this.resultsToDisplay.Add(new ResultsToDisplay("15", Properties.Resources.frmHobForGear_PitchNormalSection, Math.Round(modul2, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("15", Properties.Resources.frmHobForGear_PitchNormalSection, Math.Round(modul2 * Math.Cos(modul1), 3).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("16", Properties.Resources.frmHobForGear_ToothThicknessNormalSection, Math.Round(num, 3).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("17", Properties.Resources.frmHobForGear_ToothProfileNormal, Properties.Resources.frmHobForGear_ToothProfileNormal));
                 this.resultsToDisplay.Add(new ResultsToDisplay("18", Properties.Resources.frmHobForGear_ToothHeadHeight, Math.Round(num1, 3).ToString()));
@@ -227,10 +227,9 @@ namespace Freza.ViewModel
                     // sign is stripped, the value is scaled, and the sign is put back. For
                     // example, "±0.1" with a 100 mm cutting length gives "± 0.1".
                     str6 = hobForGearDeviation6.DeviatValue.Replace("±", "").Trim();
-                    // This swaps the decimal point to a comma, but the parse uses the invariant
-                    // culture, where a comma is a group separator. So "0.1" is read as 1, not 0.1.
-                    // Any change to this step changes the printed tolerance.
-                    str6 = str6.Replace(".", ",");
+                    // A decimal comma becomes a point, the separator of the invariant culture the
+                    // parse uses, so "0,1" and "0.1" are both read as 0.1.
+                    str6 = str6.Replace(",", ".");
                     double single5 = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                     single5 = Math.Round((hobLengthL * single5) / 100, 3);
                     // Output uses a point as the decimal separator regardless of the current

@@ -1382,7 +1382,7 @@ namespace Freza.ViewModel
                 if (firstOrDefault_6 != null)
                 {
                     h7V1 = firstOrDefault_6.DeviatValue.Replace("±", "").Trim();
-                    double calculated = Convert.ToDouble(h7V1);
+                    double calculated = Convert.ToDouble(h7V1.Replace(",", "."), CultureInfo.InvariantCulture);
                     calculated = Math.Round((_hobGearMeasures.L_cut * calculated) / 100, 3);
                     h7V1 = "±" + calculated;
                 }
