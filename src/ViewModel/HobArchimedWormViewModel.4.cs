@@ -262,8 +262,8 @@ namespace Freza.ViewModel
                 else
                 {
                     // This branch writes only when the hob found has the same module as the worm.
-                    // When the modules differ, nothing is written, but the method still returns
-                    // true.
+                    // When the modules differ, or no hob is found, nothing is written and the
+                    // method returns false.
                     double hobmodul = Hob_Modul_Get(HobID); //сравнить модуль улитки и hob
                     if (DataArchimedWorm.Modul == hobmodul)
                     {
@@ -279,9 +279,12 @@ namespace Freza.ViewModel
                         myconnection.Open();
                         myCommand.ExecuteNonQuery();
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
-                // This line is reached after either branch, so success does not mean a row was
-                // written.
+                // This line is reached after a row was written in either branch.
                 bResult = true;
             }
             catch (Exception ex)
