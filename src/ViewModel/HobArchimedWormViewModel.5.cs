@@ -204,8 +204,9 @@ namespace Freza.ViewModel
                                   , this.DataArchimedWorm.CoefHa, this.DataArchimedWorm.CoefC, this.DataArchimedWorm.X, this.DataArchimedWorm.CoefH, this.DataArchimedWorm.Id_Hob);
                 }
                 
-                // A new subscription is added on every call that gets this far, so the handler
-                // count grows with each accepted event.
+                // The handler is removed before it is added, so each accepted event leaves one
+                // subscription, not one more.
+                ViewModelLocator.ucHobViewModelVM.HobChanged -= new EventHandler(this._SetHobDataShortForm);
                 ViewModelLocator.ucHobViewModelVM.HobChanged += new EventHandler(this._SetHobDataShortForm);
                 
             }
