@@ -376,6 +376,12 @@ namespace Freza.ViewModel
                                 ChipFlute_zo = gearProp.ChipFlute_zo
                               };
                     }
+                    else
+                    {
+                        // No table row for the module: there is no hob to show, so the current
+                        // hob is kept unchanged and no one is notified.
+                        return;
+                    }
                 }
                 else
                 {
@@ -846,13 +852,12 @@ namespace Freza.ViewModel
             try
             {
                 string typeString = hobType.ToString();
-                // The existence check looks only at the module, so each module is treated as
-                // having a single record in this decision.
-                string checkId = checkExistHob(modulString, hobType);
-                // An INSERT runs when the module is not yet stored, or when isNew is false. An
-                // UPDATE runs only when isNew is true and a record for the module exists. In that
-                // case the first record found for the module is overwritten, whatever DataHob.Id
-                // holds.
+                // A stored hob is identified by its own Id. Only a hob with no Id falls back to
+                // the existence check, which looks at the module alone.
+                string checkId = idhob != 0 ? idhob.ToString() : checkExistHob(modulString, hobType);
+                // An INSERT runs when the hob is not yet stored, or when isNew is false. An
+                // UPDATE runs only when isNew is true and the hob has an Id or a record for its
+                // module exists; that record is overwritten.
                 if (checkId == string.Empty || !isNew)
                 {
                     string sqlQuery = "INSERT INTO " + typeString + " (Modul, NaruzhDiam, Length, KolcoDiam, LengthKolca, VnutrDiam, OstrDeystv, QualityDegree) VALUES (" +
@@ -962,6 +967,10 @@ namespace Freza.ViewModel
                 {
                     System.Windows.MessageBox.Show(Ex.Message + Resources.msgProblemsWithDataDeletionExclamationMark, "Freza", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                     isSuccessoperation = false;
+                }
+                finally
+                {
+                    connectionMDB.Close();
                 }
             }
             else
