@@ -78,10 +78,9 @@ namespace Freza.Helper
         /// <returns></returns>
         public static string FillRightBySpaces(string e, int m)
         {
-            // Spaces are prepended, and the loop stops only once the length exceeds m. Example:
-            // "ab" with m = 4 becomes "   ab", five characters. A string already longer than m
-            // comes back unchanged.
-            for (; e.Length <= m; e = " " + e)
+            // Spaces are appended until the length reaches m. Example: "ab" with m = 4 becomes
+            // "ab  ". A string already as long as m or longer comes back unchanged.
+            for (; e.Length < m; e = e + " ")
             {
             }
             return e;
@@ -94,7 +93,8 @@ namespace Freza.Helper
             {
                 return e;
             }
-            e = (e.Trim().Substring(e.Length - 4, 3) == "AND") ? e.Trim().Substring(0, e.Length - 4).Trim() : e.Trim();
+            e = e.Trim();
+            e = e.EndsWith("AND", StringComparison.Ordinal) ? e.Substring(0, e.Length - 3).Trim() : e;
             return e.Trim();
         }
 

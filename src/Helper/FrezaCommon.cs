@@ -20,7 +20,8 @@ namespace Freza.Helper
                 return new List<string>();
             }
             // Words are split on single spaces, so two spaces in a row give an empty word. A line
-            // is flushed when its length plus the next word would exceed m. The joining space is
+            // is flushed when its length plus the next word would exceed m (an empty line never is,
+            // so a first word longer than m stands alone on the first line). The joining space is
             // not counted, so a line can reach m + 1 characters. Example: "aa bb cc" with m = 5
             // gives "aa bb" and "cc".
             string[] n = e.Split(new char[] { ' ' });
@@ -30,7 +31,7 @@ namespace Freza.Helper
             for (int i = 0; i < array.Length; i++)
             {
                 string text = array[i];
-                if (b.Length > m || b.Length + text.Length > m)
+                if (b.Length > 0 && (b.Length > m || b.Length + text.Length > m))
                 {
                     q.Add(b);
                     b = "";
@@ -72,7 +73,7 @@ namespace Freza.Helper
             for (int i = 0; i < array.Length; i++)
             {
                 string text3 = array[i];
-                if (text2.Length > m || text2.Length + text3.Length > m)
+                if (text2.Length > 0 && (text2.Length > m || text2.Length + text3.Length > m))
                 {
                     text = text + text2 + "\n";
                     text2 = "";
@@ -90,8 +91,9 @@ namespace Freza.Helper
             {
                 text = text + text2 + "\n";
             }
-            // Drops the "\n" that was appended after the last line.
-            text = text.Substring(0, text.LastIndexOf("\n"));
+            // Drops the "\n" that was appended after the last line; text with no word (only
+            // spaces) gives an empty string.
+            text = text.Substring(0, Math.Max(0, text.LastIndexOf("\n")));
             return text;
         }
 

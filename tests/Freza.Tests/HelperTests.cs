@@ -34,6 +34,7 @@ namespace Freza.Tests
             Assert.Equal("aa bb\ncc", FrezaCommon.Wrap("aa bb cc", 5));
             Assert.Empty(FrezaCommon.WrapToList("", 5));
             Assert.Equal("", FrezaCommon.Wrap("", 5));
+            Assert.Equal("", FrezaCommon.Wrap("   ", 5));
         }
 
         [Fact]
@@ -41,6 +42,8 @@ namespace Freza.Tests
         {
             Assert.Equal("[Modul] = 2", CommonValues.RemoveLastAND("[Modul] = 2 AND "));
             Assert.Equal("[Modul] = 2", CommonValues.RemoveLastAND("[Modul] = 2"));
+            Assert.Equal("[Modul] = 2", CommonValues.RemoveLastAND("[Modul] = 2 AND   "));
+            Assert.Equal("ab", CommonValues.RemoveLastAND("ab"));
         }
 
         [Fact]
