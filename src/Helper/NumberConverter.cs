@@ -24,16 +24,16 @@ namespace Freza.Helper {
             }
 
             double ret;
-            // Invariant culture treats the comma as a group separator under NumberStyles.Any, so
-            // "1.5" becomes "1,5" and parses as 15.
-            if (double.TryParse(value.ToString().Replace(".", ","), NumberStyles.Any, CultureInfo.InvariantCulture, out ret)) {
+            // A comma decimal separator becomes a dot before the invariant parse, so "1,5" and
+            // "1.5" both give 1.5.
+            if (double.TryParse(value.ToString().Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out ret)) {
                 return ret;
             }
             else
             {
-                // Reached when the text does not parse; the cast throws unless value is a boxed
-                // double.
-                return ((double)value).ToString(CultureInfo.InvariantCulture);
+                // Reached when the text does not parse; the value comes back as its invariant
+                // text.
+                return System.Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
         /// <summary>
@@ -47,14 +47,15 @@ namespace Freza.Helper {
 
             string original = ret;
 
-            // This changes the shared current culture for the whole thread, not only this call.
-            CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator = ",";
-            CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator = ",";
+            // A copy of the current number format takes the comma, so the thread's culture stays
+            // as it is.
+            NumberFormatInfo format = (NumberFormatInfo)CultureInfo.CurrentCulture.NumberFormat.Clone();
+            format.NumberDecimalSeparator = ",";
 
 
 
             double rett;
-            if (double.TryParse(ret, NumberStyles.Float, CultureInfo.CurrentCulture, out rett))
+            if (double.TryParse(ret, NumberStyles.Float, format, out rett))
             {
                 return rett;
             }

@@ -39,8 +39,9 @@ namespace Freza.Helper
             // Accepts both "2,5" and "2.5" as 2.5, whatever the UI culture.
             if (Double.TryParse(value.ToString().Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out d))
                 return d;
-            // TryParse sets d to 0 on failure, so unparseable text converts back as 0.
-            return d;
+            // Unparseable text is rejected: the binding reports a conversion error and the source
+            // keeps its value.
+            return System.Windows.DependencyProperty.UnsetValue;
         }
     }
 }
