@@ -420,16 +420,18 @@ namespace Freza.Model
             try
             {
                 conn.Open();
-                OleDbDataReader dr = cmd.ExecuteReader();
-                while (dr.Read())
+                // The rows are read in full first: the connection runs no update while a reader
+                // is open on it.
+                DataTable rows = new DataTable();
+                new OleDbDataAdapter(cmd).Fill(rows);
+                foreach (DataRow dr in rows.Rows)
                 {
                     string labelName = (dr["LabelName"] != DBNull.Value) ? dr["LabelName"].ToString() : string.Empty;
                     string variableName = (dr["VariableName"] != DBNull.Value) ? dr["VariableName"].ToString() : string.Empty;
                     int remainDot = (dr["RemainDot"] != DBNull.Value) ? Convert.ToInt32(dr["RemainDot"]) : 0;
 
-                    // The WHERE clause matches on VariableName only, not on Drawing. A rename
-                    // therefore reaches every row in any drawing that has that VariableName.
-                    string updateQuery = "Update Labels SET [VariableName]=?, [RemainDot]=? WHERE VariableName=?";
+                    // Only rows of this drawing with that VariableName are renamed.
+                    string updateQuery = "Update Labels SET [VariableName]=?, [RemainDot]=? WHERE VariableName=? AND Drawing=?";
                     try
                     {
                         OleDbCommand cmd3 = new OleDbCommand(updateQuery);
@@ -437,6 +439,7 @@ namespace Freza.Model
                         cmd3.Parameters.AddWithValue("?", labelName);
                         cmd3.Parameters.AddWithValue("?", remainDot);
                         cmd3.Parameters.AddWithValue("?", variableName);
+                        cmd3.Parameters.AddWithValue("?", drawing ?? string.Empty);
                         // Each row's VariableName is set to its own LabelName, and its RemainDot
                         // is written back.
                         rowsAffected = cmd3.ExecuteNonQuery();
