@@ -126,6 +126,7 @@ namespace Freza.Model
 
         [Range(5, 500, ErrorMessageResourceType = typeof(Freza.Properties.Resources), ErrorMessageResourceName = "ErrorOutOfRange")]
         [CustomValidation(typeof(HobSplinedShaft), "ValidateHobCollarAndHoleDiam")]
+        [CustomValidation(typeof(HobSplinedShaft), "ValidateHobExternalAndCollarDiam")]
         public double HobDiamCollar_d1
         {
             get
@@ -196,6 +197,7 @@ namespace Freza.Model
         }
 
         [Range(1, 100, ErrorMessageResourceType = typeof(Freza.Properties.Resources), ErrorMessageResourceName = "ErrorOutOfRange")]
+        [CustomValidation(typeof(HobSplinedShaft), "ValidateHob2CollarAndHoleLength")]
         public double HobLengthCollar_l1
         {
             get
@@ -266,10 +268,9 @@ namespace Freza.Model
             set
             {
                 _HobAccuracyClassA = value;
-                // Setting any of the three flags, to true or to false, overwrites
-                // HobAccuracyClass. When radio buttons switch, the last setter called decides the
-                // class, so the flags alone should not be trusted over HobAccuracyClass.
-                HobAccuracyClass = "A";
+                // Setting one of the three flags to true sets HobAccuracyClass; clearing a flag
+                // leaves the class as it is.
+                if (value) HobAccuracyClass = "A";
                 RaisePropertyChanged("HobAccuracyClassA");
             }
         }
@@ -284,7 +285,7 @@ namespace Freza.Model
             set
             {
                 _HobAccuracyClassB = value;
-                HobAccuracyClass = "B";
+                if (value) HobAccuracyClass = "B";
                 RaisePropertyChanged("HobAccuracyClassB");
             }
         }
@@ -299,7 +300,7 @@ namespace Freza.Model
             set
             {
                 _HobAccuracyClassC = value;
-                HobAccuracyClass = "C";
+                if (value) HobAccuracyClass = "C";
                 RaisePropertyChanged("HobAccuracyClassC");
             }
         }
@@ -407,8 +408,7 @@ namespace Freza.Model
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(App.SelectedLanguage, false);
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
             var instance = (HobSplinedShaft)context.ObjectInstance;
-            // Attached only to HobLength_L, so changing HobLengthCollar_l1 alone does not re-run
-            // this check.
+            // Attached to HobLength_L and HobLengthCollar_l1, so a change of either runs it.
             if (!instance.IsAutomaticUpdateHobInput && instance.HobLengthCollar_l1 * 2 > instance.HobLength_L)
             {
                 return new ValidationResult(Resources.strError_L_must_more_L2_collar,

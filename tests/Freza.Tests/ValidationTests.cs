@@ -112,6 +112,16 @@ namespace Freza.Tests
             Assert.False(hob.HasErrors);
         }
 
+        [Fact]
+        public void SplineHobAccuracyClass_IsTheFlagLastSetTrue()
+        {
+            var hob = WithoutViewHandler(new HobSplinedShaft(), new List<string>());
+
+            hob.HobAccuracyClassB = true;
+            hob.HobAccuracyClassA = false;   // a radio button unchecked after B was checked
+            Assert.Equal("B", hob.HobAccuracyClass);
+        }
+
         /// <summary>
         /// The spline page opens on the last selection that SplineLine.sql ships: ShaftLoad finds
         /// shaft 1 by its id (no row answers its query by Z, Align and TypeCombine), and hob 1 is
