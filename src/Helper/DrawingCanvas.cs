@@ -43,10 +43,9 @@ namespace Freza.Helper
 
         public DrawingVisual GetVisual(Point point)
         {
-            // HitTest returns null when nothing is at the point, and reading VisualHit then
-            // throws.
+            // HitTest returns null when nothing is at the point, and so does this method then.
             HitTestResult result = VisualTreeHelper.HitTest(this, point);
-            return result.VisualHit as DrawingVisual;
+            return result?.VisualHit as DrawingVisual;
         }
 
         /// <summary>

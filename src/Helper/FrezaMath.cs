@@ -58,13 +58,13 @@ namespace Freza.Helper
 
         /// <summary>
         /// Minutes are rounded, not truncated, and seconds are dropped. Math.Round rounds halves to
-        /// even.
+        /// even. The angle is rounded to whole minutes first, so 60 minutes carry to the degree.
         /// </summary>
         public static string RadToDegMin(double e, bool n, string sDeg, string sMin)
         {
             try
             {
-                double dDec = e * 180.00 / Math.PI;
+                double dDec = Math.Round(e * 180.00 / Math.PI * 60.00) / 60.00;
                 int iDeg = Convert.ToInt32(Math.Truncate(dDec));
                 string sDegReturn = iDeg.ToString() + "°";
                 if (!n)
@@ -73,7 +73,7 @@ namespace Freza.Helper
                 int iMin = Convert.ToInt32(Math.Truncate(dMin));
                 string sMinReturn = iMin.ToString() + (char)39;
                 if (!n)
-                    sMinReturn = iMin.ToString() + "\"" + sMin;
+                    sMinReturn = iMin.ToString() + "\"" + sMin + "\"";
                 return (sDegReturn + sMinReturn);
             }
             catch (Exception ex)
