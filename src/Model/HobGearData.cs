@@ -35,7 +35,7 @@ namespace Freza.Model
         public double spiralFlutedPitch_E34 { get; set; }
         public double chipBreakingFluteDepth_E100 { get; set; }
         public double rao_E106 { get; set; }
-        public double r_InToothSpaceЕ48 { get; set; }
+        public double r_InToothSpaceE48 { get; set; }
         public double r_OnBottomChipFluteE43 { get; set; }
         public double apexAngleAxialSectionRightRadian_F30 { get; set; }
         public double apexAngleAxialSectionLeftRadian_F31 { get; set; }
@@ -48,7 +48,7 @@ namespace Freza.Model
         public double modif_hfo { get; set; }
         public double hobHelixAngleRadian_E95 { get; set; }
         public double d_neckInHoleFit { get; set; }
-        public double l_beltInHoleFitЕ81 { get; set; }
+        public double l_beltInHoleFitE81 { get; set; }
 
         public string modif_af { get; set; }
         public string modif_m { get; set; }

@@ -969,9 +969,9 @@ namespace Freza.ViewModel
                 // The neck in the hole fit is 2 mm larger than the hole. The belt length is a
                 // quarter of the hob length.
                 _hobGearMeasures.d_neckInHoleFit = hobDiamHole_d + 2;
-                _hobGearMeasures.l_beltInHoleFitЕ81 = hobLength_l / 4;
+                _hobGearMeasures.l_beltInHoleFitE81 = hobLength_l / 4;
 
-                _hobGearMeasures.r_InToothSpaceЕ48 = 0.3 * modul;
+                _hobGearMeasures.r_InToothSpaceE48 = 0.3 * modul;
                 // Flute-bottom radius is one tenth of the arc per flute at the flute-root
                 // diameter, rounded half to even. Example: π·(80 − 20)/10/10 ≈ 1.88, which becomes
                 // 2.
@@ -1595,11 +1595,11 @@ namespace Freza.ViewModel
                 
                 _details.Add(new ResultsToDisplay(Resources.frmHobForGear_l_beltInHoleFit,
                     Resources.frmHobForGear_l_beltInHoleFit,
-                    Math.Round(_hobGearMeasures.l_beltInHoleFitЕ81, 0).ToString()));
+                    Math.Round(_hobGearMeasures.l_beltInHoleFitE81, 0).ToString()));
 
                 _details.Add(new ResultsToDisplay(Resources.frmHobForGear_l_beltInHoleFit,
                     Resources.frmHobForGear_l_beltInHoleFit,
-                    Math.Round(_hobGearMeasures.l_beltInHoleFitЕ81, 0).ToString()));
+                    Math.Round(_hobGearMeasures.l_beltInHoleFitE81, 0).ToString()));
                 
                 _details.Add(new ResultsToDisplay(Resources.lblHobDiamCollar_d1, Resources.lblHobDiamCollar_d1,
                     "∅" + DataHob.HobDiamCollar_d1.ToString()));
@@ -1660,7 +1660,7 @@ namespace Freza.ViewModel
                     Resources.frmHobForArchimedesWorm_RadiusEdgeToothPoint,
                     "R" + Math.Round(_hobGearMeasures.rao_E106, 1).ToString()));
                 _details.Add(new ResultsToDisplay(Resources.frmHobForGear_r_InToothSpace, Resources.frmHobForGear_r_InToothSpace,
-                    "R" + Math.Round(_hobGearMeasures.r_InToothSpaceЕ48, 1).ToString()));
+                    "R" + Math.Round(_hobGearMeasures.r_InToothSpaceE48, 1).ToString()));
                 _details.Add(new ResultsToDisplay(Resources.frmHobForGear_BackingValue, Resources.frmHobForGear_BackingValue,
                     Math.Round(_hobGearMeasures.backingValue_E93, dlinaChislaZnakovPosleRazdelitelya).ToString() + "*"));
                 _details.Add(new ResultsToDisplay(Resources.frmHobForGear_ChipBreakingFluteDepth,
