@@ -71,68 +71,68 @@ namespace Freza.Helper
         public const string PropertyStampTotalPages1 = "TotalPages1";
 
         /// <summary>
-        /// дополняем строку до равной длине m. Дополняем (выравниваем) справа пробелами
+        /// дополняем строку до равной длине totalLength. Дополняем (выравниваем) справа пробелами
         /// </summary>
-        /// <param name="e"></param>
-        /// <param name="m"></param>
+        /// <param name="text"></param>
+        /// <param name="totalLength"></param>
         /// <returns></returns>
-        public static string FillRightBySpaces(string e, int m)
+        public static string FillRightBySpaces(string text, int totalLength)
         {
-            // Spaces are appended until the length reaches m. Example: "ab" with m = 4 becomes
-            // "ab  ". A string already as long as m or longer comes back unchanged.
-            for (; e.Length < m; e = e + " ")
+            // Spaces are appended until the length reaches totalLength. Example: "ab" with totalLength = 4 becomes
+            // "ab  ". A string already as long as totalLength or longer comes back unchanged.
+            for (; text.Length < totalLength; text = text + " ")
             {
             }
-            return e;
+            return text;
         }
 
-        public static string RemoveLastAND(string e)
+        public static string RemoveLastAND(string text)
         {
             // Blank or whitespace-only input is returned as is, without trimming.
-            if (e.Trim() == "")
+            if (text.Trim() == "")
             {
-                return e;
+                return text;
             }
-            e = e.Trim();
-            e = e.EndsWith("AND", StringComparison.Ordinal) ? e.Substring(0, e.Length - 3).Trim() : e;
-            return e.Trim();
+            text = text.Trim();
+            text = text.EndsWith("AND", StringComparison.Ordinal) ? text.Substring(0, text.Length - 3).Trim() : text;
+            return text.Trim();
         }
 
         /// <summary>
-        /// на основе поиска по бинарному делению выдать ближаЙщее к m значение из массива e
+        /// на основе поиска по бинарному делению выдать ближаЙщее к target значение из массива values
         /// </summary>
-        /// <param name="e"></param>
-        /// <param name="m"></param>
+        /// <param name="values"></param>
+        /// <param name="target"></param>
         /// <returns></returns>
-        public static double NearestArrayValue_Get(double[] e, double m)
+        public static double NearestArrayValue_Get(double[] values, double target)
         {
-            // e must be sorted ascending for Array.BinarySearch. An empty array returns 0.0, and
-            // an exact hit returns m itself.
-            if (e.Length != 0)
+            // values must be sorted ascending for Array.BinarySearch. An empty array returns 0.0, and
+            // an exact hit returns target itself.
+            if (values.Length != 0)
             {
-                int num = Array.BinarySearch<double>(e, m);
+                int num = Array.BinarySearch<double>(values, target);
                 if (num < 0)
                 {
                     // A miss returns the bitwise complement of the insertion index, and
-                    // Math.Abs(num) - 1 recovers that index. Example: e = {1, 2, 4, 8}, m = 3
+                    // Math.Abs(num) - 1 recovers that index. Example: values = {1, 2, 4, 8}, target = 3
                     // gives -3, so num2 = 2 (value 4) and num3 = 1 (value 2).
                     int num2 = Math.Abs(num) - 1;
                     int num3 = num2 - 1;
-                    if (e.Length <= num2)
+                    if (values.Length <= num2)
                     {
-                        return e[e.Length - 1];
+                        return values[values.Length - 1];
                     }
-                    double num4 = e[num2];
-                    double num5 = (num3 < 0) ? num4 : e[num3];
+                    double num4 = values[num2];
+                    double num5 = (num3 < 0) ? num4 : values[num3];
                     // On equal distance the upper neighbour wins. In that example 2 and 4 are both
                     // 1 away, and 4 is returned.
-                    if (Math.Abs(num4 - m) > Math.Abs(m - num5))
+                    if (Math.Abs(num4 - target) > Math.Abs(target - num5))
                     {
                         return num5;
                     }
                     return num4;
                 }
-                return m;
+                return target;
             }
             return 0.0;
         }

@@ -70,11 +70,11 @@ namespace Freza.Helper
         /// <summary>
         /// TextBox form of the row. FieldNameCombo and FieldNameBorder stay null.
         /// </summary>
-        public ErrorsToDisplay(TextBox e, string m, string n)
+        public ErrorsToDisplay(TextBox fieldName, string labelName, string errorDescription)
         {
-            FieldName = e;
-            LabelName = m;
-            ErrorDescription = n;
+            FieldName = fieldName;
+            LabelName = labelName;
+            ErrorDescription = errorDescription;
         }
 
         public ComboBox FieldNameCombo
@@ -88,11 +88,11 @@ namespace Freza.Helper
                 this._FieldNameCombo = value;
             }
         }
-        public ErrorsToDisplay(ComboBox e, string m, string n)
+        public ErrorsToDisplay(ComboBox fieldName, string labelName, string errorDescription)
         {
-            FieldNameCombo = e;
-            LabelName = m;
-            ErrorDescription = n;
+            FieldNameCombo = fieldName;
+            LabelName = labelName;
+            ErrorDescription = errorDescription;
         }
         public Border FieldNameBorder
         {
@@ -105,11 +105,11 @@ namespace Freza.Helper
                 this._FieldNameBorder = value;
             }
         }
-        public ErrorsToDisplay(Border e, string m, string n)
+        public ErrorsToDisplay(Border fieldName, string labelName, string errorDescription)
         {
-            FieldNameBorder = e;
-            LabelName = m;
-            ErrorDescription = n;
+            FieldNameBorder = fieldName;
+            LabelName = labelName;
+            ErrorDescription = errorDescription;
         }
 
         /// <summary>

@@ -6,32 +6,32 @@ namespace Freza.Helper
     public class FrezaCommon
     {
         /// <summary>
-        /// видає список слів довжиною m.
+        /// видає список слів довжиною maxLength.
         /// </summary>
-        /// <param name="e"></param>
-        /// <param name="m"></param>
+        /// <param name="source"></param>
+        /// <param name="maxLength"></param>
         /// <returns></returns>
-        public static List<string> WrapToList(string e, int m)
+        public static List<string> WrapToList(string source, int maxLength)
         {
-            // Empty input returns an empty list, not a list holding one empty line. e must not be
+            // Empty input returns an empty list, not a list holding one empty line. source must not be
             // null.
-            if (e.Length == 0)
+            if (source.Length == 0)
             {
                 return new List<string>();
             }
             // Words are split on single spaces, so two spaces in a row give an empty word. A line
-            // is flushed when its length plus the next word would exceed m (an empty line never is,
-            // so a first word longer than m stands alone on the first line). The joining space is
-            // not counted, so a line can reach m + 1 characters. Example: "aa bb cc" with m = 5
+            // is flushed when its length plus the next word would exceed maxLength (an empty line never is,
+            // so a first word longer than maxLength stands alone on the first line). The joining space is
+            // not counted, so a line can reach maxLength + 1 characters. Example: "aa bb cc" with maxLength = 5
             // gives "aa bb" and "cc".
-            string[] n = e.Split(new char[] { ' ' });
+            string[] n = source.Split(new char[] { ' ' });
             List<string> q = new List<string>();
             string b = "";
             string[] array = n;
             for (int i = 0; i < array.Length; i++)
             {
                 string text = array[i];
-                if (b.Length > 0 && (b.Length > m || b.Length + text.Length > m))
+                if (b.Length > 0 && (b.Length > maxLength || b.Length + text.Length > maxLength))
                 {
                     q.Add(b);
                     b = "";
@@ -53,27 +53,27 @@ namespace Freza.Helper
         }
 
         /// <summary>
-        /// видає список слів довжиною m. 
+        /// видає список слів довжиною maxLength. 
         /// </summary>
-        /// <param name="e"></param>
-        /// <param name="m"></param>
+        /// <param name="source"></param>
+        /// <param name="maxLength"></param>
         /// <returns></returns>
-        public static string Wrap(string e, int m)
+        public static string Wrap(string source, int maxLength)
         {
-            if (e.Length == 0)
+            if (source.Length == 0)
             {
                 return string.Empty;
             }
             // Same line-breaking rule as WrapToList, but lines are joined with "\n": "aa bb cc"
-            // with m = 5 gives "aa bb\ncc".
-            string[] n = e.Split(new char[] { ' ' });
+            // with maxLength = 5 gives "aa bb\ncc".
+            string[] n = source.Split(new char[] { ' ' });
             string text = string.Empty;
             string text2 = "";
             string[] array = n;
             for (int i = 0; i < array.Length; i++)
             {
                 string text3 = array[i];
-                if (text2.Length > 0 && (text2.Length > m || text2.Length + text3.Length > m))
+                if (text2.Length > 0 && (text2.Length > maxLength || text2.Length + text3.Length > maxLength))
                 {
                     text = text + text2 + "\n";
                     text2 = "";

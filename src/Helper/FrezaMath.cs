@@ -4,44 +4,44 @@ namespace Freza.Helper
 {
     public class FrezaMath
     {
-        public static double RadToDeg(double e) 
+        public static double RadToDeg(double radians) 
         {
-            return (e * 180.00 / Math.PI);
+            return (radians * 180.00 / Math.PI);
         }
-        public static double DegToRad(double e) 
+        public static double DegToRad(double degrees) 
         {
-            return (e * Math.PI / 180.00);
+            return (degrees * Math.PI / 180.00);
         }
 
-        public static string RadToDegString(double e, string sDeg, string sMin, string sSec)
+        public static string RadToDegString(double radians, string sDeg, string sMin, string sSec)
         {
-            return RadToDegString(e, true, sDeg, sMin, sSec);
+            return RadToDegString(radians, true, sDeg, sMin, sSec);
         }
 
         /// <summary>
         /// Splits radians into degrees, minutes and seconds, each truncated toward zero. For
-        /// example, 1.5° gives 1°30'0". A negative angle gives negative parts. When n is false,
+        /// example, 1.5° gives 1°30'0". A negative angle gives negative parts. When useSymbols is false,
         /// each part is followed by its label in double quotes. NaN or out-of-range values make
         /// Convert.ToInt32 throw, so null is returned after the message box.
         /// </summary>
-        public static string RadToDegString(double e, bool n, string sDeg, string sMin, string sSec)
+        public static string RadToDegString(double radians, bool useSymbols, string sDeg, string sMin, string sSec)
         {
             try
             {
-                double dDec = e * 180.00 / Math.PI;
+                double dDec = radians * 180.00 / Math.PI;
                 int iDeg = Convert.ToInt32(Math.Truncate(dDec));
                 string sDegReturn = iDeg.ToString() + "°";
-                if (!n)
+                if (!useSymbols)
                     sDegReturn = iDeg.ToString() + "\"" + sDeg + "\"";
                 double dMin = (dDec - iDeg) * 60.00;
                 int iMin = Convert.ToInt32(Math.Truncate(dMin));
                 string sMinReturn = iMin.ToString() + (char)39;
-                if (!n)
+                if (!useSymbols)
                     sMinReturn = iMin.ToString() + "\"" + sMin + "\"";
                 double dSec = (dMin - iMin) * 60.00;
                 int iSec = Convert.ToInt32(Math.Truncate(dSec));
                 string sSecReturn = iSec.ToString() + "\"";
-                if (!n)
+                if (!useSymbols)
                     sSecReturn = iSec.ToString() + "\"" + sSec + "\"";
                 return (sDegReturn + sMinReturn + sSecReturn);
             }
@@ -51,28 +51,28 @@ namespace Freza.Helper
             }
         }
 
-        public static string RadToDegMin(double e, string sDeg, string sMin)
+        public static string RadToDegMin(double radians, string sDeg, string sMin)
         {
-            return RadToDegMin(e, true, sDeg, sMin);
+            return RadToDegMin(radians, true, sDeg, sMin);
         }
 
         /// <summary>
         /// Minutes are rounded, not truncated, and seconds are dropped. Math.Round rounds halves to
         /// even. The angle is rounded to whole minutes first, so 60 minutes carry to the degree.
         /// </summary>
-        public static string RadToDegMin(double e, bool n, string sDeg, string sMin)
+        public static string RadToDegMin(double radians, bool useSymbols, string sDeg, string sMin)
         {
             try
             {
-                double dDec = Math.Round(e * 180.00 / Math.PI * 60.00) / 60.00;
+                double dDec = Math.Round(radians * 180.00 / Math.PI * 60.00) / 60.00;
                 int iDeg = Convert.ToInt32(Math.Truncate(dDec));
                 string sDegReturn = iDeg.ToString() + "°";
-                if (!n)
+                if (!useSymbols)
                     sDegReturn = iDeg.ToString() + "\"" + sDeg + "\"";
                 double dMin = Math.Round((dDec - iDeg) * 60.00);
                 int iMin = Convert.ToInt32(Math.Truncate(dMin));
                 string sMinReturn = iMin.ToString() + (char)39;
-                if (!n)
+                if (!useSymbols)
                     sMinReturn = iMin.ToString() + "\"" + sMin + "\"";
                 return (sDegReturn + sMinReturn);
             }
@@ -87,12 +87,12 @@ namespace Freza.Helper
         /// Takes decimal degrees, not radians. If it fails, the ref values assigned before the
         /// failure keep their new values.
         /// </summary>
-        public static void GradToGradMinSec(double e, ref int iDeg, ref int iMin, ref int iSec)
+        public static void GradToGradMinSec(double degrees, ref int iDeg, ref int iMin, ref int iSec)
         {
             try
             {
-                iDeg = Convert.ToInt32(Math.Truncate(e));
-                double dMin = (e - iDeg) * 60.00;
+                iDeg = Convert.ToInt32(Math.Truncate(degrees));
+                double dMin = (degrees - iDeg) * 60.00;
                 iMin = Convert.ToInt32(Math.Truncate(dMin));
                 double dSec = (dMin - iMin) * 60.00;
                 iSec = Convert.ToInt32(Math.Truncate(dSec));

@@ -31,10 +31,10 @@ namespace Freza.Helper
                 this._ValueFloat = value;
             }
         }
-        public FrezaSettings(string e, double m)
+        public FrezaSettings(string valueString, double valueFloat)
         {
-            ValueString = e;
-            ValueFloat = m;
+            ValueString = valueString;
+            ValueFloat = valueFloat;
         }
     }
 }

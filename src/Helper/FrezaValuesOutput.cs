@@ -60,12 +60,12 @@ namespace Freza.Helper
         /// The arguments are positional, in the order H_Shaft, H_Freza, Ordinata_Y1_Shaft,
         /// Ordinata_Y1_Freza. Swapping two of them still compiles.
         /// </summary>
-        public FrezaValuesOutput(double e, double m, double n, double q)
+        public FrezaValuesOutput(double hShaft, double hFreza, double ordinataY1Shaft, double ordinataY1Freza)
         {
-            this.H_Shaft = e;
-            this.H_Freza = m;
-            this.Ordinata_Y1_Shaft = n;
-            this.Ordinata_Y1_Freza = q;
+            this.H_Shaft = hShaft;
+            this.H_Freza = hFreza;
+            this.Ordinata_Y1_Shaft = ordinataY1Shaft;
+            this.Ordinata_Y1_Freza = ordinataY1Freza;
         }
     }
 }

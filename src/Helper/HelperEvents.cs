@@ -24,9 +24,9 @@ namespace Freza.Helper
                 this._InputSplineLine = value;
             }
         }
-        public ParamInputSplineLineEventArgs(InputShaftHob e)
+        public ParamInputSplineLineEventArgs(InputShaftHob inputSplineLine)
         {
-            InputSplineLine = e;
+            InputSplineLine = inputSplineLine;
         }
     }
 
@@ -50,9 +50,9 @@ namespace Freza.Helper
                 this._Input = value;
             }
         }
-        public ParamInputEventArgs(object e)
+        public ParamInputEventArgs(object input)
         {
-            Input = e;
+            Input = input;
         }
     }
 
@@ -74,9 +74,9 @@ namespace Freza.Helper
                 this._Input = value;
             }
         }
-        public ParamArchimedWormHobDataEventArgs(ArchimedWormData e)
+        public ParamArchimedWormHobDataEventArgs(ArchimedWormData input)
         {
-            Input = e;
+            Input = input;
         }
     }
     public class ParamHobDataEventArgs : System.EventArgs
@@ -94,9 +94,9 @@ namespace Freza.Helper
                 this._Input = value;
             }
         }
-        public ParamHobDataEventArgs(HobData e)
+        public ParamHobDataEventArgs(HobData input)
         {
-            Input = e;
+            Input = input;
         }
     }
 
@@ -116,9 +116,9 @@ namespace Freza.Helper
                 this._Input = value;
             }
         }
-        public ParamHobGearInputDataEventArgs(HobGearData.InputGear e)
+        public ParamHobGearInputDataEventArgs(HobGearData.InputGear input)
         {
-            Input = e;
+            Input = input;
         }
     }
 
@@ -187,9 +187,9 @@ namespace Freza.Helper
                 this._HobType = value;
             }
         }
-        public ParamHobTypeEnumEventArgs(ucHobViewModel.HobTypeEnum e)
+        public ParamHobTypeEnumEventArgs(ucHobViewModel.HobTypeEnum hobType)
         {
-            HobType = e;
+            HobType = hobType;
         }
     }
 
@@ -254,9 +254,9 @@ namespace Freza.Helper
                 this._IsUpdate = value;
             }
         }
-        public ParamIsUpdateEventArgs(bool e)
+        public ParamIsUpdateEventArgs(bool isUpdate)
         {
-            IsUpdate = e;
+            IsUpdate = isUpdate;
         }
     }
 }

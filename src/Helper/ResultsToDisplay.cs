@@ -50,11 +50,11 @@ namespace Freza.Helper
         /// <summary>
         /// Arguments in order: DescriptionShort, DescriptionLong, InputValue.
         /// </summary>
-        public ResultsToDisplay(string e, string m, string n)
+        public ResultsToDisplay(string descriptionShort, string descriptionLong, string inputValue)
         {
-            this.DescriptionShort = e;
-            this.DescriptionLong = m;
-            this.InputValue = n;            
+            this.DescriptionShort = descriptionShort;
+            this.DescriptionLong = descriptionLong;
+            this.InputValue = inputValue;            
         }
     }
 }

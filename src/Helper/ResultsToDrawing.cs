@@ -92,13 +92,13 @@ namespace Freza.Helper
         /// Six positional arguments in the order Drawing, LabelName, VariableName, Value,
         /// Description, RemainDot. The five strings can be swapped without a compile error.
         /// </summary>
-        public ResultsToDrawing(string e, string m, string n, string q, string s, int RemainDot)
+        public ResultsToDrawing(string drawing, string labelName, string variableName, string value, string description, int RemainDot)
         {
-            Drawing = e;
-            LabelName = m;
-            VariableName = n;
-            Value = q;
-            Description = s;
+            Drawing = drawing;
+            LabelName = labelName;
+            VariableName = variableName;
+            Value = value;
+            Description = description;
             this.RemainDot = RemainDot;
             
         }

@@ -56,13 +56,13 @@ namespace Freza.Model
         /// <summary>
         /// Gets the ID of the newly inserted element from a particular DB table.
         /// </summary>
-        /// <param name="e">the name of the DB table</param>
+        /// <param name="tableName">the name of the DB table</param>
         /// <returns>the ID of the newly inserted element</returns>
-        public string GetNewId(string e)
+        public string GetNewId(string tableName)
         {
             string text = string.Empty;
             // The table name goes into the SQL text unchanged, so it must be a plain table name.
-            string cmdText = "SELECT MAX(ID) FROM " + e + ";";
+            string cmdText = "SELECT MAX(ID) FROM " + tableName + ";";
             OleDbConnection conn = new OleDbConnection(connectionString);
             try
             {

@@ -37,7 +37,7 @@ namespace Freza.Model
           {
             // Rebuilds the whole error list from Errors each time, so the screen always shows the
             // current set instead of patching it.
-            ErrorsChanged += (e, m) =>
+            ErrorsChanged += (sender, args) =>
             {
                 ResourceManager rmc = Freza.Properties.Resources.ResourceManager;
                 List<ErrorsToDisplay> listerr = new List<ErrorsToDisplay>();

@@ -527,8 +527,8 @@ namespace Freza.Model
         /// <summary>
         /// Валидатор параметров внутреннего диаметра
         /// </summary>
-        /// <param name="e"> Экземпляр проверяемого свойства</param>
-        public static ValidationResult ValidateTopLowInternalDeviation(object e, ValidationContext m)
+        /// <param name="value"> Экземпляр проверяемого свойства</param>
+        public static ValidationResult ValidateTopLowInternalDeviation(object value, ValidationContext context)
         {
             // The culture is set from App.SelectedLanguage before the resource string is read, so
             // the message comes out in the chosen language. This changes the culture of the
@@ -537,7 +537,7 @@ namespace Freza.Model
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
             // This assumes the object being validated is a SplinedShaft. Any other instance makes
             // the cast throw InvalidCastException.
-            SplinedShaft Shaft_o = (SplinedShaft)m.ObjectInstance;
+            SplinedShaft Shaft_o = (SplinedShaft)context.ObjectInstance;
             // Strict less-than, so Top == Low is accepted as a zero-width tolerance.
             if (Shaft_o.ShaftDiamInternalDeviationTop < Shaft_o.ShaftDiamInternalDeviationLow)
             {
@@ -555,11 +555,11 @@ namespace Freza.Model
             return ValidationResult.Success;
         }
 
-        public static ValidationResult ValidateTopLowExternalDeviation(object e, ValidationContext m)
+        public static ValidationResult ValidateTopLowExternalDeviation(object value, ValidationContext context)
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(App.SelectedLanguage, false);
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
-            SplinedShaft Shaft_o = (SplinedShaft)m.ObjectInstance;
+            SplinedShaft Shaft_o = (SplinedShaft)context.ObjectInstance;
             if (Shaft_o.ShaftDiamExternalDeviationTop < Shaft_o.ShaftDiamExternalDeviationLow)
             {
                 // Uses the same message key as the internal-diameter check.
@@ -575,11 +575,11 @@ namespace Freza.Model
             return ValidationResult.Success;
         }
      
-        public static ValidationResult ValidateTopLowWideDeviation(object e, ValidationContext m)
+        public static ValidationResult ValidateTopLowWideDeviation(object value, ValidationContext context)
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(App.SelectedLanguage, false);
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
-            SplinedShaft Shaft_o = (SplinedShaft)m.ObjectInstance;
+            SplinedShaft Shaft_o = (SplinedShaft)context.ObjectInstance;
             if (Shaft_o.ShaftSplineWideDeviationTop < Shaft_o.ShaftSplineWideDeviationLow)
             {
                 string errorMessage = Resources.strError_top_must_more_low_internal;
@@ -594,11 +594,11 @@ namespace Freza.Model
             return ValidationResult.Success;
         }
 
-        public static ValidationResult ValidateInternalExternalDiameter(object e, ValidationContext m)
+        public static ValidationResult ValidateInternalExternalDiameter(object value, ValidationContext context)
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(App.SelectedLanguage, false);
             Thread.CurrentThread.CurrentCulture = new CultureInfo(App.SelectedLanguage, false);
-            SplinedShaft Shaft_o = (SplinedShaft)m.ObjectInstance;
+            SplinedShaft Shaft_o = (SplinedShaft)context.ObjectInstance;
             // Equal diameters pass. Only external strictly below internal is rejected.
             if (Shaft_o.ShaftDiamExternal < Shaft_o.ShaftDiamInternal)
             {
@@ -618,9 +618,9 @@ namespace Freza.Model
         /// The Hob validators cast to HobSplinedShaft and are meant for attributes on that type.
         /// Used on SplinedShaft, the cast would throw.
         /// </summary>
-        public static ValidationResult ValidateHobExternalAndHoleDiam(object e, ValidationContext m)
+        public static ValidationResult ValidateHobExternalAndHoleDiam(object value, ValidationContext context)
         {
-            var model = (HobSplinedShaft)m.ObjectInstance;
+            var model = (HobSplinedShaft)context.ObjectInstance;
             // The check uses <=, so the outer diameter must be strictly larger than the hole. For
             // example, 50 against a hole of 50 fails.
             if (model.HobExternalDiam_dao <= model.HobDiamHole_d)
@@ -635,9 +635,9 @@ namespace Freza.Model
             }
             return ValidationResult.Success;
         }
-        public static ValidationResult ValidateHobCollarAndHoleDiam(object e, ValidationContext m)
+        public static ValidationResult ValidateHobCollarAndHoleDiam(object value, ValidationContext context)
         {
-            var model = (HobSplinedShaft)m.ObjectInstance;
+            var model = (HobSplinedShaft)context.ObjectInstance;
             if (model.HobDiamCollar_d1 <= model.HobDiamHole_d)
             {
                 string errorMessage = Resources.strError_d_collar_must_more_d_hole;
@@ -650,9 +650,9 @@ namespace Freza.Model
             }
             return ValidationResult.Success;
         }
-        public static ValidationResult ValidateHob2CollarAndHoleLength(object e, ValidationContext m)
+        public static ValidationResult ValidateHob2CollarAndHoleLength(object value, ValidationContext context)
         {
-            var model = (HobSplinedShaft)m.ObjectInstance;
+            var model = (HobSplinedShaft)context.ObjectInstance;
             // Two collars must fit strictly inside the total length. For example, l1 = 5 with L =
             // 10 fails, and L = 11 passes.
             if (model.HobLengthCollar_l1 * 2 >= model.HobLength_L)

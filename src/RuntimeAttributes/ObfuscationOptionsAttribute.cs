@@ -22,9 +22,9 @@ namespace RuntimeAttributes
         }
 
         [SpecialName]
-        public void SetExclude(bool e)
+        public void SetExclude(bool value)
         {
-            exclude = e;
+            exclude = value;
         }
 
         [SpecialName]
@@ -34,9 +34,9 @@ namespace RuntimeAttributes
         }
 
         [SpecialName]
-        public void SetStripAfterObfuscation(bool e)
+        public void SetStripAfterObfuscation(bool value)
         {
-            stripAfterObfuscation = e;
+            stripAfterObfuscation = value;
         }
 
         [SpecialName]
@@ -46,9 +46,9 @@ namespace RuntimeAttributes
         }
 
         [SpecialName]
-        public void SetFeature(string e)
+        public void SetFeature(string value)
         {
-            feature = e;
+            feature = value;
         }
 
         [SpecialName]
@@ -58,9 +58,9 @@ namespace RuntimeAttributes
         }
 
         [SpecialName]
-        public void SetApplyToMembers(bool e)
+        public void SetApplyToMembers(bool value)
         {
-            applyToMembers = e;
+            applyToMembers = value;
         }
 
         /// <summary>
