@@ -110,27 +110,27 @@ namespace Freza.Helper
             // an exact hit returns target itself.
             if (values.Length != 0)
             {
-                int num = Array.BinarySearch<double>(values, target);
-                if (num < 0)
+                int index = Array.BinarySearch<double>(values, target);
+                if (index < 0)
                 {
                     // A miss returns the bitwise complement of the insertion index, and
-                    // Math.Abs(num) - 1 recovers that index. Example: values = {1, 2, 4, 8}, target = 3
-                    // gives -3, so num2 = 2 (value 4) and num3 = 1 (value 2).
-                    int num2 = Math.Abs(num) - 1;
-                    int num3 = num2 - 1;
-                    if (values.Length <= num2)
+                    // Math.Abs(index) - 1 recovers that index. Example: values = {1, 2, 4, 8}, target = 3
+                    // gives -3, so upperIndex = 2 (value 4) and lowerIndex = 1 (value 2).
+                    int upperIndex = Math.Abs(index) - 1;
+                    int lowerIndex = upperIndex - 1;
+                    if (values.Length <= upperIndex)
                     {
                         return values[values.Length - 1];
                     }
-                    double num4 = values[num2];
-                    double num5 = (num3 < 0) ? num4 : values[num3];
+                    double upperValue = values[upperIndex];
+                    double lowerValue = (lowerIndex < 0) ? upperValue : values[lowerIndex];
                     // On equal distance the upper neighbour wins. In that example 2 and 4 are both
                     // 1 away, and 4 is returned.
-                    if (Math.Abs(num4 - target) > Math.Abs(target - num5))
+                    if (Math.Abs(upperValue - target) > Math.Abs(target - lowerValue))
                     {
-                        return num5;
+                        return lowerValue;
                     }
-                    return num4;
+                    return upperValue;
                 }
                 return target;
             }

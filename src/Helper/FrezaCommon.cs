@@ -24,32 +24,32 @@ namespace Freza.Helper
             // so a first word longer than maxLength stands alone on the first line). The joining space is
             // not counted, so a line can reach maxLength + 1 characters. Example: "aa bb cc" with maxLength = 5
             // gives "aa bb" and "cc".
-            string[] n = source.Split(new char[] { ' ' });
-            List<string> q = new List<string>();
-            string b = "";
-            string[] array = n;
+            string[] words = source.Split(new char[] { ' ' });
+            List<string> lines = new List<string>();
+            string line = "";
+            string[] array = words;
             for (int i = 0; i < array.Length; i++)
             {
-                string text = array[i];
-                if (b.Length > 0 && (b.Length > maxLength || b.Length + text.Length > maxLength))
+                string word = array[i];
+                if (line.Length > 0 && (line.Length > maxLength || line.Length + word.Length > maxLength))
                 {
-                    q.Add(b);
-                    b = "";
+                    lines.Add(line);
+                    line = "";
                 }
-                if (b.Length > 0)
+                if (line.Length > 0)
                 {
-                    b = b + " " + text;
+                    line = line + " " + word;
                 }
                 else
                 {
-                    b += text;
+                    line += word;
                 }
             }
-            if (b.Length > 0)
+            if (line.Length > 0)
             {
-                q.Add(b);
+                lines.Add(line);
             }
-            return q;
+            return lines;
         }
 
         /// <summary>
@@ -66,35 +66,35 @@ namespace Freza.Helper
             }
             // Same line-breaking rule as WrapToList, but lines are joined with "\n": "aa bb cc"
             // with maxLength = 5 gives "aa bb\ncc".
-            string[] n = source.Split(new char[] { ' ' });
-            string text = string.Empty;
-            string text2 = "";
-            string[] array = n;
+            string[] words = source.Split(new char[] { ' ' });
+            string result = string.Empty;
+            string line = "";
+            string[] array = words;
             for (int i = 0; i < array.Length; i++)
             {
-                string text3 = array[i];
-                if (text2.Length > 0 && (text2.Length > maxLength || text2.Length + text3.Length > maxLength))
+                string word = array[i];
+                if (line.Length > 0 && (line.Length > maxLength || line.Length + word.Length > maxLength))
                 {
-                    text = text + text2 + "\n";
-                    text2 = "";
+                    result = result + line + "\n";
+                    line = "";
                 }
-                if (text2.Length > 0)
+                if (line.Length > 0)
                 {
-                    text2 = text2 + " " + text3;
+                    line = line + " " + word;
                 }
                 else
                 {
-                    text2 += text3;
+                    line += word;
                 }
             }
-            if (text2.Length > 0)
+            if (line.Length > 0)
             {
-                text = text + text2 + "\n";
+                result = result + line + "\n";
             }
             // Drops the "\n" that was appended after the last line; text with no word (only
             // spaces) gives an empty string.
-            text = text.Substring(0, Math.Max(0, text.LastIndexOf("\n")));
-            return text;
+            result = result.Substring(0, Math.Max(0, result.LastIndexOf("\n")));
+            return result;
         }
 
         /// <summary>

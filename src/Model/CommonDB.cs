@@ -379,13 +379,13 @@ namespace Freza.Model
                 conn.Open();
                 OleDbDataReader dr = cmd.ExecuteReader();
 
-                string dewrnm = string.Empty;
+                string drawingName = string.Empty;
                 while (dr.Read())
                 {
                     // A null drawing name is returned as an empty string rather than skipped, so
                     // the list keeps one entry per row.
-                    dewrnm = (dr["Drawing"] != DBNull.Value) ? dr["Drawing"].ToString() : string.Empty;
-                    lstDraws.Add(dewrnm);
+                    drawingName = (dr["Drawing"] != DBNull.Value) ? dr["Drawing"].ToString() : string.Empty;
+                    lstDraws.Add(drawingName);
                 }
                 conn.Close();
             }

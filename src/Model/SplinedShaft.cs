@@ -187,11 +187,11 @@ namespace Freza.Model
         {
             get
             {
-                return _ChamferDim1;
+                return _ColChamferDim;
             }
             set
             {
-                _ChamferDim1 = value;
+                _ColChamferDim = value;
             }
         }
 
@@ -728,7 +728,7 @@ namespace Freza.Model
         /// <summary>
         /// Backing field for ColChamferDim, kept separate from the _ChamferDim value.
         /// </summary>
-        private List<double> _ChamferDim1;
+        private List<double> _ColChamferDim;
 
              // Допуски
         private double _ShaftDiamInternalDeviationTop, _ShaftDiamInternalDeviationLow;
