@@ -230,7 +230,7 @@ namespace Freza.Helper
                 // and reported as an illegal integer.
                 if (((string)value).Length > 0)
                 {
-                    dec_val = (decimal)Int32.Parse((string)value);
+                    dec_val = Int32.Parse((string)value);
                 }
                 else
                 {

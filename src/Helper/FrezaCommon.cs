@@ -27,10 +27,9 @@ namespace Freza.Helper
             string[] words = source.Split(new char[] { ' ' });
             List<string> lines = new List<string>();
             string line = "";
-            string[] array = words;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < words.Length; i++)
             {
-                string word = array[i];
+                string word = words[i];
                 if (line.Length > 0 && (line.Length > maxLength || line.Length + word.Length > maxLength))
                 {
                     lines.Add(line);
@@ -69,10 +68,9 @@ namespace Freza.Helper
             string[] words = source.Split(new char[] { ' ' });
             string result = string.Empty;
             string line = "";
-            string[] array = words;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < words.Length; i++)
             {
-                string word = array[i];
+                string word = words[i];
                 if (line.Length > 0 && (line.Length > maxLength || line.Length + word.Length > maxLength))
                 {
                     result = result + line + "\n";
@@ -93,8 +91,7 @@ namespace Freza.Helper
             }
             // Drops the "\n" that was appended after the last line; text with no word (only
             // spaces) gives an empty string.
-            result = result.Substring(0, Math.Max(0, result.LastIndexOf("\n")));
-            return result;
+            return result.Substring(0, Math.Max(0, result.LastIndexOf("\n")));
         }
 
         /// <summary>

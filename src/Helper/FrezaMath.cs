@@ -120,8 +120,7 @@ namespace Freza.Helper
             // outer diameter.
             double dFase = Math.PI * Math.Pow(WellenDurchm, 2) / 4 * 2 * Fase * iGewicht;
             double dNabe = Math.PI * Math.Pow(NabenDurchm, 2) / 4 * Breite * iGewicht;
-            double iWeight = Math.Round(dBreite + dFase - dNabe, 2);
-            return iWeight;
+            return Math.Round(dBreite + dFase - dNabe, 2);
         }
     }
 }

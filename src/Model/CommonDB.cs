@@ -75,8 +75,7 @@ namespace Freza.Model
                 // no name of its own (Jet calls it Expr1000), so it is read by position.
                 if (dr.Read() && dr[0] != DBNull.Value)
                 {
-                    int num = (int)dr[0] + 1;
-                    text = num.ToString();
+                    text = ((int)dr[0] + 1).ToString();
                 }
                 else
                     text = "1";
@@ -574,8 +573,7 @@ namespace Freza.Model
                     try
                     {
                         conn.Open();
-                        int res = cmd.ExecuteNonQuery();
-                        return res;
+                        return cmd.ExecuteNonQuery();
                     }
                     catch (Exception ex)
                     {

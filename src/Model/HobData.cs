@@ -59,17 +59,14 @@ namespace Freza.Model
 
                     List<ErrorsToDisplay> errorString = new List<ErrorsToDisplay>();
 
-                    ErrorsToDisplay lbs;
-
                     foreach (KeyValuePair<string, List<string>> lst in Errors)
                     {
-                        ErrorsToDisplay lbs2 = new ErrorsToDisplay()
+                        ErrorsToDisplay lbs = new ErrorsToDisplay()
                         {
                             LabelName = rm.GetString(prefix + lst.Key),
                             ErrorDescription = lst.Value.FirstOrDefault(),
                             FieldNameString = lst.Key
                         };
-                        lbs = lbs2;
                         errorString.Add(lbs);
                     }
                     ViewModelLocator.ucHobViewModelVM.ErrorsListHob = errorString;
