@@ -9,7 +9,7 @@ namespace Freza.Helper
     /// </summary>
     public class ResultsToDisplay
     {
-        public readonly int cntTopToBottom; // porядковий номер по порядку зверху до низу
+        public readonly int cntTopToBottom; // порядковий номер по порядку зверху до низу
 
         private string _DescriptionShort;
         private string _DescriptionLong;
