@@ -638,8 +638,8 @@ namespace Freza.ViewModel
         /// Прием значений выбранной фрезы.
         /// </summary>
         private void OnHobChanged(object sender, EventArgs e) {
-            var st1 = (ParamHobDataEventArgs)e;
-            DataHob = st1.Input;
+            var args = (ParamHobDataEventArgs)e;
+            DataHob = args.Input;
         }
 
         /// <summary>
@@ -1324,207 +1324,207 @@ namespace Freza.ViewModel
 
                 // Several rows may cover the module. The one with the smallest ModulMin wins. A
                 // missing row shows "???".
-                var firstOrDefault_1 = deviations.Where(item => item.DeviatType == 1).OrderBy(item => item.ModulMin)
+                var frRow = deviations.Where(item => item.DeviatType == 1).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
                 string fr, fpvar;
 
-                if (firstOrDefault_1 != null)
-                    fr = firstOrDefault_1
+                if (frRow != null)
+                    fr = frRow
                         .DeviatValue;
                 else
                     fr = UNDEFINED;
 
-                var firstOrDefault_2 = deviations.Where(item => item.DeviatType == 2).OrderBy(item => item.ModulMin)
+                var fpvarRow = deviations.Where(item => item.DeviatType == 2).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
-                if (firstOrDefault_2 != null)
-                    fpvar = firstOrDefault_2
+                if (fpvarRow != null)
+                    fpvar = fpvarRow
                         .DeviatValue;
                 else
                     fpvar = UNDEFINED;
 
                 // This lookup takes the first match without ordering by ModulMin.
-                var value = deviations.Where(item => item.DeviatType == 3).FirstOrDefault();
+                var frzRow = deviations.Where(item => item.DeviatType == 3).FirstOrDefault();
                 string frz, frz1k;
-                if (value != null)
-                    frz = value.DeviatValue;
+                if (frzRow != null)
+                    frz = frzRow.DeviatValue;
                 else
                     frz = UNDEFINED;
-                var firstOrDefault_3 = deviations.Where(item => item.DeviatType == 4)
+                var frz1kRow = deviations.Where(item => item.DeviatType == 4)
                     .OrderBy(item => item.ModulMin).FirstOrDefault();
-                if (firstOrDefault_3 != null)
-                    frz1k = firstOrDefault_3
+                if (frz1kRow != null)
+                    frz1k = frz1kRow
                         .DeviatValue;
                 else
                     frz1k = UNDEFINED;
 
-                var firstOrDefault_4 = deviations.Where(item => item.DeviatType == 5).OrderBy(item => item.ModulMin)
+                var ffaRow = deviations.Where(item => item.DeviatType == 5).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
                 string ffa;
-                if (firstOrDefault_4 != null)
-                    ffa = firstOrDefault_4
+                if (ffaRow != null)
+                    ffa = ffaRow
                     .DeviatValue + Resources.strMM;
                 else
                     ffa = UNDEFINED;
-                var firstOrDefault_5 = deviations.Where(item => item.DeviatType == 6).OrderBy(item => item.ModulMin)
+                var ffbRow = deviations.Where(item => item.DeviatType == 6).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
                 string ffb;
 
-                if (firstOrDefault_5 != null)
-                    ffb = firstOrDefault_5
+                if (ffbRow != null)
+                    ffb = ffbRow
                     .DeviatValue + Resources.strMM;
                 else
                     ffb = UNDEFINED;
 
-                var firstOrDefault_6 = deviations.Where(item => item.DeviatType == 7).OrderBy(item => item.ModulMin)
+                var fluteDirectionRow = deviations.Where(item => item.DeviatType == 7).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
                 string h7V1 = UNDEFINED;
-                if (firstOrDefault_6 != null)
+                if (fluteDirectionRow != null)
                 {
-                    h7V1 = firstOrDefault_6.DeviatValue.Replace("±", "").Trim();
+                    h7V1 = fluteDirectionRow.DeviatValue.Replace("±", "").Trim();
                     double calculated = Convert.ToDouble(h7V1.Replace(",", "."), CultureInfo.InvariantCulture);
                     calculated = Math.Round((_hobGearMeasures.L_cut * calculated) / 100, 3);
                     h7V1 = "±" + calculated;
                 }
 
-                string fihg;
+                string fluteDirection;
 
-                if (firstOrDefault_6 != null)
-                    fihg = h7V1 + Resources.strMM;
+                if (fluteDirectionRow != null)
+                    fluteDirection = h7V1 + Resources.strMM;
                 else
-                    fihg = UNDEFINED;
+                    fluteDirection = UNDEFINED;
 
-                var firstOrDefault_7 = deviations.Where(item => item.DeviatType == 8).OrderBy(item => item.ModulMin)
+                var frz1HRow = deviations.Where(item => item.DeviatType == 8).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
                 string frz_1H;
-                if (firstOrDefault_7 != null)
-                    frz_1H = firstOrDefault_7
+                if (frz1HRow != null)
+                    frz_1H = frz1HRow
                         .DeviatValue + Resources.strMM;
                 else
                     frz_1H = UNDEFINED;
 
-                var firstOrDefault_8 = deviations.Where(item => item.DeviatType == 9).OrderBy(item => item.ModulMin)
+                var frz2HRow = deviations.Where(item => item.DeviatType == 9).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
                 string frz_2H;
-                if (firstOrDefault_8 != null)
-                    frz_2H = firstOrDefault_8
+                if (frz2HRow != null)
+                    frz_2H = frz2HRow
                         .DeviatValue + Resources.strMM;
                 else
                     frz_2H = UNDEFINED;
 
-                var firstOrDefault_9 = deviations.Where(item => item.DeviatType == 10).OrderBy(item => item.ModulMin)
+                var fpsRow = deviations.Where(item => item.DeviatType == 10).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fps = firstOrDefault_9 != null ? firstOrDefault_9.DeviatValue + Resources.strMM : UNDEFINED;
+                string fps = fpsRow != null ? fpsRow.DeviatValue + Resources.strMM : UNDEFINED;
 
-                var firstOrDefault_10 = deviations.Where(item => item.DeviatType == 11).OrderBy(item => item.ModulMin)
+                var fsRow = deviations.Where(item => item.DeviatType == 11).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
                 string fs;
-                if (firstOrDefault_10 != null)
-                    fs = firstOrDefault_10
+                if (fsRow != null)
+                    fs = fsRow
                         .DeviatValue + Resources.strMM;
                 else
                     fs = UNDEFINED;
 
-                var firstOrDefault_11 = deviations.Where(item => item.DeviatType == 12).OrderBy(item => item.ModulMin)
+                var fhRow = deviations.Where(item => item.DeviatType == 12).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
                 string fh;
-                if (firstOrDefault_11 != null)
-                    fh = firstOrDefault_11
+                if (fhRow != null)
+                    fh = fhRow
                         .DeviatValue;
                 else
                     fh = UNDEFINED;
 
-                var firstOrDefault_12 = deviations.Where(item => item.DeviatType == 13).OrderBy(item => item.ModulMin)
+                var roughFitHoleRow = deviations.Where(item => item.DeviatType == 13).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fdHatCh;
-                if (firstOrDefault_12 != null)
-                    fdHatCh = firstOrDefault_12
+                string roughFitHole;
+                if (roughFitHoleRow != null)
+                    roughFitHole = roughFitHoleRow
                         .DeviatValue;
                 else
-                    fdHatCh = UNDEFINED;
+                    roughFitHole = UNDEFINED;
 
                 // The first argument is the drawing field key. The report and the drawing match on
                 // it.
-                _details.Add(new ResultsToDisplay("h13", Resources.frmHobForGear_roughFitHole13, fdHatCh));
+                _details.Add(new ResultsToDisplay("h13", Resources.frmHobForGear_roughFitHole13, roughFitHole));
 
-                var firstOrDefault_13 = deviations.Where(item => item.DeviatType == 14).OrderBy(item => item.ModulMin)
+                var roughRakeFaceRow = deviations.Where(item => item.DeviatType == 14).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string difche;
-                if (firstOrDefault_13 != null)
-                    difche = firstOrDefault_13
+                string roughRakeFace;
+                if (roughRakeFaceRow != null)
+                    roughRakeFace = roughRakeFaceRow
                         .DeviatValue;
                 else
-                    difche = UNDEFINED;
+                    roughRakeFace = UNDEFINED;
 
-                _details.Add(new ResultsToDisplay("h8", Resources.frmHobForGear_roughFrontSurf14, difche));
+                _details.Add(new ResultsToDisplay("h8", Resources.frmHobForGear_roughFrontSurf14, roughRakeFace));
 
-                var firstOrDefault_14 = deviations.Where(item => item.DeviatType == 15).OrderBy(item => item.ModulMin)
+                var roughBackSideRow = deviations.Where(item => item.DeviatType == 15).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fRight;
-                if (firstOrDefault_14 != null)
-                    fRight = firstOrDefault_14
+                string roughBackSide;
+                if (roughBackSideRow != null)
+                    roughBackSide = roughBackSideRow
                         .DeviatValue;
                 else
-                    fRight = UNDEFINED;
+                    roughBackSide = UNDEFINED;
 
-                _details.Add(new ResultsToDisplay("h10", Resources.frmHobForGear_roughBackSideToothSurf15, fRight));
+                _details.Add(new ResultsToDisplay("h10", Resources.frmHobForGear_roughBackSideToothSurf15, roughBackSide));
 
-                var firstOrDefault_16 = deviations.Where(item => item.DeviatType == 16).OrderBy(item => item.ModulMin)
+                var roughBackTipRow = deviations.Where(item => item.DeviatType == 16).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fLiftin;
-                if (firstOrDefault_16 != null)
-                    fLiftin = firstOrDefault_16
+                string roughBackTip;
+                if (roughBackTipRow != null)
+                    roughBackTip = roughBackTipRow
                         .DeviatValue;
                 else
-                    fLiftin = UNDEFINED;
+                    roughBackTip = UNDEFINED;
 
-                _details.Add(new ResultsToDisplay("h11", Resources.frmHobForGear_roughBackSurfToothOuter16, fLiftin));
+                _details.Add(new ResultsToDisplay("h11", Resources.frmHobForGear_roughBackSurfToothOuter16, roughBackTip));
 
-                var firstOrDefault_17 = deviations.Where(item => item.DeviatType == 17).OrderBy(item => item.ModulMin)
+                var roughCollarSurfRow = deviations.Where(item => item.DeviatType == 17).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fquestions;
-                if (firstOrDefault_17 != null)
-                    fquestions = firstOrDefault_17
+                string roughCollarSurf;
+                if (roughCollarSurfRow != null)
+                    roughCollarSurf = roughCollarSurfRow
                         .DeviatValue;
                 else
-                    fquestions = UNDEFINED;
+                    roughCollarSurf = UNDEFINED;
 
-                _details.Add(new ResultsToDisplay("h14", Resources.frmHobForGear_roughCilinderSurfCollar17, fquestions));
+                _details.Add(new ResultsToDisplay("h14", Resources.frmHobForGear_roughCilinderSurfCollar17, roughCollarSurf));
 
                 // Keys that differ only by spaces fill second copies of the same value in the
                 // drawing.
-                _details.Add(new ResultsToDisplay("h14 ", Resources.frmHobForGear_roughCilinderSurfCollar17, fquestions));
+                _details.Add(new ResultsToDisplay("h14 ", Resources.frmHobForGear_roughCilinderSurfCollar17, roughCollarSurf));
 
-                var firstOrDefault_18 = deviations.Where(item => item.DeviatType == 18).OrderBy(item => item.ModulMin)
+                var roughCollarEndRow = deviations.Where(item => item.DeviatType == 18).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fek;
-                if (firstOrDefault_18 != null)
-                    fek = firstOrDefault_18
+                string roughCollarEnd;
+                if (roughCollarEndRow != null)
+                    roughCollarEnd = roughCollarEndRow
                         .DeviatValue;
                 else
-                    fek = UNDEFINED;
+                    roughCollarEnd = UNDEFINED;
 
-                _details.Add(new ResultsToDisplay(" h14", Resources.frmHobForGear_roughCollarEnd18, fek));
+                _details.Add(new ResultsToDisplay(" h14", Resources.frmHobForGear_roughCollarEnd18, roughCollarEnd));
 
-                _details.Add(new ResultsToDisplay(" h14 ", Resources.frmHobForGear_roughCollarEnd18, fek));
+                _details.Add(new ResultsToDisplay(" h14 ", Resources.frmHobForGear_roughCollarEnd18, roughCollarEnd));
 
                 // This uses type 18 again. Only QualityClassString is taken from it, for the class
                 // in the marking.
-                var firstOrDefault_26 = deviations.Where(item => item.DeviatType == 18).OrderBy(item => item.ModulMin)
+                var qualityClassRow = deviations.Where(item => item.DeviatType == 18).OrderBy(item => item.ModulMin)
                     .FirstOrDefault();
 
-                string fpkm = firstOrDefault_26 == null ? UNDEFINED : firstOrDefault_26.QualityClassString;
+                string qualityClass = qualityClassRow == null ? UNDEFINED : qualityClassRow.QualityClassString;
 
                 _details.Add(new ResultsToDisplay("∅E88 = E57*cos(E26)",
                     Resources.frmHobForGear_PitchNormalSection, Math.Round(_hobGearMeasures.pitchNormalSection_E88, dlinaChislaZnakovPosleRazdelitelya).ToString()));
@@ -1710,14 +1710,14 @@ namespace Freza.ViewModel
                     selectedHobDiameterByStandard = UNDEFINED;
                 }
 
-                var keySlotB = selectedHobDiameterByStandard;
+                var keySlotC = selectedHobDiameterByStandard;
                 _details.Add(new ResultsToDisplay("KeySlot_B", Resources.KeySlot_B,
                    ks == null ? UNDEFINED : ks.B.ToString()));
 
                 // Padded on the right to 4 characters for the drawing field.
-                keySlotB = CommonValues.FillRightBySpaces(keySlotB, 4);
+                keySlotC = CommonValues.FillRightBySpaces(keySlotC, 4);
                 _details.Add(new ResultsToDisplay("KeySlot_C", Resources.KeySlot_C,
-                    keySlotB));
+                    keySlotC));
 
                 _details.Add(new ResultsToDisplay(Resources.KeySlot_C_dev_top, Resources.KeySlot_C_dev_top,
                    ks == null ? UNDEFINED : " - " + ks.T2_dev.ToString()));
@@ -1763,7 +1763,7 @@ namespace Freza.ViewModel
                 string c4 = FrezaCommon.Wrap(Resources.frmHobForGear_devPofileFaceSurfToothOuter3 + " " + ffa,
                     wrap) + "\r\n";
                 string c5 = FrezaCommon.Wrap("*   " + Resources.frmHobForGear_devCircleStepChipFlute4 + " " + ffb, wrap) + "\r\n";
-                string c6 = FrezaCommon.Wrap("*   " + Resources.frmHobForGear_devDirChipFlute5 + " " + fihg, wrap) + "\r\n";
+                string c6 = FrezaCommon.Wrap("*   " + Resources.frmHobForGear_devDirChipFlute5 + " " + fluteDirection, wrap) + "\r\n";
                 string c7 = FrezaCommon.Wrap("*   " + Resources.frmHobForGear_devToothProfileLineDimen6 + " " + frz_1H,
                     wrap) + "\r\n";
                 string c8 = FrezaCommon.Wrap(Resources.frmHobForGear_devHelicLineHobTooothTooth7 + " " + frz_2H,
@@ -1777,22 +1777,22 @@ namespace Freza.ViewModel
                 string c12 = FrezaCommon.Wrap(Resources.frmHobForGear_RemainingTechReq11, wrap) + "\r\n";
 
 
-                var b2610 = FrezaMath.RadToDegMin(_hobGearMeasures.hobHelixAngleRadian_E95, Resources.strDegree,
+                var helixAngleText = FrezaMath.RadToDegMin(_hobGearMeasures.hobHelixAngleRadian_E95, Resources.strDegree,
                     Resources.strMinute).ToString();
-                var b4342 = DataHobGear.AnglePressure.ToString("F3", CultureInfo.InvariantCulture) +
+                var anglePressureText = DataHobGear.AnglePressure.ToString("F3", CultureInfo.InvariantCulture) +
                             Resources.strDegree;
 
                 string c13 = "  " + Resources.strMarkingDrawingN + " "
                                                           + DataHobGear.Modul.ToString("F3", CultureInfo.InvariantCulture) + ", "
-                                                          + b4342 + ", " + Resources.strClass + " " + fpkm + ", " + b2610 + " "
+                                                          + anglePressureText + ", " + Resources.strClass + " " + qualityClass + ", " + helixAngleText + " "
                                                           + Math.Round(_hobGearMeasures.spiralFlutedPitch_E34, dlinaChislaZnakovPosleRazdelitelya) + ", "
                                                           + Resources.strSteelQuality;
 
                 // Straight flutes omit the flute lead from the marking, since it is 0.
                 if (DataHobGear.IsHobFluteTypeStraight)
                     c13 = "  " + Resources.strMarkingDrawingN + " " + DataHobGear.Modul.ToString("F3", CultureInfo.InvariantCulture) + ", "
-                          + b4342 + ", " + Resources.strClass
-                          + " " + fpkm + ", " + b2610 + ", "
+                          + anglePressureText + ", " + Resources.strClass
+                          + " " + qualityClass + ", " + helixAngleText + ", "
                           + Resources.strSteelQuality;
 
                 c13 += Resources.strMarkTradeMark;
@@ -1822,20 +1822,20 @@ namespace Freza.ViewModel
                           DataHobGear.Modul.ToString("F3", CultureInfo.InvariantCulture);
                 }
 
-                string deviz = GetDrawingName();
+                string drawingCode = GetDrawingName();
                 string stampDrawingname_row2 = "";
-                string accuracyClassHob = " " + fpkm + ", " + b4342;
+                string accuracyClassHob = " " + qualityClass + ", " + anglePressureText;
 
                 // Maps the drawing code to the second line of the title. Codes not listed here
                 // leave only the accuracy class text.
-                if (deviz == "Z11S1111" || deviz == "Z11S2111") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifFlat_row2;
-                if (deviz == "Z11S11111" || deviz == "Z11S21111") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifFlatKone_row2;
-                if (deviz == "Z11S1112" || deviz == "Z11S2112") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifRound_row2;
-                if (deviz == "Z11S11121" || deviz == "Z11S21121") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifRoundKone_row2;
-                if (deviz == "Z11S1211" || deviz == "Z11S2211") stampDrawingname_row2 = Resources.frmHobForGear_stamp_StraightNoModifFlat_row2;
-                if (deviz == "Z11S1212" || deviz == "Z11S2212") stampDrawingname_row2 = Resources.frmHobForGear_stamp_StraightNoModifRound_row2;
-                if (deviz == "Z11S1121") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalModifFlat_row2;
-                if (deviz == "Z11S1122") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalModifRound_row2;
+                if (drawingCode == "Z11S1111" || drawingCode == "Z11S2111") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifFlat_row2;
+                if (drawingCode == "Z11S11111" || drawingCode == "Z11S21111") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifFlatKone_row2;
+                if (drawingCode == "Z11S1112" || drawingCode == "Z11S2112") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifRound_row2;
+                if (drawingCode == "Z11S11121" || drawingCode == "Z11S21121") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalNoModifRoundKone_row2;
+                if (drawingCode == "Z11S1211" || drawingCode == "Z11S2211") stampDrawingname_row2 = Resources.frmHobForGear_stamp_StraightNoModifFlat_row2;
+                if (drawingCode == "Z11S1212" || drawingCode == "Z11S2212") stampDrawingname_row2 = Resources.frmHobForGear_stamp_StraightNoModifRound_row2;
+                if (drawingCode == "Z11S1121") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalModifFlat_row2;
+                if (drawingCode == "Z11S1122") stampDrawingname_row2 = Resources.frmHobForGear_stamp_HelicalModifRound_row2;
 
                 stampDrawingname_row2 = stampDrawingname_row2 + " " + Resources.frmHobForGear_AccuracyClassHob + accuracyClassHob;
                 // The title block is narrower, so it wraps at 28 characters, or 34 for Russian.
