@@ -29,8 +29,8 @@ namespace Freza.ViewModel
         /// <summary>
         /// Начало и конец имени шаблона чертежа в Freza.Design.Resources; между ними код чертежа
         /// </summary>
-        private const string WheelReportDrawingNumber = "Freza.Design.Resources.Drawings.";
-        private const string WheelReportDrawingSub = ".xml";
+        private const string DrawingResourcePrefix = "Freza.Design.Resources.Drawings.";
+        private const string DrawingResourceSuffix = ".xml";
 
         /// <summary>
         /// Имена свойств, об изменении которых сообщают их сеттеры
@@ -43,7 +43,7 @@ namespace Freza.ViewModel
             public const string CanSaveWorm = "CanSaveWorm";
             public const string IsValueBO_FromDB = "IsValueBO_FromDB";
             public const string IsVisibleErrorList = "IsVisibleErrorList";
-            public const string ErrorsOfDesign = "ErrorsList";
+            public const string ErrorsList = "ErrorsList";
         }
 
         #endregion
@@ -315,7 +315,7 @@ namespace Freza.ViewModel
             set
             {
                 _errors = value;
-                RaisePropertyChanged(PropertyName.ErrorsOfDesign);
+                RaisePropertyChanged(PropertyName.ErrorsList);
             }
         }
 
@@ -1266,7 +1266,7 @@ namespace Freza.ViewModel
             // name.
             string drawingname = GetDrawingName();
 
-            string messageDraw = WheelReportDrawingNumber + drawingname + WheelReportDrawingSub;
+            string manifestResourceName = DrawingResourcePrefix + drawingname + DrawingResourceSuffix;
 
             // The values are calculated and stored as the labels of this drawing code before the
             // drawing is loaded.
@@ -1274,7 +1274,7 @@ namespace Freza.ViewModel
             RaisePropertyChanged(nameof(ResultsList));
             WriteDrawingValues(drawingname);
 
-            bool isLoaded = drawing.LoadDrawingFromResource(Resources.mnuHob_11_HobForGear, drawingname, messageDraw, FrezaCommon.DrawingType.HobGear);
+            bool isLoaded = drawing.LoadDrawingFromResource(Resources.mnuHob_11_HobForGear, drawingname, manifestResourceName, FrezaCommon.DrawingType.HobGear);
 
             // Subscribers are told only after the drawing has been loaded.
             if (isLoaded)
@@ -1295,7 +1295,7 @@ namespace Freza.ViewModel
 
         #endregion
 
-        #region mechanikProjectionsWatchworkView
+        #region Report
 
         /// <summary>
         /// Генерирует список параметров.
