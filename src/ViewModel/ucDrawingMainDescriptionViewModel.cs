@@ -18,7 +18,7 @@ namespace Freza.ViewModel
         string DataNameLocalCurrentDirectoryExternal;
         string DataNameLocalExternal;
 
-        #region "Questor"
+        #region "Constructor"
         public ucDrawingMainDescriptionViewModel(IDataService dataService) : base()
         {
             DataNameLocal = Freza.Properties.Resources.strConst_DataNameLocal;
@@ -31,10 +31,10 @@ namespace Freza.ViewModel
             // whatever the other name fields hold.
             ConnectionString = Freza.Properties.Resources.strConst_ConnectBegin + GetFrezaDbPath(Freza.Properties.Resources.strConst_DataNameLocalCurrentDirectoryExternal) + Freza.Properties.Resources.strConst_ConnectEnd;
 
-            _tnStampService = dataService;
+            _dataService = dataService;
             // Собирается центральный штамп по данным с обозначением и названием детали.
 
-            _tnStampService.GetDrawingStampData((item, error) =>
+            _dataService.GetDrawingStampData((item, error) =>
             {
                 if (error != null)
                 {
@@ -92,11 +92,11 @@ namespace Freza.ViewModel
         {
             get
             {
-                return _analogueValue;
+                return _drawingStamp;
             }
             set
             {
-                _analogueValue = value;
+                _drawingStamp = value;
             }
         }
 
@@ -311,8 +311,8 @@ namespace Freza.ViewModel
         private RelayCommand<object> _stampDescListCommand;
         private RelayCommand<object> _saveCommand;
 
-        private readonly IDataService _tnStampService;
-        private DrawingStamp _analogueValue;
+        private readonly IDataService _dataService;
+        private DrawingStamp _drawingStamp;
 
         #endregion
     }
