@@ -322,7 +322,7 @@ namespace Freza.ViewModel
                     
                     // The bore depends on the outer diameter and flute count set just above, so
                     // those fields have to be filled before this call.
-                    _calcHob.HobDiamHole_d = diamFlanking_Get(newmt, _calcHob.HobExternalDiam_dao, _calcHob.ChipFlute_zo,
+                    _calcHob.HobDiamHole_d = diamHole_Get(newmt, _calcHob.HobExternalDiam_dao, _calcHob.ChipFlute_zo,
                                                        fpHob, x);
                     // The collar diameter is kept above 1.5 times the bore. With a bore of 32, a
                     // stored collar of 40 or an empty one becomes 48, and a stored 50 is kept.
@@ -463,34 +463,34 @@ namespace Freza.ViewModel
         /// <param name="fp"></param>
         /// <param name="c"></param>
         /// <returns></returns>
-        private double diamFlanking_Get(double Modul, double dao_NaruzhDiam, double zo_ChipFlute, double fp, double c)
+        private double diamHole_Get(double Modul, double dao_NaruzhDiam, double zo_ChipFlute, double fp, double c)
         {
-            double diamFlanking_orVal = 0;
+            double diamHole = 0;
             try
             {
                 // Division by a zero flute count gives Infinity rather than an exception, so
                 // callers must pass a nonzero count (the table fallback of 8 ensures this).
-                double MinOtverstiyaHOB_DiamCollarHopfMin_d1 = 3.141592653589793 * dao_NaruzhDiam * Math.Tan(0.17453292519943295) / zo_ChipFlute;
+                double backing = 3.141592653589793 * dao_NaruzhDiam * Math.Tan(0.17453292519943295) / zo_ChipFlute;
                 // Modules below 10 round this term to 0.1 mm. From module 10 upward it is floored
                 // to whole millimetres.
-                double DiamKolca = Modul < 10 ?
-                Math.Round(MinOtverstiyaHOB_DiamCollarHopfMin_d1, 1) : Math.Floor(MinOtverstiyaHOB_DiamCollarHopfMin_d1);
-                double AxisHobHigh = (fp + c) * Modul;
+                double backingRounded = Modul < 10 ?
+                Math.Round(backing, 1) : Math.Floor(backing);
+                double toothHeight = (fp + c) * Modul;
                 // A term of 1 is added only for modules of 1 and above.
-                double f0_UksusnogoLeza = Modul < 1 ? 0 : 1;
-                double SpusknayaCanavka_B = AxisHobHigh + DiamKolca + f0_UksusnogoLeza;                
+                double allowance = Modul < 1 ? 0 : 1;
+                double fluteDepth = toothHeight + backingRounded + allowance;                
                 double dSoedined = Modul;
                 // Bore = outer diameter minus twice the sum of the terms above, minus 2*m.
-                diamFlanking_orVal = dao_NaruzhDiam - 2 * SpusknayaCanavka_B - 2 * dSoedined;
+                diamHole = dao_NaruzhDiam - 2 * fluteDepth - 2 * dSoedined;
                 // For modules below 1 the bore is rounded to 0.1. Otherwise it is floored to a
                 // whole millimetre, so it never comes out larger than the computed value.
-                diamFlanking_orVal = Modul < 1 ? Math.Round(diamFlanking_orVal, 1) : Math.Floor(diamFlanking_orVal);
+                diamHole = Modul < 1 ? Math.Round(diamHole, 1) : Math.Floor(diamHole);
             }
             catch (Exception Ex)
             {
                 System.Windows.MessageBox.Show(Ex.Message + Resources.msgCalculateCriticalError, "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
-            return diamFlanking_orVal;
+            return diamHole;
         }
 
         /// <summary>
@@ -499,29 +499,29 @@ namespace Freza.ViewModel
         /// <param name="Modul"></param>
         /// <param name="phi"></param>
         /// <param name="psi"></param>
-        /// <param name="daoNew"></param>
+        /// <param name="fp"></param>
         /// <param name="c"></param>
-        /// <param name="teethDbHob"></param>
+        /// <param name="coef"></param>
         /// <returns></returns>
-        private double lengthHobTopUseful_Get(double Modul, double phi, double psi, double daoNew, double c, double teethDbHob)
+        private double lengthHobTopUseful_Get(double Modul, double phi, double psi, double fp, double c, double coef)
         {
-            double kernHobDiam = 0;
+            double usefulLength = 0;
             try
             {
-                double pi_OkumGerReiki = phi * Modul;
-                double OkrujnostDiamFlanking_Basic = pi_OkumGerReiki + 2 * (psi + teethDbHob) * Modul;
-                double bazaVersh = OkrujnostDiamFlanking_Basic / 2;
-                double OkrujnostRadialSide_ThroatKern = OkrujnostDiamFlanking_Basic - 2 * (daoNew + c) * Modul;
-                double ugolGera = OkrujnostRadialSide_ThroatKern / 2;
+                double pitchDiam = phi * Modul;
+                double outerDiam = pitchDiam + 2 * (psi + coef) * Modul;
+                double outerRadius = outerDiam / 2;
+                double innerDiam = outerDiam - 2 * (fp + c) * Modul;
+                double innerRadius = innerDiam / 2;
                 // The root of a negative number gives NaN instead of throwing. NaN then flows into
                 // the overall length without any message.
-                kernHobDiam = 2 * Math.Sqrt(bazaVersh * bazaVersh - ugolGera * ugolGera);
+                usefulLength = 2 * Math.Sqrt(outerRadius * outerRadius - innerRadius * innerRadius);
             }
             catch (Exception Ex)
             {
                 System.Windows.MessageBox.Show(Ex.Message + Resources.msgCalculateCriticalError, "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
-            return kernHobDiam;
+            return usefulLength;
         }
         #region Отбор данных из БД
         /// <summary>
