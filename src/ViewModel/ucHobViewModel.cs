@@ -470,7 +470,7 @@ namespace Freza.ViewModel
             {
                 // Division by a zero flute count gives Infinity rather than an exception, so
                 // callers must pass a nonzero count (the table fallback of 8 ensures this).
-                double backing = 3.141592653589793 * dao_NaruzhDiam * Math.Tan(0.17453292519943295) / zo_ChipFlute;
+                double backing = Math.PI * dao_NaruzhDiam * Math.Tan(0.17453292519943295) / zo_ChipFlute;
                 // Modules below 10 round this term to 0.1 mm. From module 10 upward it is floored
                 // to whole millimetres.
                 double backingRounded = Modul < 10 ?
