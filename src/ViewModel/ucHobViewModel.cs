@@ -479,9 +479,8 @@ namespace Freza.ViewModel
                 // A term of 1 is added only for modules of 1 and above.
                 double allowance = Modul < 1 ? 0 : 1;
                 double fluteDepth = toothHeight + backingRounded + allowance;                
-                double dSoedined = Modul;
                 // Bore = outer diameter minus twice the sum of the terms above, minus 2*m.
-                diamHole = dao_NaruzhDiam - 2 * fluteDepth - 2 * dSoedined;
+                diamHole = dao_NaruzhDiam - 2 * fluteDepth - 2 * Modul;
                 // For modules below 1 the bore is rounded to 0.1. Otherwise it is floored to a
                 // whole millimetre, so it never comes out larger than the computed value.
                 diamHole = Modul < 1 ? Math.Round(diamHole, 1) : Math.Floor(diamHole);
