@@ -600,11 +600,11 @@ namespace Freza.ViewModel
             if (hobType == HobTypeEnum.HobArchimedes)
             {
                 string daoString = daoNew.ToString("f3", CultureInfo.InvariantCulture);
-                query = query + " AND NaruzhDiam=" + daoString + "";
+                query = query + " AND NaruzhDiam=" + daoString;
             }
             if (hobType == HobTypeEnum.HobForGear)
             {
-                query = query + " AND QualityDegree=" + qualityDegree + "";
+                query = query + " AND QualityDegree=" + qualityDegree;
             }
             HobData dataHob = new HobData(true);
             OleDbCommand sqlExpressionMDB = new OleDbCommand(query);
@@ -733,7 +733,7 @@ namespace Freza.ViewModel
         {
             OleDbConnection connectionMDB = new OleDbConnection(connectionStringHobs);
             string modulString = modul.ToString("f3", CultureInfo.InvariantCulture);
-            string query = "SELECT * FROM " + hobType.ToString() + " WHERE Modul=" + modulString + "";
+            string query = "SELECT * FROM " + hobType.ToString() + " WHERE Modul=" + modulString;
 
             OleDbCommand sqlExpressionMDB = new OleDbCommand(query);
             sqlExpressionMDB.Connection = connectionMDB;
@@ -781,7 +781,6 @@ namespace Freza.ViewModel
             {
                 query += " AND QualityDegree=" + qualityDegree;
             }
-            query += "";
             OleDbCommand sqlExpressionMDB = new OleDbCommand(query);
             sqlExpressionMDB.Connection = connectionMDB;
             var colHob = new List<HobData>();
