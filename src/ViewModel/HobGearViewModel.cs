@@ -1697,20 +1697,20 @@ namespace Freza.ViewModel
                 // The key slot is looked up by the hole diameter truncated to an integer.
                 var ks = DB.KeySlot_Get((int)DataHob.HobDiamHole_d);
 
-                string selectedHobDiameterByStandard;
+                string keySlotDepth;
 
                 if (ks != null)
                 {
                     // The keyway depth dimension is the integer hole diameter plus T2. Example: 32
                     // + 3.3 = 35.3.
-                    selectedHobDiameterByStandard = ((int)DataHob.HobDiamHole_d + ks.T2).ToString();
+                    keySlotDepth = ((int)DataHob.HobDiamHole_d + ks.T2).ToString();
                 }
                 else
                 {
-                    selectedHobDiameterByStandard = UNDEFINED;
+                    keySlotDepth = UNDEFINED;
                 }
 
-                var keySlotC = selectedHobDiameterByStandard;
+                var keySlotC = keySlotDepth;
                 _details.Add(new ResultsToDisplay("KeySlot_B", Resources.KeySlot_B,
                    ks == null ? UNDEFINED : ks.B.ToString()));
 

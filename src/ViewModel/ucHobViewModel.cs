@@ -155,7 +155,7 @@ namespace Freza.ViewModel
         string messageTo = "MessageTo";
         string applicationCompany = "ExampleCompany";
         string applicationProduct = "ExampleProduct";
-        string lineExeption;
+        string paramsMarksLine;
         List<string> listParamsMarks;
 
         string connectionProvider = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=";
@@ -190,12 +190,12 @@ namespace Freza.ViewModel
                 "QualityDegree"
             };
             
-            lineExeption = "";
+            paramsMarksLine = "";
             CanSaveHob = true;
             IsVisibleErrorListHob = Visibility.Collapsed;
             connectionStringSet = connectionProvider + AppPathCalc("CompanyProduct") + "\\Hobs.mdb";
-            lineExeption = string.Join(",", listParamsMarks);
-            this.HobChanged_ += dataHobLoaded;
+            paramsMarksLine = string.Join(",", listParamsMarks);
+            this.HobDataLoaded += dataHobLoaded;
             cDB = new CommonDB();
             TablicaGostModules = cDB.Modules_Get("RTable10_8");
             // Every NotificationMessage on the default messenger triggers a calculation. No
@@ -575,7 +575,7 @@ namespace Freza.ViewModel
         /// This is a private event, separate from the public HobChanged. The data readers raise it,
         /// and dataHobLoaded handles it.
         /// </summary>
-        private event EventHandler HobChanged_;
+        private event EventHandler HobDataLoaded;
         #endregion
         #region Data_Get
 
@@ -655,9 +655,9 @@ namespace Freza.ViewModel
                 // The event carries the current DataHob property, not the record just read. Its
                 // handler therefore assigns DataHob to itself, and the reference check in the
                 // setter makes that a no-op.
-                if (HobChanged_ != null)
+                if (HobDataLoaded != null)
                 {
-                    HobChanged_(this, new ParamHobDataEventArgs(DataHob));
+                    HobDataLoaded(this, new ParamHobDataEventArgs(DataHob));
                 }
                 connectionMDB.Close();
             }
@@ -716,9 +716,9 @@ namespace Freza.ViewModel
             }
             finally
             {
-                if (HobChanged_ != null)
+                if (HobDataLoaded != null)
                 {
-                    HobChanged_(this, new ParamHobDataEventArgs(DataHob));
+                    HobDataLoaded(this, new ParamHobDataEventArgs(DataHob));
                 }
                 connectionMDB.Close();
             }
