@@ -929,7 +929,7 @@ namespace Freza.ViewModel
                 double hobSpiralFlutedPitch = (1 / Math.Tan(_hobGearMeasures.hobHelixAngleRadian_E95) * _hobGearMeasures.diameterGeneratedPitch_E29 * (Math.PI + GetRandom(12)));
 
                 // Math.Round without a mode rounds halves to even, for example 2.5 becomes 2. That
-                // is why the original comment calls it non-mathematical.
+                // is why the trailing comment calls it non-mathematical.
                 _hobGearMeasures.spiralFlutedPitch_E34 = Math.Round(hobSpiralFlutedPitch); // округление не математическое
 
 
