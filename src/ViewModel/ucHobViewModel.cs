@@ -878,10 +878,10 @@ namespace Freza.ViewModel
                                                                                           ",QualityDegree = " + qualityDegreeString +
                                                                                           " WHERE Id = " + checkId;
 
-                    OleDbCommand insertCommand = new OleDbCommand(sqlQuery);
-                    insertCommand.Connection = connectionMDB;
+                    OleDbCommand updateCommand = new OleDbCommand(sqlQuery);
+                    updateCommand.Connection = connectionMDB;
                     connectionMDB.Open();
-                    insertCommand.ExecuteNonQuery();
+                    updateCommand.ExecuteNonQuery();
                 }
                 isOpearationSuccess = true;
             }
@@ -953,12 +953,12 @@ namespace Freza.ViewModel
             if (hobsCount_Get(CurrentHobType, modul, qualityDegree) > 1)
             {
                 sqlCommand = "DELETE  FROM " + type + " WHERE Id = " + id;
-                OleDbCommand insertCommand = new OleDbCommand(sqlCommand);
-                insertCommand.Connection = connectionMDB;
+                OleDbCommand deleteCommand = new OleDbCommand(sqlCommand);
+                deleteCommand.Connection = connectionMDB;
                 try
                 {
                     connectionMDB.Open();
-                    insertCommand.ExecuteNonQuery();
+                    deleteCommand.ExecuteNonQuery();
                     isSuccessoperation = true;
                 }
                 catch (Exception Ex)
@@ -995,10 +995,10 @@ namespace Freza.ViewModel
                 {
                     sqlCommand += " AND QualityDegree=" + qualityDegree;
                 }
-                OleDbCommand insertCommand = new OleDbCommand(sqlCommand);
-                insertCommand.Connection = connectionMDB;
+                OleDbCommand countCommand = new OleDbCommand(sqlCommand);
+                countCommand.Connection = connectionMDB;
                 connectionMDB.Open();
-                OleDbDataReader readerExpressionMDB = insertCommand.ExecuteReader();
+                OleDbDataReader readerExpressionMDB = countCommand.ExecuteReader();
                 if (readerExpressionMDB.Read())
                 {
                     hobsCount = (int)readerExpressionMDB[0];
