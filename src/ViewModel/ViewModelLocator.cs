@@ -100,7 +100,7 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// Gets the HobForSplineLine property.
+        /// Gets the HobForSplineLineVM property.
         /// </summary>
         public static HobForSplineLineViewModel HobForSplineLineVM
         {
@@ -112,7 +112,7 @@ namespace Freza.ViewModel
 
 
         /// <summary>
-        /// Gets the DrawingVM property.
+        /// Gets the ucDrawingVM property.
         /// </summary>
         public static ucDrawingViewModel ucDrawingVM
         {
