@@ -155,7 +155,7 @@ namespace Freza.ViewModel
         string messageTo = "MessageTo";
         string applicationCompany = "ExampleCompany";
         string applicationProduct = "ExampleProduct";
-        string lineExeption;
+        string paramsMarksLine;
         List<string> listParamsMarks;
 
         string connectionProvider = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=";
@@ -190,12 +190,12 @@ namespace Freza.ViewModel
                 "QualityDegree"
             };
             
-            lineExeption = "";
+            paramsMarksLine = "";
             CanSaveHob = true;
             IsVisibleErrorListHob = Visibility.Collapsed;
             connectionStringSet = connectionProvider + AppPathCalc("CompanyProduct") + "\\Hobs.mdb";
-            lineExeption = string.Join(",", listParamsMarks);
-            this.HobChanged_ += dataHobLoaded;
+            paramsMarksLine = string.Join(",", listParamsMarks);
+            this.HobDataLoaded += dataHobLoaded;
             cDB = new CommonDB();
             TablicaGostModules = cDB.Modules_Get("RTable10_8");
             // Every NotificationMessage on the default messenger triggers a calculation. No
@@ -322,7 +322,7 @@ namespace Freza.ViewModel
                     
                     // The bore depends on the outer diameter and flute count set just above, so
                     // those fields have to be filled before this call.
-                    _calcHob.HobDiamHole_d = diamFlanking_Get(newmt, _calcHob.HobExternalDiam_dao, _calcHob.ChipFlute_zo,
+                    _calcHob.HobDiamHole_d = diamHole_Get(newmt, _calcHob.HobExternalDiam_dao, _calcHob.ChipFlute_zo,
                                                        fpHob, x);
                     // The collar diameter is kept above 1.5 times the bore. With a bore of 32, a
                     // stored collar of 40 or an empty one becomes 48, and a stored 50 is kept.
@@ -463,34 +463,33 @@ namespace Freza.ViewModel
         /// <param name="fp"></param>
         /// <param name="c"></param>
         /// <returns></returns>
-        private double diamFlanking_Get(double Modul, double dao_NaruzhDiam, double zo_ChipFlute, double fp, double c)
+        private double diamHole_Get(double Modul, double dao_NaruzhDiam, double zo_ChipFlute, double fp, double c)
         {
-            double diamFlanking_orVal = 0;
+            double diamHole = 0;
             try
             {
                 // Division by a zero flute count gives Infinity rather than an exception, so
                 // callers must pass a nonzero count (the table fallback of 8 ensures this).
-                double MinOtverstiyaHOB_DiamCollarHopfMin_d1 = 3.141592653589793 * dao_NaruzhDiam * Math.Tan(0.17453292519943295) / zo_ChipFlute;
+                double backing = Math.PI * dao_NaruzhDiam * Math.Tan(0.17453292519943295) / zo_ChipFlute;
                 // Modules below 10 round this term to 0.1 mm. From module 10 upward it is floored
                 // to whole millimetres.
-                double DiamKolca = Modul < 10 ?
-                Math.Round(MinOtverstiyaHOB_DiamCollarHopfMin_d1, 1) : Math.Floor(MinOtverstiyaHOB_DiamCollarHopfMin_d1);
-                double AxisHobHigh = (fp + c) * Modul;
+                double backingRounded = Modul < 10 ?
+                Math.Round(backing, 1) : Math.Floor(backing);
+                double toothHeight = (fp + c) * Modul;
                 // A term of 1 is added only for modules of 1 and above.
-                double f0_UksusnogoLeza = Modul < 1 ? 0 : 1;
-                double SpusknayaCanavka_B = AxisHobHigh + DiamKolca + f0_UksusnogoLeza;                
-                double dSoedined = Modul;
+                double allowance = Modul < 1 ? 0 : 1;
+                double fluteDepth = toothHeight + backingRounded + allowance;                
                 // Bore = outer diameter minus twice the sum of the terms above, minus 2*m.
-                diamFlanking_orVal = dao_NaruzhDiam - 2 * SpusknayaCanavka_B - 2 * dSoedined;
+                diamHole = dao_NaruzhDiam - 2 * fluteDepth - 2 * Modul;
                 // For modules below 1 the bore is rounded to 0.1. Otherwise it is floored to a
                 // whole millimetre, so it never comes out larger than the computed value.
-                diamFlanking_orVal = Modul < 1 ? Math.Round(diamFlanking_orVal, 1) : Math.Floor(diamFlanking_orVal);
+                diamHole = Modul < 1 ? Math.Round(diamHole, 1) : Math.Floor(diamHole);
             }
             catch (Exception Ex)
             {
                 System.Windows.MessageBox.Show(Ex.Message + Resources.msgCalculateCriticalError, "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
-            return diamFlanking_orVal;
+            return diamHole;
         }
 
         /// <summary>
@@ -499,29 +498,29 @@ namespace Freza.ViewModel
         /// <param name="Modul"></param>
         /// <param name="phi"></param>
         /// <param name="psi"></param>
-        /// <param name="daoNew"></param>
+        /// <param name="fp"></param>
         /// <param name="c"></param>
-        /// <param name="teethDbHob"></param>
+        /// <param name="coef"></param>
         /// <returns></returns>
-        private double lengthHobTopUseful_Get(double Modul, double phi, double psi, double daoNew, double c, double teethDbHob)
+        private double lengthHobTopUseful_Get(double Modul, double phi, double psi, double fp, double c, double coef)
         {
-            double kernHobDiam = 0;
+            double usefulLength = 0;
             try
             {
-                double pi_OkumGerReiki = phi * Modul;
-                double OkrujnostDiamFlanking_Basic = pi_OkumGerReiki + 2 * (psi + teethDbHob) * Modul;
-                double bazaVersh = OkrujnostDiamFlanking_Basic / 2;
-                double OkrujnostRadialSide_ThroatKern = OkrujnostDiamFlanking_Basic - 2 * (daoNew + c) * Modul;
-                double ugolGera = OkrujnostRadialSide_ThroatKern / 2;
+                double pitchDiam = phi * Modul;
+                double outerDiam = pitchDiam + 2 * (psi + coef) * Modul;
+                double outerRadius = outerDiam / 2;
+                double innerDiam = outerDiam - 2 * (fp + c) * Modul;
+                double innerRadius = innerDiam / 2;
                 // The root of a negative number gives NaN instead of throwing. NaN then flows into
                 // the overall length without any message.
-                kernHobDiam = 2 * Math.Sqrt(bazaVersh * bazaVersh - ugolGera * ugolGera);
+                usefulLength = 2 * Math.Sqrt(outerRadius * outerRadius - innerRadius * innerRadius);
             }
             catch (Exception Ex)
             {
                 System.Windows.MessageBox.Show(Ex.Message + Resources.msgCalculateCriticalError, "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
-            return kernHobDiam;
+            return usefulLength;
         }
         #region Отбор данных из БД
         /// <summary>
@@ -576,7 +575,7 @@ namespace Freza.ViewModel
         /// This is a private event, separate from the public HobChanged. The data readers raise it,
         /// and dataHobLoaded handles it.
         /// </summary>
-        private event EventHandler HobChanged_;
+        private event EventHandler HobDataLoaded;
         #endregion
         #region Data_Get
 
@@ -601,11 +600,11 @@ namespace Freza.ViewModel
             if (hobType == HobTypeEnum.HobArchimedes)
             {
                 string daoString = daoNew.ToString("f3", CultureInfo.InvariantCulture);
-                query = query + " AND NaruzhDiam=" + daoString + "";
+                query = query + " AND NaruzhDiam=" + daoString;
             }
             if (hobType == HobTypeEnum.HobForGear)
             {
-                query = query + " AND QualityDegree=" + qualityDegree + "";
+                query = query + " AND QualityDegree=" + qualityDegree;
             }
             HobData dataHob = new HobData(true);
             OleDbCommand sqlExpressionMDB = new OleDbCommand(query);
@@ -656,9 +655,9 @@ namespace Freza.ViewModel
                 // The event carries the current DataHob property, not the record just read. Its
                 // handler therefore assigns DataHob to itself, and the reference check in the
                 // setter makes that a no-op.
-                if (HobChanged_ != null)
+                if (HobDataLoaded != null)
                 {
-                    HobChanged_(this, new ParamHobDataEventArgs(DataHob));
+                    HobDataLoaded(this, new ParamHobDataEventArgs(DataHob));
                 }
                 connectionMDB.Close();
             }
@@ -717,9 +716,9 @@ namespace Freza.ViewModel
             }
             finally
             {
-                if (HobChanged_ != null)
+                if (HobDataLoaded != null)
                 {
-                    HobChanged_(this, new ParamHobDataEventArgs(DataHob));
+                    HobDataLoaded(this, new ParamHobDataEventArgs(DataHob));
                 }
                 connectionMDB.Close();
             }
@@ -734,7 +733,7 @@ namespace Freza.ViewModel
         {
             OleDbConnection connectionMDB = new OleDbConnection(connectionStringHobs);
             string modulString = modul.ToString("f3", CultureInfo.InvariantCulture);
-            string query = "SELECT * FROM " + hobType.ToString() + " WHERE Modul=" + modulString + "";
+            string query = "SELECT * FROM " + hobType.ToString() + " WHERE Modul=" + modulString;
 
             OleDbCommand sqlExpressionMDB = new OleDbCommand(query);
             sqlExpressionMDB.Connection = connectionMDB;
@@ -782,7 +781,6 @@ namespace Freza.ViewModel
             {
                 query += " AND QualityDegree=" + qualityDegree;
             }
-            query += "";
             OleDbCommand sqlExpressionMDB = new OleDbCommand(query);
             sqlExpressionMDB.Connection = connectionMDB;
             var colHob = new List<HobData>();
@@ -880,10 +878,10 @@ namespace Freza.ViewModel
                                                                                           ",QualityDegree = " + qualityDegreeString +
                                                                                           " WHERE Id = " + checkId;
 
-                    OleDbCommand insertCommand = new OleDbCommand(sqlQuery);
-                    insertCommand.Connection = connectionMDB;
+                    OleDbCommand updateCommand = new OleDbCommand(sqlQuery);
+                    updateCommand.Connection = connectionMDB;
                     connectionMDB.Open();
-                    insertCommand.ExecuteNonQuery();
+                    updateCommand.ExecuteNonQuery();
                 }
                 isOpearationSuccess = true;
             }
@@ -955,12 +953,12 @@ namespace Freza.ViewModel
             if (hobsCount_Get(CurrentHobType, modul, qualityDegree) > 1)
             {
                 sqlCommand = "DELETE  FROM " + type + " WHERE Id = " + id;
-                OleDbCommand insertCommand = new OleDbCommand(sqlCommand);
-                insertCommand.Connection = connectionMDB;
+                OleDbCommand deleteCommand = new OleDbCommand(sqlCommand);
+                deleteCommand.Connection = connectionMDB;
                 try
                 {
                     connectionMDB.Open();
-                    insertCommand.ExecuteNonQuery();
+                    deleteCommand.ExecuteNonQuery();
                     isSuccessoperation = true;
                 }
                 catch (Exception Ex)
@@ -997,10 +995,10 @@ namespace Freza.ViewModel
                 {
                     sqlCommand += " AND QualityDegree=" + qualityDegree;
                 }
-                OleDbCommand insertCommand = new OleDbCommand(sqlCommand);
-                insertCommand.Connection = connectionMDB;
+                OleDbCommand countCommand = new OleDbCommand(sqlCommand);
+                countCommand.Connection = connectionMDB;
                 connectionMDB.Open();
-                OleDbDataReader readerExpressionMDB = insertCommand.ExecuteReader();
+                OleDbDataReader readerExpressionMDB = countCommand.ExecuteReader();
                 if (readerExpressionMDB.Read())
                 {
                     hobsCount = (int)readerExpressionMDB[0];
