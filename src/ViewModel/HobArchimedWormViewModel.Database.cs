@@ -506,15 +506,15 @@ namespace Freza.ViewModel
             }
         }
 		
-		private EventHandler Djpd9KXrhI;
+		private EventHandler _ValueChanged;
 
 		/// <summary>
-		/// Subscribers are stored on Djpd9KXrhI, so raising that field notifies them.
+		/// Subscribers are stored on _ValueChanged, so raising that field notifies them.
 		/// </summary>
 		private event EventHandler ValueChanged
         {
-            add { Djpd9KXrhI += value; }
-            remove { Djpd9KXrhI -= value; }
+            add { _ValueChanged += value; }
+            remove { _ValueChanged -= value; }
         }
     }
 }

@@ -86,12 +86,12 @@ namespace Freza.ViewModel
             finally
             {
                 // Raise an event, if attached.
-                if (this.Djpd9KXrhI != null)
+                if (this._ValueChanged != null)
                 {                    
                     // Subscribers are told about the data even after an exception or an empty
                     // result. They receive the same instance that is returned, not a copy made
                     // here.
-                    this.Djpd9KXrhI(this, new ParamArchimedWormHobDataEventArgs(this.DataArchimedWorm));
+                    this._ValueChanged(this, new ParamArchimedWormHobDataEventArgs(this.DataArchimedWorm));
                 }
                 cn.Close();
             }
