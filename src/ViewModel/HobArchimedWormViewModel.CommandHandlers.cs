@@ -8,17 +8,17 @@ namespace Freza.ViewModel
         /// one, and only while the _IsNumberThreadWormFiltering flag is set; otherwise leaving the
         /// field changes nothing here.
         /// </summary>
-        private void NumericTextBoxModul_LostFocus(string e)
+        private void NumericTextBoxZ2_LostFocus(string e)
         {
             try
             {
                 if (_IsNumberThreadWormFiltering)
                 {
-                    int m1 = 0;
+                    int z2 = 0;
                     // The text is passed through a character replacement before parsing with the
                     // invariant culture; if parsing still fails, the list is left as it was and no
                     // message is shown.
-                    if (int.TryParse(e.Replace(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4), huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(8)), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out m1))
+                    if (int.TryParse(e.Replace(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4), huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(8)), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out z2))
                     {
                         // The new value is passed as an argument rather than read from
                         // DataArchimedWorm, so the list reflects the typed z2 even before the
@@ -28,7 +28,7 @@ namespace Freza.ViewModel
                             DataArchimedWorm.NumberThreadWorm_n,
                             DataArchimedWorm.WormWorkFaceWidth_b1,
                             (int)(DataArchimedWorm.DegreeAccuracy),
-                            m1,
+                            z2,
                             DataArchimedWorm.CoefHa,
                             DataArchimedWorm.CoefC,
                             DataArchimedWorm.X,
@@ -81,17 +81,17 @@ namespace Freza.ViewModel
             {
                 if (_IsWormWorkFaceWidth_b1Filtering)
                 {
-                    double m1 = 0.0;
+                    double b1 = 0.0;
                     // Parsed the same way as the tooth count, but as a double, because b1 may be
                     // fractional.
-                    if (double.TryParse(e.Replace(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4), huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(8)), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out m1))
+                    if (double.TryParse(e.Replace(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4), huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(8)), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out b1))
                     {
                         // Every other argument is the stored value; only b1 comes from the typed
                         // text.
                         FillCommonPartData(DataArchimedWorm.Modul,
                             DataArchimedWorm.CoefficientWormDiameter_q,
                             DataArchimedWorm.NumberThreadWorm_n,
-                                m1,
+                                b1,
                             (int)(DataArchimedWorm.DegreeAccuracy),
                             DataArchimedWorm.NumberTeethWormGear_z2,
                             DataArchimedWorm.CoefHa,
@@ -232,8 +232,8 @@ namespace Freza.ViewModel
                     WormArchimedesSave();
                     // The command parameter becomes the save flag; a null parameter converts to
                     // false.
-                    bool m1 = System.Convert.ToBoolean(e);
-                    if (WormArchimedes_Save(DataArchimedWorm, m1))
+                    bool createNew = System.Convert.ToBoolean(e);
+                    if (WormArchimedes_Save(DataArchimedWorm, createNew))
                     {
                         // The stored worm list is reloaded only after a successful save, so the
                         // new record appears in it.

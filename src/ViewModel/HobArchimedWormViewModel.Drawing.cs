@@ -45,7 +45,7 @@ namespace Freza.ViewModel
         /// Clears all six accuracy flags before setting one, so exactly one stays true. Any value
         /// other than 6 to 10, including out-of-range input, falls through to accuracy 11.
         /// </summary>
-        private ArchimedWormData.DegreeAccuracyEnum GetAccuracy(int m_p_D_q_)
+        private ArchimedWormData.DegreeAccuracyEnum GetAccuracy(int degreeAccuracy)
         {
             DataArchimedWorm.Accuracy6 = false;
             DataArchimedWorm.Accuracy7 = false;
@@ -53,11 +53,11 @@ namespace Freza.ViewModel
             DataArchimedWorm.Accuracy9 = false;
             DataArchimedWorm.Accuracy10 = false;
             DataArchimedWorm.Accuracy11 = false;
-            if (m_p_D_q_ == 6) { DataArchimedWorm.Accuracy6 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy6; }
-            if (m_p_D_q_ == 7) { DataArchimedWorm.Accuracy7 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy7; }
-            if (m_p_D_q_ == 8) { DataArchimedWorm.Accuracy8 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy8; }
-            if (m_p_D_q_ == 9) { DataArchimedWorm.Accuracy9 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy9; }
-            if (m_p_D_q_ == 10) { DataArchimedWorm.Accuracy10 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy10; }
+            if (degreeAccuracy == 6) { DataArchimedWorm.Accuracy6 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy6; }
+            if (degreeAccuracy == 7) { DataArchimedWorm.Accuracy7 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy7; }
+            if (degreeAccuracy == 8) { DataArchimedWorm.Accuracy8 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy8; }
+            if (degreeAccuracy == 9) { DataArchimedWorm.Accuracy9 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy9; }
+            if (degreeAccuracy == 10) { DataArchimedWorm.Accuracy10 = true; return ArchimedWormData.DegreeAccuracyEnum.accuracy10; }
             DataArchimedWorm.Accuracy11 = true;
             return ArchimedWormData.DegreeAccuracyEnum.accuracy11;
         }
@@ -94,7 +94,7 @@ namespace Freza.ViewModel
             return name;
         }
 
-        private void FillCommonPartData(double m, double p, int z, double q, int alfx, double p_d, double Pk_min, double Pk_max, double dmin, double dmax, int iExit = 0)
+        private void FillCommonPartData(double modul, double q, int n, double b1, int accuracy, double z2, double coefHa, double coefC, double x, double coefH, int idHob = 0)
         {
             ArchimedesWorm wormOrigin = null;
             if (WormsShortCol != null)
@@ -109,20 +109,20 @@ namespace Freza.ViewModel
             DataArchimedWorm.WormGearWorkFaceWidth_b2 = wormOrigin != null ? wormOrigin.WormGearWorkFaceWidth_b2 : 0;
             // Listeners split this message on '^' and rely on the field order; the hob type code
             // stands at position 5. Invariant culture keeps the decimal point a dot, so a
-            // comma-decimal culture can't break the split. Example: m 2.5, p 7.854, z 1, q 10
-            // gives "2.5^7.854^1^10^...".
-            string a = Convert.ToString(m, CultureInfo.InvariantCulture) + "^" +
-                           Convert.ToString(p, CultureInfo.InvariantCulture) + "^" +
-                           Convert.ToString(z, CultureInfo.InvariantCulture) + "^" +
+            // comma-decimal culture can't break the split. Example: m 2.5, q 10, n 1, b1 40
+            // gives "2.5^10^1^40^...".
+            string a = Convert.ToString(modul, CultureInfo.InvariantCulture) + "^" +
                            Convert.ToString(q, CultureInfo.InvariantCulture) + "^" +
-                           Convert.ToString(alfx, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(n, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(b1, CultureInfo.InvariantCulture) + "^" +
+                           Convert.ToString(accuracy, CultureInfo.InvariantCulture) + "^" +
                            (int)ucHobViewModel.HobTypeEnum.HobArchimedes + "^" +
-                           Convert.ToString(p_d, CultureInfo.InvariantCulture) + "^" +
-                          Convert.ToString(Pk_min, CultureInfo.InvariantCulture) + "^" +
-                          Convert.ToString(Pk_max, CultureInfo.InvariantCulture) + "^" +
-                          Convert.ToString(dmin, CultureInfo.InvariantCulture) + "^" +
-                          Convert.ToString(dmax, CultureInfo.InvariantCulture) + "^" +
-                          iExit.ToString();
+                           Convert.ToString(z2, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(coefHa, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(coefC, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(x, CultureInfo.InvariantCulture) + "^" +
+                          Convert.ToString(coefH, CultureInfo.InvariantCulture) + "^" +
+                          idHob.ToString();
             MessengerInstance.Send<NotificationMessage>(new NotificationMessage(a));
         }
 

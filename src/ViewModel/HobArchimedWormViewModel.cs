@@ -482,7 +482,7 @@ namespace Freza.ViewModel
             get
             {
                 return _ChangeZ2_Command
-                        ?? (_ChangeZ2_Command = new RelayCommand<string>(NumericTextBoxModul_LostFocus));
+                        ?? (_ChangeZ2_Command = new RelayCommand<string>(NumericTextBoxZ2_LostFocus));
             }
         }
 
