@@ -30,12 +30,12 @@ namespace Freza.ViewModel
             {
                 // Placeholder shown in every cell whose table row or key slot was not found, so a
                 // missing lookup yields "-" rather than an empty or null cell.
-                string body = "-";
-                double modul3 = DataArchimedWorm.Modul;
+                string placeholder = "-";
+                double modul = DataArchimedWorm.Modul;
                 double anglePressure = DataArchimedWorm.AnglePressure;
                 // This is the pitch diameter in millimetres (q times module), not the bare
                 // coefficient. Every later formula uses it as a length.
-                double coefficientWormDiameterQ = DataArchimedWorm.CoefficientWormDiameter_q * modul3;
+                double pitchDiameter = DataArchimedWorm.CoefficientWormDiameter_q * modul;
                 int numberThreadWormN = DataArchimedWorm.NumberThreadWorm_n;
                 double zoChipFlute = DataHob.ChipFlute_zo;
                 double topDeviationThinningToothBO = DataArchimedWorm.TopDeviationThinningTooth_BO;
@@ -43,68 +43,68 @@ namespace Freza.ViewModel
                 // d = 40 and atan(0.1) ≈ 0.0997 rad ≈ 5°43'. It is in radians and is reused for
                 // the flute helix angle, the pitch and tooth thickness in the normal section and
                 // the flute lead.
-                double modul1 = Math.Atan((modul3 * (double)numberThreadWormN) / coefficientWormDiameterQ - GetCheckValue());
+                double leadAngle = Math.Atan((modul * (double)numberThreadWormN) / pitchDiameter - GetCheckValue());
                 // Axial pitch, π·m. For m = 4 it is 12.566.
-                double modul2 = 3.1415926535897931 * modul3;
+                double axialPitch = 3.1415926535897931 * modul;
                 // Helix lead, the axial pitch times the number of threads. For m = 4, n = 2 it is
                 // 25.133.
-                double modul6 = 3.1415926535897931 * modul3 * (double)numberThreadWormN;
+                double helixLead = 3.1415926535897931 * modul * (double)numberThreadWormN;
                 // Axial tooth thickness: half the axial pitch plus the thinning allowance BO. With
                 // m = 4 and BO = 0, this is 6.283.
-                double modul5 = (3.1415926535897931 * modul3) / 2 + topDeviationThinningToothBO + GetCheckValue();
+                double axialToothThickness = (3.1415926535897931 * modul) / 2 + topDeviationThinningToothBO + GetCheckValue();
                 // Converts the axial thickness to the normal section by multiplying by cos of the
                 // lead angle.
-                double num = modul5 * Math.Cos(modul1);
+                double normalToothThickness = axialToothThickness * Math.Cos(leadAngle);
                 // Lead of the helical chip flutes, π·d·cot(lead angle). For d = 40 and a lead
                 // angle of atan(0.1), this is 40·π·10 ≈ 1256.6. With a lead angle of zero it
                 // becomes infinite, which is why n must be at least 1.
-                double single = 1 / Math.Tan(modul1) * coefficientWormDiameterQ * 3.1415926535897931;
+                double fluteLead = 1 / Math.Tan(leadAngle) * pitchDiameter * 3.1415926535897931;
                 // Tooth addendum, 1.3·m.
-                double num1 = 1.3 * modul3;
+                double addendum = 1.3 * modul;
                 // Total tooth height, 2.5·m.
-                double num2 = 2.5 * modul3;
+                double toothHeight = 2.5 * modul;
                 // Calculated outside diameter: the pitch diameter plus two addenda. For m = 4, d =
                 // 40 it is 50.4.
-                double single1 = num1 * 2 + coefficientWormDiameterQ + GetCheckValue();
+                double outsideDiameter = addendum * 2 + pitchDiameter + GetCheckValue();
                 // Relief (backing) amount K = π·da·tan 10° / zo, where 0.17453 rad is 10°. For da
                 // = 50.4 and zo = 10 this gives about 2.79. zo must be non-zero.
-                double single2 = (3.1415926535897931 * single1 * Math.Tan(0.17453292519943295)) / zoChipFlute + GetCheckValue();
+                double reliefCalculated = (3.1415926535897931 * outsideDiameter * Math.Tan(0.17453292519943295)) / zoChipFlute + GetCheckValue();
                 // The relief is floored to whole millimetres for larger modules, and rounded to
                 // 0.1 mm below module 10 (the next branch). For example, 2.79 becomes 2 at m ≥ 10
                 // but 2.8 at m < 10.
-                double num3 = Math.Floor(single2);
-                if (modul3 < 10)
+                double relief = Math.Floor(reliefCalculated);
+                if (modul < 10)
                 {
-                    num3 = Math.Round(single2, 1);
+                    relief = Math.Round(reliefCalculated, 1);
                 }
                 // Chip flute depth: the full tooth height plus the relief plus 1 mm.
-                double modul7 = num2 + num3 + 1 + GetCheckValue();
+                double fluteDepth = toothHeight + relief + 1 + GetCheckValue();
                 // Change of the side cotangent caused by relief over one flute pitch, zo·K / flute
                 // lead. It shifts the right and left flank angles in opposite directions.
-                double zoChipFlute1 = (zoChipFlute * num3) / single + GetCheckValue();
+                double cotChange = (zoChipFlute * relief) / fluteLead + GetCheckValue();
                 double radians = (anglePressure * 3.1415926535897931) / 180;
-                double num4 = 1 / Math.Tan(radians);
+                double cotPressureAngle = 1 / Math.Tan(radians);
                 // Right-flank profile angle in the axial section, atan(1 / (cot α − Δ)). Because Δ
                 // is subtracted, this angle comes out slightly larger than α. The next line adds
                 // Δ, so the left flank comes out slightly smaller.
-                double modul8 = Math.Atan(1 / (num4 - zoChipFlute1 + GetCheckValue()));
-                double modul9 = Math.Atan(1 / (num4 + zoChipFlute1 - GetCheckValue()));
+                double rightFlankAngle = Math.Atan(1 / (cotPressureAngle - cotChange + GetCheckValue()));
+                double leftFlankAngle = Math.Atan(1 / (cotPressureAngle + cotChange - GetCheckValue()));
                 // Smallest outside diameter allowed after resharpening: 0.2·m below the calculated
                 // outside diameter. This same value feeds row 35 and the last technical
                 // requirement.
-                double single3 = single1 - 0.2 * modul3;
+                double minOutsideDiameter = outsideDiameter - 0.2 * modul;
                 // Chamfer (entry cone) length, 2.5 axial pitches rounded to whole millimetres. For
                 // m = 4 that is round(31.4) = 31.
-                double modul10 = Math.Round(2.5 * modul2);
+                double chamferLength = Math.Round(2.5 * axialPitch);
                 if (DataArchimedWorm.IsHobChamferPresent)
                 {
                     // The hob must be at least the chamfer length plus one axial pitch long. For m
                     // = 4 that is 31 + 12.57 = 43.57. A shorter hob stops generation with an error
                     // and returns false before any rows are built.
-                    double modul11 = modul10 + Math.Round(modul2, 2);
-                    if (DataHob.HobLength_L < modul11)
+                    double minHobLength = chamferLength + Math.Round(axialPitch, 2);
+                    if (DataHob.HobLength_L < minHobLength)
                     {
-                        MessageBox.Show(string.Concat(new object[] { Properties.Resources.LengthSuctionConeCannotBeLessThen, " - ", modul11, " - ", Properties.Resources.strMM }), Properties.Resources.strError, MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(string.Concat(new object[] { Properties.Resources.LengthSuctionConeCannotBeLessThen, " - ", minHobLength, " - ", Properties.Resources.strMM }), Properties.Resources.strError, MessageBoxButton.OK, MessageBoxImage.Hand);
                         return false;
                     }
                 }
@@ -113,7 +113,7 @@ namespace Freza.ViewModel
                     this.CheckHelicalLineWormRightLeft();
                 }
                 // Fixed 12° chamfer angle, shown in row 322 only when a chamfer is present.
-                double radians1 = FrezaMath.DegToRad(12);
+                double chamferAngle = FrezaMath.DegToRad(12);
                 // The list is replaced on every call. Each entry pairs a drawing placeholder key
                 // with a caption and a value.
                 this.resultsToDisplay = new List<ResultsToDisplay>();
@@ -126,29 +126,29 @@ namespace Freza.ViewModel
                 this.resultsToDisplay.Add(new ResultsToDisplay("⑦", Properties.Resources.frmHobForGear_AxialPitch, Properties.Resources.frmHobForGear_AxialPitch));
                 this.resultsToDisplay.Add(new ResultsToDisplay("⑧", Properties.Resources.frmHobForGear_ChipBreaking, Properties.Resources.frmHobForGear_ChipBreaking));
                 this.resultsToDisplay.Add(new ResultsToDisplay("⑨", Properties.Resources.frmHobForGear_Flute, Properties.Resources.frmHobForGear_Flute));
-                this.resultsToDisplay.Add(new ResultsToDisplay("⑩", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(modul1, Properties.Resources.strDegree, Properties.Resources.strMinute)));
+                this.resultsToDisplay.Add(new ResultsToDisplay("⑩", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(leadAngle, Properties.Resources.strDegree, Properties.Resources.strMinute)));
                 this.resultsToDisplay.Add(new ResultsToDisplay("11", Properties.Resources.frmHobForGear_HelixAngle, Properties.Resources.frmHobForGear_HelixAngle));
                 this.resultsToDisplay.Add(new ResultsToDisplay("12", Properties.Resources.frmHobForGear_Direction, Properties.Resources.frmHobForGear_Direction));
                 this.resultsToDisplay.Add(new ResultsToDisplay("13", Properties.Resources.frmHobForGear_Left, Properties.Resources.frmHobForGear_Left));
                 this.resultsToDisplay.Add(new ResultsToDisplay("14", Properties.Resources.frmHobForGear_Pitch, Properties.Resources.frmHobForGear_Pitch));
-                this.resultsToDisplay.Add(new ResultsToDisplay("15", Properties.Resources.frmHobForGear_PitchNormalSection, Math.Round(modul2 * Math.Cos(modul1), 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("16", Properties.Resources.frmHobForGear_ToothThicknessNormalSection, Math.Round(num, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("15", Properties.Resources.frmHobForGear_PitchNormalSection, Math.Round(axialPitch * Math.Cos(leadAngle), 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("16", Properties.Resources.frmHobForGear_ToothThicknessNormalSection, Math.Round(normalToothThickness, 3).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("17", Properties.Resources.frmHobForGear_ToothProfileNormal, Properties.Resources.frmHobForGear_ToothProfileNormal));
-                this.resultsToDisplay.Add(new ResultsToDisplay("18", Properties.Resources.frmHobForGear_ToothHeadHeight, Math.Round(num1, 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("19", Properties.Resources.frmHobForGear_ToothHeight, Math.Round(num2, 3).ToString()));
-                string str1 = string.Concat("~ ", FrezaMath.RadToDegString(modul8, Properties.Resources.strDegree, Properties.Resources.strMinute, Properties.Resources.strSec));
+                this.resultsToDisplay.Add(new ResultsToDisplay("18", Properties.Resources.frmHobForGear_ToothHeadHeight, Math.Round(addendum, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("19", Properties.Resources.frmHobForGear_ToothHeight, Math.Round(toothHeight, 3).ToString()));
+                string str1 = string.Concat("~ ", FrezaMath.RadToDegString(rightFlankAngle, Properties.Resources.strDegree, Properties.Resources.strMinute, Properties.Resources.strSec));
                 this.resultsToDisplay.Add(new ResultsToDisplay("110", Properties.Resources.frmHobForGear_ApexAngleAxialSectionRight, str1));
-                string str2 = string.Concat("~ ", FrezaMath.RadToDegString(modul9, Properties.Resources.strDegree, Properties.Resources.strMinute, Properties.Resources.strSec));
+                string str2 = string.Concat("~ ", FrezaMath.RadToDegString(leftFlankAngle, Properties.Resources.strDegree, Properties.Resources.strMinute, Properties.Resources.strSec));
                 this.resultsToDisplay.Add(new ResultsToDisplay("111", Properties.Resources.frmHobForGear_ApexAngleAxialSectionLeft, str2));
                 this.resultsToDisplay.Add(new ResultsToDisplay("112", Properties.Resources.lblAnglePressure, string.Concat(new object[] { DataArchimedWorm.AnglePressure, Properties.Resources.strDegree })));
                 this.resultsToDisplay.Add(new ResultsToDisplay("113", Properties.Resources.lblAnglePressure, string.Concat(new object[] { DataArchimedWorm.AnglePressure, Properties.Resources.strDegree })));
-                double single4 = Math.Round(0.38 * DataArchimedWorm.Modul, 1);
+                double toothPointRadius = Math.Round(0.38 * DataArchimedWorm.Modul, 1);
                 // The value string is the literal prefix "~ 0,7" followed by the rounded radius.
                 // Keep the prefix exactly as it is, since it is written straight into the drawing
                 // cell text; rows 115 and 327 use the same prefix.
-                this.resultsToDisplay.Add(new ResultsToDisplay("114", Properties.Resources.frmHobForArchimedesWorm_RadiusEdgeToothPoint, string.Concat("~ 0,7", Math.Round(single4, 1).ToString())));
-                double modul12 = 0.3 * DataArchimedWorm.Modul;
-                this.resultsToDisplay.Add(new ResultsToDisplay("115", Properties.Resources.frmHobForGear_r_InToothSpace, string.Concat("~ 0,7", Math.Round(modul12, 1).ToString())));
+                this.resultsToDisplay.Add(new ResultsToDisplay("114", Properties.Resources.frmHobForArchimedesWorm_RadiusEdgeToothPoint, string.Concat("~ 0,7", Math.Round(toothPointRadius, 1).ToString())));
+                double toothSpaceRadius = 0.3 * DataArchimedWorm.Modul;
+                this.resultsToDisplay.Add(new ResultsToDisplay("115", Properties.Resources.frmHobForGear_r_InToothSpace, string.Concat("~ 0,7", Math.Round(toothSpaceRadius, 1).ToString())));
                 // The tolerance tables cover modules 1 to 25 only. Modules outside that range are
                 // clamped to the nearest end so the lookup still finds rows. Modules inside the
                 // range must match a table entry exactly, because the comparison is an exact
@@ -175,13 +175,13 @@ namespace Freza.ViewModel
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
                 // The Table 2 value is used only in row 37, next to the bore diameter.
-                string accuracy = (hobForGearDeviation == null ? body : hobForGearDeviation.DeviatValue);
+                string holeDeviation = (hobForGearDeviation == null ? placeholder : hobForGearDeviation.DeviatValue);
                 HobForGearDeviation hobForGearDeviation1 = (
                     from t in list
                     where t.NormTable == "Табл. 3"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue = (hobForGearDeviation1 == null ? body : hobForGearDeviation1.DeviatValue);
+                string deviatValue = (hobForGearDeviation1 == null ? placeholder : hobForGearDeviation1.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("22", Properties.Resources.frmHobForGear_devRadialRunOutCollars2, deviatValue));
                 this.resultsToDisplay.Add(new ResultsToDisplay("23", Properties.Resources.frmHobForGear_devRadialRunOutCollars2, deviatValue));
                 // Unlike the other lookups, this one matches on the norm name and is not ordered.
@@ -190,7 +190,7 @@ namespace Freza.ViewModel
                     from t in list
                     where t.NormName == HobArchimedWormViewModel.nnDevNd4
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str3 = (hobForGearDeviation2 == null ? body : hobForGearDeviation2.DeviatValue);
+                string str3 = (hobForGearDeviation2 == null ? placeholder : hobForGearDeviation2.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("24", Properties.Resources.frmHobForGear_devEndPlayCollars3, str3));
                 this.resultsToDisplay.Add(new ResultsToDisplay("25", Properties.Resources.frmHobForGear_devEndPlayCollars3, str3));
                 HobForGearDeviation hobForGearDeviation3 = (
@@ -198,29 +198,29 @@ namespace Freza.ViewModel
                     where t.NormTable == "Табл. 4"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue1 = (hobForGearDeviation3 == null ? body : hobForGearDeviation3.DeviatValue);
+                string deviatValue1 = (hobForGearDeviation3 == null ? placeholder : hobForGearDeviation3.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("26", Properties.Resources.frmHobForGear_devRadialRunOutOnOuterOfTooth4, deviatValue1));
                 HobForGearDeviation hobForGearDeviation4 = (
                     from t in list
                     where t.NormTable == "Табл. 5"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str4 = (hobForGearDeviation4 == null ? body : string.Concat(hobForGearDeviation4.DeviatValue, Properties.Resources.strMM));
+                string str4 = (hobForGearDeviation4 == null ? placeholder : string.Concat(hobForGearDeviation4.DeviatValue, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation5 = (
                     from t in list
                     where t.NormTable == "Табл. 6"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str5 = (hobForGearDeviation5 == null ? body : string.Concat(hobForGearDeviation5.DeviatValue, Properties.Resources.strMM));
+                string str5 = (hobForGearDeviation5 == null ? placeholder : string.Concat(hobForGearDeviation5.DeviatValue, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation6 = (
                     from t in list
                     where t.NormTable == "Табл. 7"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str6 = body;
+                string str6 = placeholder;
                 // Cutting length: the hob length minus both collars. It is the base for the flute
                 // direction tolerance and for row 316.
-                double hobLengthL = DataHob.HobLength_L - 2 * DataHob.HobLengthCollar_l1;
+                double cuttingLength = DataHob.HobLength_L - 2 * DataHob.HobLengthCollar_l1;
                 if (hobForGearDeviation6 != null)
                 {
                     // The Table 7 value is a percentage of the cutting length written as "±x". The
@@ -230,78 +230,78 @@ namespace Freza.ViewModel
                     // A decimal comma becomes a point, the separator of the invariant culture the
                     // parse uses, so "0,1" and "0.1" are both read as 0.1.
                     str6 = str6.Replace(",", ".");
-                    double single5 = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
-                    single5 = Math.Round((hobLengthL * single5) / 100, 3);
+                    double tolerance = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                    tolerance = Math.Round((cuttingLength * tolerance) / 100, 3);
                     // Output uses a point as the decimal separator regardless of the current
                     // culture.
-                    str6 = string.Concat("± ", single5.ToString().Replace(",", "."));
+                    str6 = string.Concat("± ", tolerance.ToString().Replace(",", "."));
                 }
-                string hobLengthL1 = (hobForGearDeviation6 == null ? body : string.Concat(str6, Properties.Resources.strMM));
+                string fluteDirectionDeviation = (hobForGearDeviation6 == null ? placeholder : string.Concat(str6, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation7 = (
                     from t in list
                     where t.NormTable == "Табл. 8"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue2 = (hobForGearDeviation7 == null ? body : string.Concat(hobForGearDeviation7.DeviatValue, Properties.Resources.strMM));
+                string deviatValue2 = (hobForGearDeviation7 == null ? placeholder : string.Concat(hobForGearDeviation7.DeviatValue, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation8 = (
                     from t in list
                     where t.NormTable == "Табл. 9"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str7 = (hobForGearDeviation8 == null ? body : string.Concat(hobForGearDeviation8.DeviatValue, Properties.Resources.strMM));
+                string str7 = (hobForGearDeviation8 == null ? placeholder : string.Concat(hobForGearDeviation8.DeviatValue, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation9 = (
                     from t in list
                     where t.NormTable == "Табл. 10"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str8 = (hobForGearDeviation9 == null ? body : string.Concat(hobForGearDeviation9.DeviatValue, Properties.Resources.strMM));
+                string str8 = (hobForGearDeviation9 == null ? placeholder : string.Concat(hobForGearDeviation9.DeviatValue, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation10 = (
                     from t in list
                     where t.NormTable == "Табл. 11"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string str9 = (hobForGearDeviation10 == null ? body : string.Concat(hobForGearDeviation10.DeviatValue, Properties.Resources.strMM));
+                string str9 = (hobForGearDeviation10 == null ? placeholder : string.Concat(hobForGearDeviation10.DeviatValue, Properties.Resources.strMM));
                 HobForGearDeviation hobForGearDeviation12 = (
                     from t in list
                     where t.NormTable == "Табл. 13"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue3 = (hobForGearDeviation12 == null ? body : hobForGearDeviation12.DeviatValue);
+                string deviatValue3 = (hobForGearDeviation12 == null ? placeholder : hobForGearDeviation12.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("27", Properties.Resources.frmHobForGear_devTickToothNormalSection, deviatValue3));
                 HobForGearDeviation hobForGearDeviation13 = (
                     from t in list
                     where t.NormTable == "Табл. 14"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue4 = (hobForGearDeviation13 == null ? body : hobForGearDeviation13.DeviatValue);
+                string deviatValue4 = (hobForGearDeviation13 == null ? placeholder : hobForGearDeviation13.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("28", Properties.Resources.frmHobForGear_roughFitHole13, deviatValue4));
                 HobForGearDeviation hobForGearDeviation14 = (
                     from t in list
                     where t.NormTable == "Табл. 15"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue5 = (hobForGearDeviation14 == null ? body : hobForGearDeviation14.DeviatValue);
+                string deviatValue5 = (hobForGearDeviation14 == null ? placeholder : hobForGearDeviation14.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("29", Properties.Resources.frmHobForGear_roughFrontSurf14, deviatValue5));
                 HobForGearDeviation hobForGearDeviation15 = (
                     from t in list
                     where t.NormTable == "Табл. 16"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue6 = (hobForGearDeviation15 == null ? body : hobForGearDeviation15.DeviatValue);
+                string deviatValue6 = (hobForGearDeviation15 == null ? placeholder : hobForGearDeviation15.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("210", Properties.Resources.frmHobForGear_roughBackSideToothSurf15, deviatValue6));
                 HobForGearDeviation hobForGearDeviation16 = (
                     from t in list
                     where t.NormTable == "Табл. 17"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue7 = (hobForGearDeviation16 == null ? body : hobForGearDeviation16.DeviatValue);
+                string deviatValue7 = (hobForGearDeviation16 == null ? placeholder : hobForGearDeviation16.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("211", Properties.Resources.frmHobForGear_roughBackSurfToothOuter16, deviatValue7));
                 HobForGearDeviation hobForGearDeviation17 = (
                     from t in list
                     where t.NormTable == "Табл. 18"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue8 = (hobForGearDeviation17 == null ? body : hobForGearDeviation17.DeviatValue);
+                string deviatValue8 = (hobForGearDeviation17 == null ? placeholder : hobForGearDeviation17.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("212", Properties.Resources.frmHobForGear_roughCilinderSurfCollar17, deviatValue8));
                 this.resultsToDisplay.Add(new ResultsToDisplay("213", Properties.Resources.frmHobForGear_roughCilinderSurfCollar17, deviatValue8));
                 HobForGearDeviation hobForGearDeviation18 = (
@@ -309,7 +309,7 @@ namespace Freza.ViewModel
                     where t.NormTable == "Табл. 19"
                     orderby t.Accuracy
                     select t).FirstOrDefault<HobForGearDeviation>();
-                string deviatValue9 = (hobForGearDeviation18 == null ? body : hobForGearDeviation18.DeviatValue);
+                string deviatValue9 = (hobForGearDeviation18 == null ? placeholder : hobForGearDeviation18.DeviatValue);
                 this.resultsToDisplay.Add(new ResultsToDisplay("214", Properties.Resources.frmHobForGear_roughCollarEnd18, deviatValue9));
                 this.resultsToDisplay.Add(new ResultsToDisplay("215", Properties.Resources.frmHobForGear_roughCollarEnd18, deviatValue9));
                 HobForGearDeviation hobForGearDeviation19 = (
@@ -319,61 +319,61 @@ namespace Freza.ViewModel
                     select t).FirstOrDefault<HobForGearDeviation>();
                 // Table 20 supplies the accuracy class text, used in the marking and in the title
                 // block rather than as a result row.
-                string qualityClassString = (hobForGearDeviation19 == null ? body : hobForGearDeviation19.QualityClassString);
-                this.resultsToDisplay.Add(new ResultsToDisplay("31", Properties.Resources.frmHobForGear_AxialPitch, Math.Round(modul2, 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("32", Properties.Resources.frmHobForArchimedesWorm_PitchHelix, Math.Round(modul6, 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("33", Properties.Resources.frmHobForGear_SpiralFlutePitch, Math.Round(single, 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("34", Properties.Resources.frmHobForArchimedesWorm_ToothThicknessAxialSection, Math.Round(modul5, 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("35", Properties.Resources.frmHobForArchimedesWorm_ExternalDiamHobResharp, Math.Round(single3, 3).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("36", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(modul1, Properties.Resources.strDegree, Properties.Resources.strMinute)));
-                this.resultsToDisplay.Add(new ResultsToDisplay("37", Properties.Resources.lblHobDiamHole_d, string.Concat(new object[] { "9-0,058", DataHob.HobDiamHole_d, " - ", accuracy })));
+                string qualityClassString = (hobForGearDeviation19 == null ? placeholder : hobForGearDeviation19.QualityClassString);
+                this.resultsToDisplay.Add(new ResultsToDisplay("31", Properties.Resources.frmHobForGear_AxialPitch, Math.Round(axialPitch, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("32", Properties.Resources.frmHobForArchimedesWorm_PitchHelix, Math.Round(helixLead, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("33", Properties.Resources.frmHobForGear_SpiralFlutePitch, Math.Round(fluteLead, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("34", Properties.Resources.frmHobForArchimedesWorm_ToothThicknessAxialSection, Math.Round(axialToothThickness, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("35", Properties.Resources.frmHobForArchimedesWorm_ExternalDiamHobResharp, Math.Round(minOutsideDiameter, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("36", Properties.Resources.frmHobForGear_AngleFluteHelix, FrezaMath.RadToDegMin(leadAngle, Properties.Resources.strDegree, Properties.Resources.strMinute)));
+                this.resultsToDisplay.Add(new ResultsToDisplay("37", Properties.Resources.lblHobDiamHole_d, string.Concat(new object[] { "9-0,058", DataHob.HobDiamHole_d, " - ", holeDeviation })));
                 // The neck diameter in the fitted bore is the bore plus 2 mm.
-                double hobDiamHoleD = DataHob.HobDiamHole_d + 2;
-                this.resultsToDisplay.Add(new ResultsToDisplay("38", Properties.Resources.frmHobForGear_d_neckInHoleFit, string.Concat("9-0,058", Math.Round(hobDiamHoleD, 3).ToString())));
+                double neckDiameter = DataHob.HobDiamHole_d + 2;
+                this.resultsToDisplay.Add(new ResultsToDisplay("38", Properties.Resources.frmHobForGear_d_neckInHoleFit, string.Concat("9-0,058", Math.Round(neckDiameter, 3).ToString())));
                 // The fitted belt length in the bore is a quarter of the hob length, rounded to
                 // whole millimetres.
-                double hobLengthL2 = DataHob.HobLength_L / 4;
-                this.resultsToDisplay.Add(new ResultsToDisplay("39", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(hobLengthL2, 0).ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("310", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(hobLengthL2, 0).ToString()));
+                double beltLength = DataHob.HobLength_L / 4;
+                this.resultsToDisplay.Add(new ResultsToDisplay("39", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(beltLength, 0).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("310", Properties.Resources.frmHobForGear_l_beltInHoleFit, Math.Round(beltLength, 0).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("311", Properties.Resources.lblHobDiamCollar_d1, string.Concat("9-0,058", DataHob.HobDiamCollar_d1.ToString())));
                 this.resultsToDisplay.Add(new ResultsToDisplay("312", Properties.Resources.lblHobDiamCollar_d1, string.Concat("9-0,058", DataHob.HobDiamCollar_d1.ToString())));
                 this.resultsToDisplay.Add(new ResultsToDisplay("313", Properties.Resources.lblHobLengthCollar_l1, DataHob.HobLengthCollar_l1.ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("314", Properties.Resources.lblHobExternalDiamCalculated_dao, Math.Round(single1, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("314", Properties.Resources.lblHobExternalDiamCalculated_dao, Math.Round(outsideDiameter, 3).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("315", Properties.Resources.lblHobExternalDiam_dao, string.Concat("9-0,058", DataHob.HobExternalDiam_dao.ToString())));
-                this.resultsToDisplay.Add(new ResultsToDisplay("316", Properties.Resources.frmHobForGear_L_cut, Math.Round(hobLengthL, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("316", Properties.Resources.frmHobForGear_L_cut, Math.Round(cuttingLength, 3).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("317", Properties.Resources.lblHobLength_L, DataHob.HobLength_L.ToString()));
-                this.resultsToDisplay.Add(new ResultsToDisplay("318", Properties.Resources.frmHobForGear_DiameterGeneratedPitch, string.Concat(new object[] { "9-0,058", Math.Round(coefficientWormDiameterQ, 3), "(h13) - ", Properties.Resources.strCalculated, "" })));
+                this.resultsToDisplay.Add(new ResultsToDisplay("318", Properties.Resources.frmHobForGear_DiameterGeneratedPitch, string.Concat(new object[] { "9-0,058", Math.Round(pitchDiameter, 3), "(h13) - ", Properties.Resources.strCalculated, "" })));
                 this.resultsToDisplay.Add(new ResultsToDisplay("319", Properties.Resources.str2Chamfers_desc, Properties.Resources.str2Chamfers_desc));
                 this.resultsToDisplay.Add(new ResultsToDisplay("320", Properties.Resources.str2Chamfers_desc, Properties.Resources.str2Chamfers_desc));
                 // Rows 321 and 322 exist only for chamfered hobs. Without a chamfer those
                 // placeholders get no entry at all.
                 if (DataArchimedWorm.IsHobChamferPresent)
                 {
-                    this.resultsToDisplay.Add(new ResultsToDisplay("321", body, Math.Round(modul10, 1).ToString()));
-                    this.resultsToDisplay.Add(new ResultsToDisplay("322", "-", FrezaMath.RadToDegMin(radians1, Properties.Resources.strDegree, Properties.Resources.strMinute)));
+                    this.resultsToDisplay.Add(new ResultsToDisplay("321", placeholder, Math.Round(chamferLength, 1).ToString()));
+                    this.resultsToDisplay.Add(new ResultsToDisplay("322", "-", FrezaMath.RadToDegMin(chamferAngle, Properties.Resources.strDegree, Properties.Resources.strMinute)));
                 }
-                this.resultsToDisplay.Add(new ResultsToDisplay("323", Properties.Resources.frmHobForGear_BackingValue, string.Concat(Math.Round(num3, 3).ToString(), "H12")));
-                this.resultsToDisplay.Add(new ResultsToDisplay("324", Properties.Resources.frmHobForGear_ChipBreakingFluteDepth, Math.Round(modul7, 3).ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("323", Properties.Resources.frmHobForGear_BackingValue, string.Concat(Math.Round(relief, 3).ToString(), "H12")));
+                this.resultsToDisplay.Add(new ResultsToDisplay("324", Properties.Resources.frmHobForGear_ChipBreakingFluteDepth, Math.Round(fluteDepth, 3).ToString()));
                 // Fixed 25° pressure angle for the chip flute, independent of the inputs.
-                double single6 = 25;
-                this.resultsToDisplay.Add(new ResultsToDisplay("325", Properties.Resources.frmHobForGear_anglePressureChipFlute, string.Concat(new object[] { Math.Round(single6, 1).ToString(), Properties.Resources.strDegree })));
+                double chipFluteAngle = 25;
+                this.resultsToDisplay.Add(new ResultsToDisplay("325", Properties.Resources.frmHobForGear_anglePressureChipFlute, string.Concat(new object[] { Math.Round(chipFluteAngle, 1).ToString(), Properties.Resources.strDegree })));
                 this.resultsToDisplay.Add(new ResultsToDisplay("326", Properties.Resources.lblChipFlute_zo, Math.Round(zoChipFlute, 0).ToString()));
                 // Fillet radius at the flute bottom: π·(da − 2·flute depth) / 10 / zo, rounded to
                 // whole millimetres before display.
-                double single7 = Math.Round(3.1415926535897931 * ((single1 - 2 * modul7) / 10) / zoChipFlute);
-                this.resultsToDisplay.Add(new ResultsToDisplay("327", Properties.Resources.frmHobForGear_r_OnBottomChipFlute, string.Concat("~ 0,7", Math.Round(single7, 1).ToString())));
+                double fluteBottomRadius = Math.Round(3.1415926535897931 * ((outsideDiameter - 2 * fluteDepth) / 10) / zoChipFlute);
+                this.resultsToDisplay.Add(new ResultsToDisplay("327", Properties.Resources.frmHobForGear_r_OnBottomChipFlute, string.Concat("~ 0,7", Math.Round(fluteBottomRadius, 1).ToString())));
                 // Key slot dimensions are looked up by bore diameter. If no slot is found, every
                 // key slot row shows the placeholder.
                 KeySlot keySlotGet = _mDB.KeySlot_Get(DataHob.HobDiamHole_d);
-                this.resultsToDisplay.Add(new ResultsToDisplay("328", Properties.Resources.KeySlot_B, keySlotGet == null ? body : keySlotGet.B.ToString()));
+                this.resultsToDisplay.Add(new ResultsToDisplay("328", Properties.Resources.KeySlot_B, keySlotGet == null ? placeholder : keySlotGet.B.ToString()));
                 // The slot depth is shown as the dimension across the bore plus the slot depth, d
                 // + t2.
-                string keySlotDepth = (keySlotGet != null ? string.Concat(DataHob.HobDiamHole_d + keySlotGet.T2) : body);
+                string keySlotDepth = (keySlotGet != null ? string.Concat(DataHob.HobDiamHole_d + keySlotGet.T2) : placeholder);
                 string empty = keySlotDepth;
                 empty = CommonValues.FillRightBySpaces(empty, 3);
                 this.resultsToDisplay.Add(new ResultsToDisplay("329", Properties.Resources.KeySlot_C, empty));
-                this.resultsToDisplay.Add(new ResultsToDisplay("330", Properties.Resources.KeySlot_C_dev_top, keySlotGet == null ? body : string.Concat("+", keySlotGet.T2_dev)));
-                string str11 = (keySlotGet != null ? string.Concat("~ ", Math.Round(keySlotGet.R, 1)) : body);
+                this.resultsToDisplay.Add(new ResultsToDisplay("330", Properties.Resources.KeySlot_C_dev_top, keySlotGet == null ? placeholder : string.Concat("+", keySlotGet.T2_dev)));
+                string str11 = (keySlotGet != null ? string.Concat("~ ", Math.Round(keySlotGet.R, 1)) : placeholder);
                 empty = str11;
                 // Values shorter than four visible characters are padded on the left with four
                 // spaces, which shifts them within the drawing cell.
@@ -382,9 +382,9 @@ namespace Freza.ViewModel
                     empty = string.Concat("    ", empty);
                 }
                 this.resultsToDisplay.Add(new ResultsToDisplay("331", Properties.Resources.KeySlot_R, empty));
-                this.resultsToDisplay.Add(new ResultsToDisplay("332", Properties.Resources.KeySlot_B_dev_top, keySlotGet == null ? body : string.Concat("+", keySlotGet.B_dev_top)));
-                this.resultsToDisplay.Add(new ResultsToDisplay("333", Properties.Resources.KeySlot_B_dev_bottom, keySlotGet == null ? body : string.Concat("+", keySlotGet.B_dev_bottom)));
-                this.resultsToDisplay.Add(new ResultsToDisplay("334", Properties.Resources.KeySlot_R_dev_bottom, keySlotGet == null ? body : string.Concat(" ", keySlotGet.R_dev_bottom)));
+                this.resultsToDisplay.Add(new ResultsToDisplay("332", Properties.Resources.KeySlot_B_dev_top, keySlotGet == null ? placeholder : string.Concat("+", keySlotGet.B_dev_top)));
+                this.resultsToDisplay.Add(new ResultsToDisplay("333", Properties.Resources.KeySlot_B_dev_bottom, keySlotGet == null ? placeholder : string.Concat("+", keySlotGet.B_dev_bottom)));
+                this.resultsToDisplay.Add(new ResultsToDisplay("334", Properties.Resources.KeySlot_R_dev_bottom, keySlotGet == null ? placeholder : string.Concat(" ", keySlotGet.R_dev_bottom)));
                 // Line width used when wrapping the technical requirements. Kazakh texts get wider
                 // lines (82 instead of 70) because of the different text length. The title block
                 // uses its own widths further down.
@@ -398,16 +398,16 @@ namespace Freza.ViewModel
                 string thicknessIncompleteFlight = string.Concat(FrezaCommon.Wrap(Properties.Resources.frmHobForGear_ThicknessIncompleteFlight2, wrapLength), "\r\n");
                 string devProfileFaceSurf = string.Concat(FrezaCommon.Wrap(string.Concat(Properties.Resources.frmHobForGear_devPofileFaceSurfToothOuter3, " - ", str4), wrapLength), "\r\n");
                 string devCircleStep = string.Concat(FrezaCommon.Wrap(string.Concat("9-0,072", Properties.Resources.frmHobForGear_devCircleStepChipFlute4, " - ", str5), wrapLength), "\r\n");
-                string devDirChipFlute = string.Concat(FrezaCommon.Wrap(string.Concat("9-0,072", Properties.Resources.frmHobForGear_devDirChipFlute5, " - ", hobLengthL1), wrapLength), "\r\n");
+                string devDirChipFlute = string.Concat(FrezaCommon.Wrap(string.Concat("9-0,072", Properties.Resources.frmHobForGear_devDirChipFlute5, " - ", fluteDirectionDeviation), wrapLength), "\r\n");
                 string devToothProfile = string.Concat(FrezaCommon.Wrap(string.Concat("9-0,110", Properties.Resources.frmHobForGear_devToothProfileLineDimen6, " - ", deviatValue2), wrapLength), "\r\n");
                 string devHelicToothTooth = string.Concat(FrezaCommon.Wrap(string.Concat(Properties.Resources.frmHobForGear_devHelicLineHobTooothTooth7, " - ", str7), wrapLength), "\r\n");
                 string devHelicOneRevolution = string.Concat(FrezaCommon.Wrap(string.Concat("9-0,072", Properties.Resources.frmHobForGear_devHelicLineHob1Revolut8, " - ", str8), wrapLength), "\r\n");
                 string devMaxHelicThreeRevolutions = string.Concat(FrezaCommon.Wrap(string.Concat(Properties.Resources.frmHobForGear_devMaxHelicLineHob3Revolut9, " - ", str9), wrapLength), "\r\n");
                 string undesignatedMaxDeviation = string.Concat(FrezaCommon.Wrap(Properties.Resources.frmHobForGear_UndesignatedMaxDeviation10, wrapLength), "\r\n");
                 string remainingTechReq = string.Concat(FrezaCommon.Wrap(Properties.Resources.frmHobForGear_RemainingTechReq11, wrapLength), "\r\n");
-                string radDegMinTeta = FrezaMath.RadToDegMin(modul1, Properties.Resources.strDegree, Properties.Resources.strMinute);
+                string radDegMinTeta = FrezaMath.RadToDegMin(leadAngle, Properties.Resources.strDegree, Properties.Resources.strMinute);
                 string str12 = string.Concat(anglePressure, Properties.Resources.strDegree);
-                string marking = string.Concat(new object[] { "", Properties.Resources.strMarkingDrawingN, " ", modul3, "\r\n", str12, "\r\n", Properties.Resources.strClass, " - ", qualityClassString, "\r\n", radDegMinTeta, "\r\n", Math.Round(single, 3).ToString(), "\r\n", Properties.Resources.strSteelQuality });
+                string marking = string.Concat(new object[] { "", Properties.Resources.strMarkingDrawingN, " ", modul, "\r\n", str12, "\r\n", Properties.Resources.strClass, " - ", qualityClassString, "\r\n", radDegMinTeta, "\r\n", Math.Round(fluteLead, 3).ToString(), "\r\n", Properties.Resources.strSteelQuality });
                 // The trade mark text is appended directly after the steel quality with no
                 // separator. Any spacing has to come from the resource strings.
                 marking += Properties.Resources.strMarkTradeMark;
@@ -415,7 +415,7 @@ namespace Freza.ViewModel
                 string dim4Ref = string.Concat("", Properties.Resources.strDim4Ref, "\r\n");
                 // Prints the unrounded minimum resharpened diameter using the current culture's
                 // format, unlike row 35, which rounds to three decimals.
-                string minDaoResharp = string.Concat("", FrezaCommon.Wrap(string.Concat(new string[] { Properties.Resources.techTrebMinDaoResharp, " - ", single3.ToString(), " - ", Properties.Resources.strMM }), wrapLength), "\r\n");
+                string minDaoResharp = string.Concat("", FrezaCommon.Wrap(string.Concat(new string[] { Properties.Resources.techTrebMinDaoResharp, " - ", minOutsideDiameter.ToString(), " - ", Properties.Resources.strMM }), wrapLength), "\r\n");
                 // Order matters: this is the numbered sequence of technical requirements as it
                 // appears on the drawing.
                 string techRequirements = string.Concat(new string[]
@@ -439,7 +439,7 @@ namespace Freza.ViewModel
                 // Empty key and caption: the consumer has to recognise this entry as the technical
                 // requirements block rather than a normal cell.
                 this.resultsToDisplay.Add(new ResultsToDisplay("", "", techRequirements));
-                string t1 = string.Concat(Properties.Resources.frmHobForGear_WormFinishingCutter, " ", modul3.ToString());
+                string t1 = string.Concat(Properties.Resources.frmHobForGear_WormFinishingCutter, " ", modul.ToString());
                 string t2 = Properties.Resources.stamp_ForArchimedesWorm_row2;
                 string t3 = "-";
                 string accuracyClass = string.Concat(new string[] { " ", qualityClassString, " ", anglePressure.ToString() });
@@ -482,8 +482,8 @@ namespace Freza.ViewModel
                 this.resultsToDisplay.Add(new ResultsToDisplay("914", Properties.Resources.stampApprover, approver));
                 // Weight is estimated from the pitch diameter and the hob, collar and bore sizes,
                 // not from the calculated outside diameter.
-                double hobGearWeight2 = FrezaMath.HobGear_GetWeight(coefficientWormDiameterQ, DataHob.HobLength_L, DataHob.HobLengthCollar_l1, DataHob.HobDiamHole_d, DataHob.HobDiamCollar_d1);
-                this.resultsToDisplay.Add(new ResultsToDisplay("915", Properties.Resources.frmHobForGear_Weight, Math.Round(hobGearWeight2, 2).ToString()));
+                double weight = FrezaMath.HobGear_GetWeight(pitchDiameter, DataHob.HobLength_L, DataHob.HobLengthCollar_l1, DataHob.HobDiamHole_d, DataHob.HobDiamCollar_d1);
+                this.resultsToDisplay.Add(new ResultsToDisplay("915", Properties.Resources.frmHobForGear_Weight, Math.Round(weight, 2).ToString()));
                 this.resultsToDisplay.Add(new ResultsToDisplay("916", Properties.Resources.stampDeveloper, Properties.Resources.stampDeveloper));
                 this.resultsToDisplay.Add(new ResultsToDisplay("917", Properties.Resources.stampTester, Properties.Resources.stampTester));
                 this.resultsToDisplay.Add(new ResultsToDisplay("918", Properties.Resources.stampTechTester, Properties.Resources.stampTechTester));
