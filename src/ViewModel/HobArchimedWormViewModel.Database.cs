@@ -246,9 +246,8 @@ namespace Freza.ViewModel
                     string query = huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3724) + modul + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4)
                     + angle + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + CoefHa + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + CoefH + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + CoefC + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + Coefficient +
                         huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + Number + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + X + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + b1 + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + bo + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + z2 + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(4) + b2 + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(344);
-                    var OleDbCommand = new OleDbCommand(query);
-                    OleDbCommand.Connection = myconnection;
-                    System.Data.OleDb.OleDbCommand myCommand = OleDbCommand;
+                    var myCommand = new OleDbCommand(query);
+                    myCommand.Connection = myconnection;
 
                     myconnection.Open();
                     myCommand.ExecuteNonQuery();
@@ -272,9 +271,8 @@ namespace Freza.ViewModel
                             huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3748) + Coefficient + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3752) + Number + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3756) + X +
                             huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3760) + b1 + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3764) + bo + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3768) + z2 + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3772) + b2 + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(328) + HobID;
 
-                        var OleDbCommand = new OleDbCommand(query);
-                        OleDbCommand.Connection = myconnection;
-                        System.Data.OleDb.OleDbCommand myCommand = OleDbCommand;
+                        var myCommand = new OleDbCommand(query);
+                        myCommand.Connection = myconnection;
 
                         myconnection.Open();
                         myCommand.ExecuteNonQuery();
@@ -484,9 +482,8 @@ namespace Freza.ViewModel
                     + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3736) + DataArchimedWorm.CoefHa.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture) + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3744) + DataArchimedWorm.CoefC.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture)
                     + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3844) + DataArchimedWorm.X.ToString(huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(300), CultureInfo.InvariantCulture) + huSmCbO0Ah2Yc0p2ZZ.akjyu5mrjT9s0QdtTo.WD0bVtBmlv(3848) + DataHob.Id;
 
-                OleDbCommand OleDbCommand = new OleDbCommand(sql);
-                OleDbCommand.Connection = MyConnection; //ссылаемся на подключение database
-                System.Data.OleDb.OleDbCommand myCommand = OleDbCommand;
+                OleDbCommand myCommand = new OleDbCommand(sql);
+                myCommand.Connection = MyConnection; //ссылаемся на подключение database
 
                 MyConnection.Open(); //открыть соединение
                 myCommand.ExecuteNonQuery(); //выполнить запрос

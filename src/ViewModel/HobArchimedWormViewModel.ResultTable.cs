@@ -43,12 +43,12 @@ namespace Freza.ViewModel
                 // d = 40 and atan(0.1) ≈ 0.0997 rad ≈ 5°43'. It is in radians and is reused for
                 // the flute helix angle, the pitch and tooth thickness in the normal section and
                 // the flute lead.
-                double leadAngle = Math.Atan((modul * (double)numberThreadWormN) / pitchDiameter - GetCheckValue());
+                double leadAngle = Math.Atan((modul * numberThreadWormN) / pitchDiameter - GetCheckValue());
                 // Axial pitch, π·m. For m = 4 it is 12.566.
                 double axialPitch = 3.1415926535897931 * modul;
                 // Helix lead, the axial pitch times the number of threads. For m = 4, n = 2 it is
                 // 25.133.
-                double helixLead = 3.1415926535897931 * modul * (double)numberThreadWormN;
+                double helixLead = 3.1415926535897931 * modul * numberThreadWormN;
                 // Axial tooth thickness: half the axial pitch plus the thinning allowance BO. With
                 // m = 4 and BO = 0, this is 6.283.
                 double axialToothThickness = (3.1415926535897931 * modul) / 2 + topDeviationThinningToothBO + GetCheckValue();
@@ -369,12 +369,10 @@ namespace Freza.ViewModel
                 // The slot depth is shown as the dimension across the bore plus the slot depth, d
                 // + t2.
                 string keySlotDepth = (keySlotGet != null ? string.Concat(DataHob.HobDiamHole_d + keySlotGet.T2) : placeholder);
-                string empty = keySlotDepth;
-                empty = CommonValues.FillRightBySpaces(empty, 3);
+                string empty = CommonValues.FillRightBySpaces(keySlotDepth, 3);
                 this.resultsToDisplay.Add(new ResultsToDisplay("329", Properties.Resources.KeySlot_C, empty));
                 this.resultsToDisplay.Add(new ResultsToDisplay("330", Properties.Resources.KeySlot_C_dev_top, keySlotGet == null ? placeholder : string.Concat("+", keySlotGet.T2_dev)));
-                string str11 = (keySlotGet != null ? string.Concat("~ ", Math.Round(keySlotGet.R, 1)) : placeholder);
-                empty = str11;
+                empty = (keySlotGet != null ? string.Concat("~ ", Math.Round(keySlotGet.R, 1)) : placeholder);
                 // Values shorter than four visible characters are padded on the left with four
                 // spaces, which shifts them within the drawing cell.
                 if (empty.Trim().Length < 4)
@@ -393,8 +391,7 @@ namespace Freza.ViewModel
                 {
                     wrapLength = 82;
                 }
-                string strHardHeatTreatment1Descr = "";
-                strHardHeatTreatment1Descr = string.Concat(Properties.Resources.frmHobForGear_HardHeatTreatment1_desc, "\r\n");
+                string strHardHeatTreatment1Descr = string.Concat(Properties.Resources.frmHobForGear_HardHeatTreatment1_desc, "\r\n");
                 string thicknessIncompleteFlight = string.Concat(FrezaCommon.Wrap(Properties.Resources.frmHobForGear_ThicknessIncompleteFlight2, wrapLength), "\r\n");
                 string devProfileFaceSurf = string.Concat(FrezaCommon.Wrap(string.Concat(Properties.Resources.frmHobForGear_devPofileFaceSurfToothOuter3, " - ", str4), wrapLength), "\r\n");
                 string devCircleStep = string.Concat(FrezaCommon.Wrap(string.Concat("9-0,072", Properties.Resources.frmHobForGear_devCircleStepChipFlute4, " - ", str5), wrapLength), "\r\n");

@@ -29,10 +29,7 @@ namespace Freza.ViewModel
             dbCommand.Connection = conn;
 
 
-            var data = new
-            {
-                colResult = new List<ArchimedesWorm>()
-            };
+            var colResult = new List<ArchimedesWorm>();
 
             try
             {
@@ -55,7 +52,7 @@ namespace Freza.ViewModel
                     worm.WormGearWorkFaceWidth_b2 = (double)reader["WormGearWorkFaceWidth_b2"];
                     // On a read failure, rows added before the bad row stay in the list and are
                     // still returned.
-                    data.colResult.Add(worm);
+                    colResult.Add(worm);
 
                 }
             }
@@ -73,7 +70,7 @@ namespace Freza.ViewModel
             }
             
 
-            return await Task.Run(() => data.colResult);
+            return await Task.Run(() => colResult);
         }
         #endregion Async
     }
