@@ -178,14 +178,14 @@ namespace Freza.ViewModel
                 // paths store it the same way.
                 this.DataArchimedWorm.DegreeAccuracy = GetAccuracy((int)param.Input.DegreeAccuracy);
                 this.DataArchimedWorm.Id_Hob = param.Input.Id_Hob;
-                this.DataArchimedWorm.IsHobSlopeHelicalLineTeethRight = param.Input.IsHobSlopeHelicalLineTeethRight == true ? true : false;
+                this.DataArchimedWorm.IsHobSlopeHelicalLineTeethRight = param.Input.IsHobSlopeHelicalLineTeethRight;
                 // The left and right helix flags are always set as a complementary pair from the
                 // single right-hand value.
-                this.DataArchimedWorm.IsHobSlopeHelicalLineTeethLeft = param.Input.IsHobSlopeHelicalLineTeethRight == true ? false : true;
-                this.DataArchimedWorm.IsHobChamferPresent = param.Input.IsHobChamferPresent == true ? true : false;
+                this.DataArchimedWorm.IsHobSlopeHelicalLineTeethLeft = !param.Input.IsHobSlopeHelicalLineTeethRight;
+                this.DataArchimedWorm.IsHobChamferPresent = param.Input.IsHobChamferPresent;
                 // The chamfer present and absent flags are kept as a complementary pair in the
                 // same way.
-                this.DataArchimedWorm.IsHobChamferNo = param.Input.IsHobChamferPresent == true ? false : true;
+                this.DataArchimedWorm.IsHobChamferNo = !param.Input.IsHobChamferPresent;
                 this.DataArchimedWorm.NumberTeethWormGear_z2 = param.Input.NumberTeethWormGear_z2;
                 this.DataArchimedWorm.CoefHa = param.Input.CoefHa;
                 this.DataArchimedWorm.CoefH = param.Input.CoefH;
