@@ -67,9 +67,9 @@ namespace Freza.ViewModel
             // Lead angle is atan(m*n / (q*m)), in which the module cancels to atan(n/q). Example:
             // n 1, q 10 gives about 5.71 degrees, and n 2, q 10 gives about 11.31 degrees, which
             // triggers the warning.
-            double helicalLineWorkm_p = FrezaMath.RadToDeg(Math.Atan(DataArchimedWorm.Modul * DataArchimedWorm.NumberThreadWorm_n / (DataArchimedWorm.CoefficientWormDiameter_q * DataArchimedWorm.Modul)));
+            double leadAngle = FrezaMath.RadToDeg(Math.Atan(DataArchimedWorm.Modul * DataArchimedWorm.NumberThreadWorm_n / (DataArchimedWorm.CoefficientWormDiameter_q * DataArchimedWorm.Modul)));
             // Above 8 degrees the user is only warned and the calculation is not stopped.
-            if (helicalLineWorkm_p > 8)
+            if (leadAngle > 8)
             {
                 MessageBox.Show(Resources.AngleHelicalLineWormMoreThen8 + Environment.NewLine + Resources.RecomendedKoneHobTangentialFeed, Resources.Warning, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
@@ -135,10 +135,10 @@ namespace Freza.ViewModel
             if (!GenerateResultTable())
                 return false;
             string strNumberHobDrawing = GetNumberForDrawingByOptions();
-            string lblNumberHobForCylinderGearWheel = Resources.CaptionRackForHobForArchimedesWorm.Replace("##", strNumberHobDrawing);
+            string drawingCaption = Resources.CaptionRackForHobForArchimedesWorm.Replace("##", strNumberHobDrawing);
             // Drawing values are stored for this number before the drawing itself is shown.
             GetHobParameters(strNumberHobDrawing);
-            ucd.LoadDrawingFromResource(Resources.mnuHob_13_HobForArchimedesWorm, strNumberHobDrawing, lblNumberHobForCylinderGearWheel, FrezaCommon.DrawingType.HobArchimedWorm);
+            ucd.LoadDrawingFromResource(Resources.mnuHob_13_HobForArchimedesWorm, strNumberHobDrawing, drawingCaption, FrezaCommon.DrawingType.HobArchimedWorm);
             // The handler is invoked only after the drawing has loaded, and only if one is
             // attached.
             if (DrawingPrepared != null)
@@ -153,8 +153,8 @@ namespace Freza.ViewModel
         /// </summary>       
         private void GetHobParameters(string drawingNumber)
         {
-            CommonDB gearWheel = new CommonDB();
-            gearWheel.InsertDataToLabels(drawingNumber, resultsToDisplay, gearWheel.Labels_GetDrawingValues(drawingNumber), gearWheel);
+            CommonDB db = new CommonDB();
+            db.InsertDataToLabels(drawingNumber, resultsToDisplay, db.Labels_GetDrawingValues(drawingNumber), db);
         }
 
         private long GetUid()
