@@ -353,13 +353,11 @@ namespace Freza.ViewModel
                         // The Asin argument must stay within [-1, 1], or lfR becomes NaN.
                         double Ash1 = Math.Asin((E0 - TrI3) / H31);
                         double Lr1 = TrZ1 - H31 * Math.Cos(Ash1);
-                        double Lf_a_1 = c_Lf_a1 - 2 * Lr1;
-                        lfR1 = Lf_a_1;
+                        lfR1 = c_Lf_a1 - 2 * Lr1;
 
                         double Ash2 = Math.Asin((E2 - dae) / Htg);
                         double Lr2 = de1 - Htg * Math.Cos(Ash2);
-                        double Lf_a_2 = c_Lf_a1 - 2 * Lr2;
-                        lfR2 = Lf_a_2;
+                        lfR2 = c_Lf_a1 - 2 * Lr2;
 
                         // Rounded to one decimal place. Zero chip flutes give Infinity.
                         double holeD = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
@@ -367,11 +365,9 @@ namespace Freza.ViewModel
                         double holeD1 = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
                         holeDiam2 = holeD1;
 
-                        double c_Df2 = dStart + Accuracy();
-                        rootDiam1 = c_Df2;
+                        rootDiam1 = dStart + Accuracy();
 
-                        double c_Df2_1 = dStart + Accuracy();
-                        rootDiam2 = c_Df2_1;
+                        rootDiam2 = dStart + Accuracy();
 #region Габарит фрезы
                         // The depth, plus the chamfer on both sides, plus 3, rounded to a whole
                         // number. For ezf = 5.4 and chamfer 0.5 this is round(9.4) = 9.
@@ -385,12 +381,10 @@ namespace Freza.ViewModel
 
                         // The overall size adds the hole diameter and 2 more to the rounded value
                         // above.
-                        double c_Freza_gabarit = Gabarit_freza_d + holeD + 2;
-                        double Freza_gabarit = c_Freza_gabarit;
+                        double Freza_gabarit = Gabarit_freza_d + holeD + 2;
                         gabaritD_1 = Freza_gabarit;
 
-                        double c_Freza_gabarit1 = Gabarit_freza_d_1 + holeD1 + 2;
-                        double Freza_gabarit1 = c_Freza_gabarit1;
+                        double Freza_gabarit1 = Gabarit_freza_d_1 + holeD1 + 2;
                         gabaritD_2 = Freza_gabarit1;
 #endregion
                         #region Углы спиралей вспомогательного червяка
@@ -432,15 +426,11 @@ namespace Freza.ViewModel
 #region Двухзаходное зацепление
                         // The lead is π·d2 / tan(helix angle), rounded to a whole number. A zero
                         // angle gives Infinity.
-                        double Z_double_mesh = Math.Round((Math.PI * d2 / Math.Tan(HobCoefForHob_K_1)));
-                        lead1 = Z_double_mesh;
-                        double Z_double_mesh_r = Math.Round((Math.PI * d2_1 / Math.Tan(HobCoefForHob_K_2)));
-                        lead2 = Z_double_mesh_r;
+                        lead1 = Math.Round((Math.PI * d2 / Math.Tan(HobCoefForHob_K_1)));
+                        lead2 = Math.Round((Math.PI * d2_1 / Math.Tan(HobCoefForHob_K_2)));
                         // The axial pitch divided by the cosine of the helix angle.
-                        double LTF_LTF_D0_W = I / Math.Cos(HobCoefForHob_K_1);
-                        pitch1 = LTF_LTF_D0_W;
-                        double L1TG_L1TG_D0_W = I1 / Math.Cos(HobCoefForHob_K_2);
-                        pitch2 = L1TG_L1TG_D0_W;
+                        pitch1 = I / Math.Cos(HobCoefForHob_K_1);
+                        pitch2 = I1 / Math.Cos(HobCoefForHob_K_2);
 
                         depthA1 = E0 - bc;
                         depthA2 = E2 - dc;
@@ -450,10 +440,8 @@ namespace Freza.ViewModel
 
                         // On this path six chamfer sizes are subtracted. The internal path
                         // subtracts four.
-                        double Zmax = Math.Round((LTF_LTF_D0_W - c_Lf_a1 - 6 * Shaft.ChamferDim));
-                        zmax1 = Zmax;
-                        double Zmax_r = Math.Round((L1TG_L1TG_D0_W - c_Lf_a2 - 6 * Shaft.ChamferDim));
-                        zmax2 = Zmax_r;
+                        zmax1 = Math.Round((pitch1 - c_Lf_a1 - 6 * Shaft.ChamferDim));
+                        zmax2 = Math.Round((pitch2 - c_Lf_a2 - 6 * Shaft.ChamferDim));
 #endregion
 
                         #region Длина нарезанной части фрезы
@@ -462,19 +450,15 @@ namespace Freza.ViewModel
                         // diameter D0. With D0 = 40 and E0 = 4: 2·sqrt(144) = 24, then the space
                         // chord is added.
                         double P45 = E0 * (chamferDiam - E0);
-                        double LgO012 = 2 * Math.Sqrt(P45) + c_Lf_a1;
-                        cuttingLength1 = LgO012;
-                        double LgO012_r = 2 * Math.Sqrt(P45) + c_Lf_a2;
-                        cuttingLength2 = LgO012_r;
+                        cuttingLength1 = 2 * Math.Sqrt(P45) + c_Lf_a1;
+                        cuttingLength2 = 2 * Math.Sqrt(P45) + c_Lf_a2;
 
                         #endregion
 
                         // Taken from the overall size, not the hub. A result below zero is
                         // possible when twice the size exceeds the outer hob diameter.
-                        double t1 = Math.Round(Math.PI * (Hob.HobExternalDiam_dao - 2 * Freza_gabarit) / (10 * Hob.HobChipFlute_zo), 1);
-                        chipFluteWidth1 = t1;
-                        double t2 = Math.Round(Math.PI * (Hob.HobExternalDiam_dao - 2 * Freza_gabarit1) / (10 * Hob.HobChipFlute_zo), 1);
-                        chipFluteWidth2 = t2;
+                        chipFluteWidth1 = Math.Round(Math.PI * (Hob.HobExternalDiam_dao - 2 * Freza_gabarit) / (10 * Hob.HobChipFlute_zo), 1);
+                        chipFluteWidth2 = Math.Round(Math.PI * (Hob.HobExternalDiam_dao - 2 * Freza_gabarit1) / (10 * Hob.HobChipFlute_zo), 1);
                 }
 
                 #endregion // Расчет фрезы для внешнего вала
@@ -526,8 +510,7 @@ namespace Freza.ViewModel
                 double s7 = ws * (ii + hh / denominator - jj / denominator * matn);
                 double s1 = ws + s7;
                 depth1 = s1;
-                double testado1 = ws + s7;
-                depth2 = testado1;
+                depth2 = ws + s7;
 
                 double s6 = r - tol_di;
                 depthS6_1 = s6;
@@ -624,8 +607,7 @@ namespace Freza.ViewModel
                 double q1 = Math.Sin(gg7 - gg9);
                 double v1 = (r * (gg10 - Math.Sin(gg))) - fd / gg10 - radius_Ff;
                 double v1_1 = (r * (q1 - Math.Sin(gg))) - fd / q1 - radius_Ff;
-                double g18 = Math.Abs(v1) + Math.Abs(v1_1) + Accuracy();
-                hdf1 = g18;
+                hdf1 = Math.Abs(v1) + Math.Abs(v1_1) + Accuracy();
 
                 double gg11 = (r * gg) + ef;
                 double gg12 = (r + fe / 3);
@@ -638,8 +620,7 @@ namespace Freza.ViewModel
                 double v2 = (r * (gg16 - Math.Sin(gg))) - fe / gg16 - gg18_;
                 double n1 = (r * (gg17 - Math.Sin(gg)));
                 double v2_2 = n1 - fe / gg17 - gg18_;
-                double v2_1 = Math.Abs(v2) + Math.Abs(v2_2) + Accuracy();
-                hdf2 = v2_1;
+                hdf2 = Math.Abs(v2) + Math.Abs(v2_2) + Accuracy();
 
 
                 // As on the external path, only set 1 decides which set is published.
@@ -677,9 +658,8 @@ namespace Freza.ViewModel
                 double h15 = r * (gg18_1 - Math.Cos(bb5) * loc5);
 
                 // land5 comes from the fifth point, which only set 2 uses.
-                double m6 = c_Lf_a2 - 2 * h15 + Accuracy();
+                land5 = c_Lf_a2 - 2 * h15 + Accuracy();
 
-                land5 = m6;
                 double m5 = h15 - gg3;
 
                 double s5 = Math.Atan((o2 - n2) / m5);
@@ -702,20 +682,18 @@ namespace Freza.ViewModel
                 ezf1 = s1 + de_new - r + Accuracy();
                 double E0_B01 = ezf1;
 
-                ezf2 = testado1 + de_new - r + Accuracy();
+                ezf2 = depth2 + de_new - r + Accuracy();
                 double E0_B01a1 = ezf2;
 
                 // Asin needs (s1 − fd) / radius_Ff within [-1, 1].
                 double p6 = Math.Asin((s1 - fd) / radius_Ff);
                 double a1 = df - radius_Ff * Math.Cos(p6);
-                double p5 = c_Lf_a1 - 2 * a1;
-                lfR1 = p5;
+                lfR1 = c_Lf_a1 - 2 * a1;
 
-                double p6_2 = Math.Asin((testado1 - dae) / Htg);
+                double p6_2 = Math.Asin((depth2 - dae) / Htg);
                 double ai = de1 - Htg * Math.Cos(p6_2);
 
-                double p6_3 = c_Lf_a2 - 2 * ai;
-                lfR2 = p6_3;
+                lfR2 = c_Lf_a2 - 2 * ai;
 
                 // Both sets get the same depth correction.
                 hs1 = s7 + Accuracy();
@@ -727,11 +705,9 @@ namespace Freza.ViewModel
                 double ou6 = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
                 holeDiam2 = ou6;
 
-                double c_Df2 = dStart + Accuracy();
-                rootDiam1 = c_Df2;
+                rootDiam1 = dStart + Accuracy();
 
-                double c_Df2_1 = dStart + Accuracy();
-                rootDiam2 = c_Df2_1;
+                rootDiam2 = dStart + Accuracy();
 
                 double c_Gabarit_freza_d = E0_B01 + 2 * Shaft.ChamferDim + 3;
                 double Gabarit_freza_d = Math.Round(c_Gabarit_freza_d);
@@ -741,13 +717,9 @@ namespace Freza.ViewModel
                 double Gabarit_freza_d_1 = Math.Round(c_Gabarit_freza_d_1);
                 gabaritD2_2 = Gabarit_freza_d_1;
 
-                double c_Freza_gabarit = Gabarit_freza_d + ou7 + 2;
-                double Freza_gabarit = c_Freza_gabarit;
-                gabaritD_1 = Freza_gabarit;
+                gabaritD_1 = Gabarit_freza_d + ou7 + 2;
 
-                double c_Freza_gabarit1 = Gabarit_freza_d_1 + ou6 + 2;
-                double Freza_gabarit1 = c_Freza_gabarit1;
-                gabaritD_2 = Freza_gabarit1;
+                gabaritD_2 = Gabarit_freza_d_1 + ou6 + 2;
 
                 // This uses the plain depth s6 instead of the corrected depth s1.
                 double dd = Hob.HobExternalDiam_dao - 2 * s6 - ou7 / 2.25;
@@ -773,20 +745,16 @@ namespace Freza.ViewModel
                 hubDiam1 = Hob.HobExternalDiam_dao - 2 * s1 - 0.25 * ou7 + Accuracy();
                 double d2_2 = hubDiam1;
 
-                hubDiam2 = Hob.HobExternalDiam_dao - 2 * testado1 - 0.25 * ou6 + Accuracy();
+                hubDiam2 = Hob.HobExternalDiam_dao - 2 * depth2 - 0.25 * ou6 + Accuracy();
                 double d2_2_1 = hubDiam2;
 
-                double azaz = Math.Round(Math.PI * d2_2 / Math.Tan(HobCoefForHob_K_1));
-                lead1 = azaz;
+                lead1 = Math.Round(Math.PI * d2_2 / Math.Tan(HobCoefForHob_K_1));
 
-                double ZJP4D = Math.Round(Math.PI * d2_2_1 / Math.Tan(HobCoefForHob_K_2));
-                lead2 = ZJP4D;
+                lead2 = Math.Round(Math.PI * d2_2_1 / Math.Tan(HobCoefForHob_K_2));
 
-                double lololo = I / Math.Cos(HobCoefForHob_K_1);
-                pitch1 = lololo;
+                pitch1 = I / Math.Cos(HobCoefForHob_K_1);
 
-                double L1TG_L1TG_D0_W = I1 / Math.Cos(HobCoefForHob_K_2);
-                pitch2 = L1TG_L1TG_D0_W;
+                pitch2 = I1 / Math.Cos(HobCoefForHob_K_2);
 
                 depthA1 = s6 - h11;
                 depthA2 = ws - ff;
@@ -795,24 +763,21 @@ namespace Freza.ViewModel
                 depthC2 = ws - o2;
 
                 // On this path four chamfer sizes are subtracted, not six.
-                double Zmax = Math.Round(lololo - c_Lf_a1 - 4 * Shaft.ChamferDim); zmax1 = Zmax;
-                double Zmax_R = Math.Round(L1TG_L1TG_D0_W - c_Lf_a2 - 4 * Shaft.ChamferDim); zmax2 = Zmax_R;
+                zmax1 = Math.Round(pitch1 - c_Lf_a1 - 4 * Shaft.ChamferDim);
+                zmax2 = Math.Round(pitch2 - c_Lf_a2 - 4 * Shaft.ChamferDim);
 
                 double P45 = s1 * (chamferDiam - s1);
                 // s1·(D0 − s1) is the squared half chord at depth s1, as on the external path.
-                double LgO012 = 2 * Math.Sqrt(P45) + c_Lf_a1; cuttingLength1 = LgO012;
-                double LgO012_r = 2 * Math.Sqrt(P45) + c_Lf_a2; cuttingLength2 = LgO012_r;
+                cuttingLength1 = 2 * Math.Sqrt(P45) + c_Lf_a1;
+                cuttingLength2 = 2 * Math.Sqrt(P45) + c_Lf_a2;
 
-                double ZJP45_2 = Gabarit_freza_d + ou7 + 2;
-                diamD0_1 = ZJP45_2;
-                double ZJP45_2_rrr = Gabarit_freza_d_1 + ou6 + 2;
-                diamD0_2 = ZJP45_2_rrr;
+                diamD0_1 = Gabarit_freza_d + ou7 + 2;
+                diamD0_2 = Gabarit_freza_d_1 + ou6 + 2;
 
                 // Dividing by 10 and then by the flute count gives the same value as dividing by
                 // 10·zo on the external path.
-                double coleso_zuba = (Hob.HobExternalDiam_dao - 2 * ZJP45_2) / 10;
-                double c_Mmax_A = Math.Round(Math.PI * coleso_zuba / Hob.HobChipFlute_zo, 1);
-                chipFluteWidth1 = c_Mmax_A;
+                double coleso_zuba = (Hob.HobExternalDiam_dao - 2 * diamD0_1) / 10;
+                chipFluteWidth1 = Math.Round(Math.PI * coleso_zuba / Hob.HobChipFlute_zo, 1);
                 chipFluteWidth2 = chipFluteWidth1;
 
                 // The same construction as lfR1, using the plain depth s6 instead of s1.

@@ -66,8 +66,6 @@ namespace Freza.ViewModel
                 // Empty result means no hob is stored yet for this shaft Z, d and D combination.
                 var count = Hob_IsExist(ShaftID, InteriorDiam, ExteriorDiam);
 
-                OleDbCommand myCommand;
-
                 // Insert when nothing matches or when not editing, so a non-edit save always adds
                 // a new row even if a matching hob exists. Otherwise update the row by hb.Id.
                 if (count == String.Empty || !Edit)
@@ -78,9 +76,8 @@ namespace Freza.ViewModel
                     OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
                     // A null class is stored as an empty string.
                     cmd.Parameters.AddWithValue("?", quality_class ?? string.Empty);
-                    myCommand = cmd;
                     conn.Open();
-                    myCommand.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                 }
                 else
                 {
@@ -88,9 +85,8 @@ namespace Freza.ViewModel
                     var strSQL = "UPDATE HobSplinedShaft SET Shaft_Z = '" + ShaftID + "', Shaft_internal_d = '" + InteriorDiam + "', Shaft_external_D = '" + ExteriorDiam + "', HobChipFlute_zo = '" + NZ + "', HobDiamCollar_d1 = '" + d1 + "', HobDiamHole_d = '" + d + "', HobExternalDiam_dao = '" + dao + "', HobLength_L = '" + L + "', HobLengthCollar_l1 = '" + l1 + "', HobAccuracyClass = ?, HobSeria = '" + GOST + "', HobWideBulgeToothOuter = '" + WideBulgeToothOuter + "' WHERE ID = " + Id;
                     OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
                     cmd.Parameters.AddWithValue("?", quality_class ?? string.Empty);
-                    myCommand = cmd;
                     conn.Open();
-                    myCommand.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                     return true;
                 }
 
@@ -124,12 +120,11 @@ namespace Freza.ViewModel
             {
                 var strSQL = "DELETE FROM HobSplinedShaft WHERE (HobSplinedShaft.ID) = " + IdHob;
                 OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
-                var myCommand = cmd;
 
                 try
                 {
                     conn.Open();
-                    myCommand.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
 
                     return true;
                 }
@@ -168,10 +163,9 @@ namespace Freza.ViewModel
             {
                 var strSQL = "SELECT COUNT(*) FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + ic + " And  HobSplinedShaft.Shaft_internal_d = " + Id + " And  HobSplinedShaft.Shaft_external_D =" + Dp;
                 OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
-                var myCommand = cmd;
 
                 conn.Open();
-                var reader = myCommand.ExecuteReader();
+                var reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
@@ -207,14 +201,13 @@ namespace Freza.ViewModel
             var strSQL = "SELECT HobSplinedShaft.ID FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + id.Replace(",", ".") + " And  HobSplinedShaft.Shaft_internal_d = " + di.Replace(",", ".") + " And  HobSplinedShaft.Shaft_external_D =" + de.Replace(",", ".");
             OleDbConnection conn = new OleDbConnection(_connectionString);
             OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
-            var myCommand = cmd;
             OleDbDataReader reader;
 
 
             try
             {
                 conn.Open();
-                reader = myCommand.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 if (reader.Read())
                 {
@@ -332,7 +325,6 @@ namespace Freza.ViewModel
         public bool ShaftSplineLine_BindHob()
         {
             var connection = new OleDbConnection(_connectionString);
-            OleDbCommand myCommand;
 
             bool isOk = true;
 
@@ -363,12 +355,11 @@ namespace Freza.ViewModel
                     {
 
                         var cmd = new OleDbCommand(sql) { Connection = connection };
-                        myCommand = cmd;
 
                         // One connection object is reused, so it is opened and closed on every
                         // pass.
                         connection.Open();
-                        myCommand.ExecuteNonQuery();
+                        cmd.ExecuteNonQuery();
 
                         if (connection.State == ConnectionState.Open)
                         {
