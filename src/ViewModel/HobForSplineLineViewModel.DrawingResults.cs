@@ -352,7 +352,7 @@ namespace Freza.ViewModel
                 _results.Add(new ResultsToDisplay(_AngleTable + "289", Properties.Resources.KeySlot_C, rstrBesselCollarDiameter_1));
                 // T2_dev is prefixed with three _BackChar separators so it lines up with the
                 // dimension it belongs to.
-                _results.Add(new ResultsToDisplay(_AngleTable + "293", Properties.Resources.KeySlot_C_dev_top, oBrocking_key_slot == null ? _strEmptyField : (_BackChar + _BackChar + _BackChar + oBrocking_key_slot.T2_dev).ToString()));
+                _results.Add(new ResultsToDisplay(_AngleTable + "293", Properties.Resources.KeySlot_C_dev_top, oBrocking_key_slot == null ? _strEmptyField : _BackChar + _BackChar + _BackChar + oBrocking_key_slot.T2_dev));
                 rstrL_bolt_plus_Cylinder_plus_DeviationTwo = oBrocking_key_slot == null ? _strEmptyField : (_BackChar + _BackChar + Math.Round(oBrocking_key_slot.R, 1).ToString());
                 // After trimming, values shorter than 4 characters get two more leading
                 // separators. The trim affects only the length test; the stored string keeps its

@@ -26,7 +26,7 @@ namespace Freza.ViewModel
             string drawFile = Freza.Properties.Resources.mnuHob_120_HobForSpline;
             draw.LoadDrawingFromResource(drawFile, s_typeAlignFileName, s_typeAlignFileFor, FrezaCommon.DrawingType.HobSplineLine);
             // Listeners are raised with null event arguments after the drawing has been loaded.
-            if (null != DrawingPrepared) DrawingPrepared((object)this, null);
+            if (null != DrawingPrepared) DrawingPrepared(this, null);
             return true;
         }
         string DefineTypeAlignFileName()
@@ -217,7 +217,7 @@ namespace Freza.ViewModel
                 // Subscribers are always notified, even after both reads fail; in that case the
                 // event arguments carry a null model.
                 if (LoadedControlBind != null)
-                    LoadedControlBind((object)this, new ParamInputSplineLineEventArgs(model_InputShaftHob));
+                    LoadedControlBind(this, new ParamInputSplineLineEventArgs(model_InputShaftHob));
                 if (db.State == ConnectionState.Open) db.Close();
             }
         }
