@@ -37,14 +37,14 @@ namespace Freza.ViewModel
 
         #region Update Commands
         /// <summary>
-        /// Recalculates only while dd_SpVlFlag is set. Text that does not parse is
+        /// Recalculates only while _diamExternalFocused is set. Text that does not parse is
         /// ignored without a message, and the previous nominal values stay.
         /// </summary>
         private void OnDiamExternalChange(string e)
         {
             try
             {
-            if (dd_SpVlFlag)
+            if (_diamExternalFocused)
             {
                 double value = 0;
 
@@ -75,14 +75,14 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// Runs only while dd_ShaftFlag is true. After the Loaded handler clears it, edits
-        /// do not recalculate until the Creating handler sets it again.
+        /// Runs only while _diamInternalFocused is true. After the LostFocus handler clears it, edits
+        /// do not recalculate until the GotFocus handler sets it again.
         /// </summary>
         private void OnDiamInternalChange(string e)
         {
             try
             {
-                if (dd_ShaftFlag)
+                if (_diamInternalFocused)
                 {
                     double value = 0;
 
@@ -113,11 +113,11 @@ namespace Freza.ViewModel
         /// <summary>
         /// Sets the flag that lets OnDiamInternalChange recalculate.
         /// </summary>
-        private void OnDiamInternalCreating(string e)
+        private void OnDiamInternalGotFocus(string e)
         {
             try
             {
-            dd_ShaftFlag = true;
+            _diamInternalFocused = true;
             }catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Resources.frmHobForSpline_EError_Creating_DiamInternal, Resources.strError,
@@ -126,14 +126,14 @@ namespace Freza.ViewModel
         }
 
         /// <summary>
-        /// Clears the flag, so values pushed into the field while it loads do not start a
+        /// Clears the flag, so values pushed into the field after it loses focus do not start a
         /// recalculation.
         /// </summary>
-        private void OnDiamInternalLoaded(string e)
+        private void OnDiamInternalLostFocus(string e)
         {
             try
             {
-            dd_ShaftFlag = false;
+            _diamInternalFocused = false;
             }catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Resources.frmHobForSpline_EError_Loaded_DiamInternal, Resources.strError,

@@ -457,13 +457,13 @@ namespace Freza.ViewModel
             CanDraw = HasErrors || Shaft.HasErrors || (Hob != null && Hob.HasErrors) ? false : true;
         }
 
-        private void OnDiamHoleGotFocus(string text)
+        private void OnSplinesNumberGotFocus(string text)
         {
             try
             {
                 // Text changes are acted on only while this field has focus, so values set from
                 // code do not trigger the hob search.
-                dd_LaFlag = true;
+                _splinesNumberFocused = true;
             }
             catch(Exception er)
             {
@@ -471,11 +471,11 @@ namespace Freza.ViewModel
             }
         }
 
-        private void OnDiamHoleLostFocus(string text)
+        private void OnSplinesNumberLostFocus(string text)
         {
             try
             {
-                dd_LaFlag = false;
+                _splinesNumberFocused = false;
             }
             catch(Exception er)
             {
@@ -483,11 +483,11 @@ namespace Freza.ViewModel
             }
         }
 
-        private void OnDiamHoleTextChanged(string text)
+        private void OnSplinesNumberChange(string text)
         {
             try
             {
-                if (dd_LaFlag)
+                if (_splinesNumberFocused)
                 {
                     int result = 0;
 
@@ -505,12 +505,12 @@ namespace Freza.ViewModel
             }
         }
 
-        void OnDiamCollarGotFocus(string text)
+        void OnDiamExternalGotFocus(string text)
         {
             try
             {
-                // Same focus guard as for the hole diameter, for the collar field.
-                dd_SpVlFlag = true;
+                // Same focus guard as for the splines number, for the external diameter field.
+                _diamExternalFocused = true;
             }
             catch (Exception er)
             {
@@ -518,11 +518,11 @@ namespace Freza.ViewModel
             }
         }
 
-        private void OnDiamCollarLostFocus(string text)
+        private void OnDiamExternalLostFocus(string text)
         {
             try
             {
-                dd_SpVlFlag = false;
+                _diamExternalFocused = false;
             }
             catch (Exception er)
             {

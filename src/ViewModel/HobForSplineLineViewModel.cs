@@ -55,9 +55,9 @@ namespace Freza.ViewModel {
 
         //Обработка ошибок
         private string _strEmptyField = "Не указано";
-        private bool dd_LaFlag;
-        private bool dd_ShaftFlag;
-        private bool dd_SpVlFlag;
+        private bool _splinesNumberFocused;
+        private bool _diamInternalFocused;
+        private bool _diamExternalFocused;
 
         // Свойства для расчетной части
         private double[] _masShaft;
@@ -409,29 +409,29 @@ namespace Freza.ViewModel {
         private RelayCommand<string> _gotFocusShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> GotFocusShaftSplinesNumber_Z_Command {
-            get { return _gotFocusShaftSplinesNumber_Z_Command ?? (_gotFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamHoleGotFocus)); }
+            get { return _gotFocusShaftSplinesNumber_Z_Command ?? (_gotFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnSplinesNumberGotFocus)); }
         }
         private RelayCommand<string> _lostFocusShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> LostFocusShaftSplinesNumber_Z_Command {
-            get { return _lostFocusShaftSplinesNumber_Z_Command ?? (_lostFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamHoleLostFocus)); }
+            get { return _lostFocusShaftSplinesNumber_Z_Command ?? (_lostFocusShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnSplinesNumberLostFocus)); }
         }
 
         private RelayCommand<string> _changeShaftSplinesNumber_Z_Command;
 
         public RelayCommand<string> ChangeShaftSplinesNumber_Z_Command {
-            get { return _changeShaftSplinesNumber_Z_Command ?? (_changeShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnDiamHoleTextChanged)); }
+            get { return _changeShaftSplinesNumber_Z_Command ?? (_changeShaftSplinesNumber_Z_Command = new RelayCommand<string>(OnSplinesNumberChange)); }
         }
 
         private RelayCommand<string> _gotFocusShaftDiamInternal_d_Command;
 
         public RelayCommand<string> GotFocusShaftDiamInternal_d_Command {
-            get { return _gotFocusShaftDiamInternal_d_Command ?? (_gotFocusShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalCreating)); }
+            get { return _gotFocusShaftDiamInternal_d_Command ?? (_gotFocusShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalGotFocus)); }
         }
         private RelayCommand<string> _lostFocusShaftDiamInternal_d_Command;
 
         public RelayCommand<string> LostFocusShaftDiamInternal_d_Command {
-            get { return _lostFocusShaftDiamInternal_d_Command ?? (_lostFocusShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalLoaded)); }
+            get { return _lostFocusShaftDiamInternal_d_Command ?? (_lostFocusShaftDiamInternal_d_Command = new RelayCommand<string>(OnDiamInternalLostFocus)); }
         }
 
         private RelayCommand<string> _changeShaftDiamInternal_d_Command;
@@ -443,12 +443,12 @@ namespace Freza.ViewModel {
         private RelayCommand<string> _gotFocusShaftDiamExternal_D_Command;
 
         public RelayCommand<string> GotFocusShaftDiamExternal_D_Command {
-            get { return _gotFocusShaftDiamExternal_D_Command ?? (_gotFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamCollarGotFocus)); }
+            get { return _gotFocusShaftDiamExternal_D_Command ?? (_gotFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamExternalGotFocus)); }
         }
         private RelayCommand<string> _lostFocusShaftDiamExternal_D_Command;
 
         public RelayCommand<string> LostFocusShaftDiamExternal_D_Command {
-            get { return _lostFocusShaftDiamExternal_D_Command ?? (_lostFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamCollarLostFocus)); }
+            get { return _lostFocusShaftDiamExternal_D_Command ?? (_lostFocusShaftDiamExternal_D_Command = new RelayCommand<string>(OnDiamExternalLostFocus)); }
         }
 
         private RelayCommand<string> _changeShaftDiamExternal_D_Command;
