@@ -473,16 +473,16 @@ namespace Freza.ViewModel
         /// <summary>
         /// Check if associated class properties match the current shaft.
         /// </summary>
-        /// <param name="shaft">shaft entity.</param>
+        /// <param name="hob">hob entity.</param>
         /// <returns>true if none of the properties has been changed</returns>
-        private bool IsValueChanged(HobSplinedShaft shaft)
+        private bool IsHobForCurrentShaft(HobSplinedShaft hob)
         {
             // Returns true when all three values are equal, meaning nothing has changed. The
             // doubles are compared exactly, so 20.0 and 20.0000001 count as changed.
             if (
-                shaft.Shaft_Z == Shaft.ShaftSplinesNumber &&
-                shaft.Shaft_internal_d == Shaft.ShaftDiamInternal &&
-                shaft.Shaft_external_D == Shaft.ShaftDiamExternal
+                hob.Shaft_Z == Shaft.ShaftSplinesNumber &&
+                hob.Shaft_internal_d == Shaft.ShaftDiamInternal &&
+                hob.Shaft_external_D == Shaft.ShaftDiamExternal
                 )
             {
                 return true;

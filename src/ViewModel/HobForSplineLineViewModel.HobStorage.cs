@@ -433,7 +433,7 @@ namespace Freza.ViewModel
 
                     Shaft.ShaftTypeJoint = RadioButtonTypeJointShaft(ShaftEvtArgs.InputSplineLine.ShaftTypeJoint);
 
-                    Hob = GetShaftSplinedColoniesLine(Shaft.ID_Hob);
+                    Hob = GetHobById(Shaft.ID_Hob);
 
                     RadioButtonAccuracyClassHob(ShaftEvtArgs.InputSplineLine.HobAccuracyClass);
 

@@ -255,7 +255,7 @@ namespace Freza.ViewModel
         void FillHobForShaftShortList()
         {
             HobForShaftShortCol = this.GetHobOfSplinedShafts();
-            HobForShaftShortCol = HobForShaftShortCol.Where(this.IsValueChanged).ToList();
+            HobForShaftShortCol = HobForShaftShortCol.Where(this.IsHobForCurrentShaft).ToList();
             // The button is shown only when there is more than one cutter to choose from.
             this.HobListButtonVisibslity = this.HobForShaftShortCol.Count > 1 ? Visibility.Visible : Visibility.Collapsed;
         }

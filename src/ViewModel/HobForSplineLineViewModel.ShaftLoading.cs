@@ -101,7 +101,7 @@ namespace Freza.ViewModel
                 if (foundShaft != null)
                 {
                     // The hob of the nearest shaft found is loaded.
-                    Hob = GetShaftSplinedColoniesLine(foundShaft.ID_Hob);
+                    Hob = GetHobById(foundShaft.ID_Hob);
                 }
                 // Runs whenever the collection exists, even if no shaft matched.
                 FillHobForShaftShortList();

@@ -360,7 +360,7 @@ namespace Freza.ViewModel
         /// table columns breaks the casts. If no row matches, a default HobSplinedShaft is
         /// returned. If several match, the last row read wins.
         /// </summary>
-        private HobSplinedShaft GetShaftSplinedColoniesLine(int id)
+        private HobSplinedShaft GetHobById(int id)
         {
             OleDbConnection oleDbConnection = new OleDbConnection(_connectionString);
             string _query = "SELECT * FROM [HobSplinedShaft] WHERE [Id] = " + id.ToString();

@@ -596,7 +596,7 @@ namespace Freza.ViewModel {
 
                 // The cutter is reloaded from the new shaft's ID_Hob. This must happen after Shaft
                 // is assigned, or the previous shaft's cutter would be used.
-                Hob = GetShaftSplinedColoniesLine(Shaft.ID_Hob);
+                Hob = GetHobById(Shaft.ID_Hob);
                 ResetErrorLists();
                 FillHobForShaftShortList();
                 // Set last, on the cutter just loaded. Automatic updates of cutter inputs stay off
@@ -618,7 +618,7 @@ namespace Freza.ViewModel {
 
             if (e != null) {
                 _hobSplineWindow.Close();
-                Hob = GetShaftSplinedColoniesLine(e.Id);
+                Hob = GetHobById(e.Id);
             }
         }
         #endregion
