@@ -449,9 +449,9 @@ namespace Freza.ViewModel
                         // E0·(D0 − E0) is the squared half chord at depth E0 in a circle of
                         // diameter D0. With D0 = 40 and E0 = 4: 2·sqrt(144) = 24, then the space
                         // chord is added.
-                        double P45 = E0 * (chamferDiam - E0);
-                        cuttingLength1 = 2 * Math.Sqrt(P45) + c_Lf_a1;
-                        cuttingLength2 = 2 * Math.Sqrt(P45) + c_Lf_a2;
+                        double halfChordSquared = E0 * (chamferDiam - E0);
+                        cuttingLength1 = 2 * Math.Sqrt(halfChordSquared) + c_Lf_a1;
+                        cuttingLength2 = 2 * Math.Sqrt(halfChordSquared) + c_Lf_a2;
 
                         #endregion
 
@@ -699,11 +699,11 @@ namespace Freza.ViewModel
                 hs1 = s7 + Accuracy();
                 hs2 = s7 + Accuracy();
 
-                double ou7 = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
-                holeDiam1 = ou7;
+                double holeD = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
+                holeDiam1 = holeD;
 
-                double ou6 = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
-                holeDiam2 = ou6;
+                double holeD1 = Math.Round(0.5539475449976744 * Hob.HobExternalDiam_dao / Hob.HobChipFlute_zo, 1);
+                holeDiam2 = holeD1;
 
                 rootDiam1 = dStart + Accuracy();
 
@@ -717,12 +717,12 @@ namespace Freza.ViewModel
                 double Gabarit_freza_d_1 = Math.Round(c_Gabarit_freza_d_1);
                 gabaritD2_2 = Gabarit_freza_d_1;
 
-                gabaritD_1 = Gabarit_freza_d + ou7 + 2;
+                gabaritD_1 = Gabarit_freza_d + holeD + 2;
 
-                gabaritD_2 = Gabarit_freza_d_1 + ou6 + 2;
+                gabaritD_2 = Gabarit_freza_d_1 + holeD1 + 2;
 
                 // This uses the plain depth s6 instead of the corrected depth s1.
-                double dd = Hob.HobExternalDiam_dao - 2 * s6 - ou7 / 2.25;
+                double dd = Hob.HobExternalDiam_dao - 2 * s6 - holeD / 2.25;
                 double circumference = Math.PI * dd;
                 double angleRad = Math.Asin(I / circumference);
                 double angleDeg = FrezaMath.RadToDeg(angleRad);
@@ -742,10 +742,10 @@ namespace Freza.ViewModel
                 helixDeg2 = deg2;
                 helixMin2 = minutesRound2;
 
-                hubDiam1 = Hob.HobExternalDiam_dao - 2 * s1 - 0.25 * ou7 + Accuracy();
+                hubDiam1 = Hob.HobExternalDiam_dao - 2 * s1 - 0.25 * holeD + Accuracy();
                 double d2_2 = hubDiam1;
 
-                hubDiam2 = Hob.HobExternalDiam_dao - 2 * depth2 - 0.25 * ou6 + Accuracy();
+                hubDiam2 = Hob.HobExternalDiam_dao - 2 * depth2 - 0.25 * holeD1 + Accuracy();
                 double d2_2_1 = hubDiam2;
 
                 lead1 = Math.Round(Math.PI * d2_2 / Math.Tan(HobCoefForHob_K_1));
@@ -766,13 +766,13 @@ namespace Freza.ViewModel
                 zmax1 = Math.Round(pitch1 - c_Lf_a1 - 4 * Shaft.ChamferDim);
                 zmax2 = Math.Round(pitch2 - c_Lf_a2 - 4 * Shaft.ChamferDim);
 
-                double P45 = s1 * (chamferDiam - s1);
+                double halfChordSquared = s1 * (chamferDiam - s1);
                 // s1·(D0 − s1) is the squared half chord at depth s1, as on the external path.
-                cuttingLength1 = 2 * Math.Sqrt(P45) + c_Lf_a1;
-                cuttingLength2 = 2 * Math.Sqrt(P45) + c_Lf_a2;
+                cuttingLength1 = 2 * Math.Sqrt(halfChordSquared) + c_Lf_a1;
+                cuttingLength2 = 2 * Math.Sqrt(halfChordSquared) + c_Lf_a2;
 
-                diamD0_1 = Gabarit_freza_d + ou7 + 2;
-                diamD0_2 = Gabarit_freza_d_1 + ou6 + 2;
+                diamD0_1 = Gabarit_freza_d + holeD + 2;
+                diamD0_2 = Gabarit_freza_d_1 + holeD1 + 2;
 
                 // Dividing by 10 and then by the flute count gives the same value as dividing by
                 // 10·zo on the external path.

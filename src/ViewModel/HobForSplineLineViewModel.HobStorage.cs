@@ -44,7 +44,7 @@ namespace Freza.ViewModel
             OleDbConnection conn = new OleDbConnection(_connectionString);
 
             var Id = hb.Id.ToString();
-            var ShaftID = hb.Shaft_Z.ToString();
+            var ShaftZ = hb.Shaft_Z.ToString();
             // Invariant culture keeps a dot as the decimal separator, because these values are
             // spliced into the SQL text as literals; a comma would split one value into two.
             var InteriorDiam = hb.Shaft_internal_d.ToString(CultureInfo.InvariantCulture);
@@ -64,15 +64,15 @@ namespace Freza.ViewModel
             try
             {
                 // Empty result means no hob is stored yet for this shaft Z, d and D combination.
-                var count = Hob_IsExist(ShaftID, InteriorDiam, ExteriorDiam);
+                var existingId = Hob_IsExist(ShaftZ, InteriorDiam, ExteriorDiam);
 
                 // Insert when nothing matches or when not editing, so a non-edit save always adds
                 // a new row even if a matching hob exists. Otherwise update the row by hb.Id.
-                if (count == String.Empty || !Edit)
+                if (existingId == String.Empty || !Edit)
                 {
                     // The new ID comes from GetNextId, not from the autonumber of the database.
                     var maxId = GetNextId("HobSplinedShaft");
-                    var strSQL = "Insert INTO HobSplinedShaft (ID, Shaft_Z, Shaft_internal_d, Shaft_external_D, HobChipFlute_zo, HobDiamCollar_d1, HobDiamHole_d, HobExternalDiam_dao, HobLength_L, HobLengthCollar_l1, HobAccuracyClass, HobSeria, HobWideBulgeToothOuter) VALUES (" + maxId + "," + ShaftID + "," + InteriorDiam + "," + ExteriorDiam + "," + NZ + "," + d1 + "," + d + "," + dao + "," + L + "," + l1 + ", ?, " + GOST + "," + WideBulgeToothOuter + ")";
+                    var strSQL = "Insert INTO HobSplinedShaft (ID, Shaft_Z, Shaft_internal_d, Shaft_external_D, HobChipFlute_zo, HobDiamCollar_d1, HobDiamHole_d, HobExternalDiam_dao, HobLength_L, HobLengthCollar_l1, HobAccuracyClass, HobSeria, HobWideBulgeToothOuter) VALUES (" + maxId + "," + ShaftZ + "," + InteriorDiam + "," + ExteriorDiam + "," + NZ + "," + d1 + "," + d + "," + dao + "," + L + "," + l1 + ", ?, " + GOST + "," + WideBulgeToothOuter + ")";
                     OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
                     // A null class is stored as an empty string.
                     cmd.Parameters.AddWithValue("?", quality_class ?? string.Empty);
@@ -82,7 +82,7 @@ namespace Freza.ViewModel
                 else
                 {
                     // The update targets hb.Id, not the ID found by Hob_IsExist.
-                    var strSQL = "UPDATE HobSplinedShaft SET Shaft_Z = '" + ShaftID + "', Shaft_internal_d = '" + InteriorDiam + "', Shaft_external_D = '" + ExteriorDiam + "', HobChipFlute_zo = '" + NZ + "', HobDiamCollar_d1 = '" + d1 + "', HobDiamHole_d = '" + d + "', HobExternalDiam_dao = '" + dao + "', HobLength_L = '" + L + "', HobLengthCollar_l1 = '" + l1 + "', HobAccuracyClass = ?, HobSeria = '" + GOST + "', HobWideBulgeToothOuter = '" + WideBulgeToothOuter + "' WHERE ID = " + Id;
+                    var strSQL = "UPDATE HobSplinedShaft SET Shaft_Z = '" + ShaftZ + "', Shaft_internal_d = '" + InteriorDiam + "', Shaft_external_D = '" + ExteriorDiam + "', HobChipFlute_zo = '" + NZ + "', HobDiamCollar_d1 = '" + d1 + "', HobDiamHole_d = '" + d + "', HobExternalDiam_dao = '" + dao + "', HobLength_L = '" + L + "', HobLengthCollar_l1 = '" + l1 + "', HobAccuracyClass = ?, HobSeria = '" + GOST + "', HobWideBulgeToothOuter = '" + WideBulgeToothOuter + "' WHERE ID = " + Id;
                     OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
                     cmd.Parameters.AddWithValue("?", quality_class ?? string.Empty);
                     conn.Open();
@@ -151,17 +151,17 @@ namespace Freza.ViewModel
         /// Returns how many hobs exist for shaft Z, d and D; on error it shows a message and
         /// returns 0, which makes Hob_Delete refuse to delete.
         /// </summary>
-        int Hob_Count(int id, double di, double de)
+        int Hob_Count(int z, double di, double de)
         {
             OleDbConnection conn = new OleDbConnection(_connectionString);
             var recoCount = 0;
-            var ic = id.ToString(CultureInfo.InvariantCulture);
-            var Id = di.ToString(CultureInfo.InvariantCulture);
-            var Dp = de.ToString(CultureInfo.InvariantCulture);
+            var zText = z.ToString(CultureInfo.InvariantCulture);
+            var diText = di.ToString(CultureInfo.InvariantCulture);
+            var deText = de.ToString(CultureInfo.InvariantCulture);
 
             try
             {
-                var strSQL = "SELECT COUNT(*) FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + ic + " And  HobSplinedShaft.Shaft_internal_d = " + Id + " And  HobSplinedShaft.Shaft_external_D =" + Dp;
+                var strSQL = "SELECT COUNT(*) FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + zText + " And  HobSplinedShaft.Shaft_internal_d = " + diText + " And  HobSplinedShaft.Shaft_external_D =" + deText;
                 OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
 
                 conn.Open();
@@ -193,12 +193,12 @@ namespace Freza.ViewModel
         /// Returns the ID of the first hob matching Z, d and D as text, or an empty string when
         /// none matches, the ID is 0, or the query fails.
         /// </summary>
-        string Hob_IsExist(string id, string di, string de)
+        string Hob_IsExist(string z, string di, string de)
         {
             string rez = string.Empty;
             // Commas become dots so a value formatted with a comma culture still reads as one
             // number in SQL, e.g. "32,5" becomes 32.5.
-            var strSQL = "SELECT HobSplinedShaft.ID FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + id.Replace(",", ".") + " And  HobSplinedShaft.Shaft_internal_d = " + di.Replace(",", ".") + " And  HobSplinedShaft.Shaft_external_D =" + de.Replace(",", ".");
+            var strSQL = "SELECT HobSplinedShaft.ID FROM HobSplinedShaft WHERE HobSplinedShaft.Shaft_Z = " + z.Replace(",", ".") + " And  HobSplinedShaft.Shaft_internal_d = " + di.Replace(",", ".") + " And  HobSplinedShaft.Shaft_external_D =" + de.Replace(",", ".");
             OleDbConnection conn = new OleDbConnection(_connectionString);
             OleDbCommand cmd = new OleDbCommand(strSQL) { Connection = conn };
             OleDbDataReader reader;
@@ -211,8 +211,8 @@ namespace Freza.ViewModel
 
                 if (reader.Read())
                 {
-                    int actCount = (int)reader["ID"];
-                    if (actCount != 0)
+                    int hobId = (int)reader["ID"];
+                    if (hobId != 0)
                     {
                         rez = reader["ID"].ToString();
                     }

@@ -207,8 +207,8 @@ namespace Freza.ViewModel
                 {
                     // COUNT(*) from the Access provider comes back as Int32, so this cast relies
                     // on that type.
-                    int _i = (int)reader[0];
-                    if (_i != 0)
+                    int count = (int)reader[0];
+                    if (count != 0)
                         result = reader[0].ToString();
 
                 }
@@ -267,10 +267,10 @@ namespace Freza.ViewModel
             // to the caller.
             oleDbConnection.Open();
             OleDbDataReader reader = command.ExecuteReader();
-            int nn = 0;
+            int count = 0;
             if (reader.Read())
             {
-                nn = (int)reader[0];
+                count = (int)reader[0];
             }
 
             if ((oleDbConnection.State == ConnectionState.Open))
@@ -279,7 +279,7 @@ namespace Freza.ViewModel
             }
 
             // Only a count of 2 or more allows the delete. A count of 1 keeps the last shaft.
-            if (nn > 1)
+            if (count > 1)
             {
                 string Del = "DELETE FROM [ShaftSplineLine] WHERE [Id] = ?"; // id записи
 
