@@ -157,12 +157,12 @@ namespace Freza.ViewModel
             _masShaft = await ReadColumnDataAsync("Количество Шлицев (Z)");
         }
 
-        private async void InitComboShaftHeightHoleClip_d()
+        private async void InitComboShaftDiamInternal_d()
         {
             _masShaftDiam = await ReadColumnDataAsync("Внутренний диаметр (d)");
         }
 
-        private async void InitComboShaftHeightHoleClipD()
+        private async void InitComboShaftDiamExternal_D()
         {
             _masEd = await ReadColumnDataAsync("Внешний диаметр (D)");
         }

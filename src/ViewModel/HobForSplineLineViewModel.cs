@@ -351,8 +351,8 @@ namespace Freza.ViewModel {
 
                 //Инициализация для комбобоксов ShaftCB и HobCB
                 InitComboShaftSplinesNumberZ();
-                InitComboShaftHeightHoleClipD();
-                InitComboShaftHeightHoleClip_d();
+                InitComboShaftDiamExternal_D();
+                InitComboShaftDiamInternal_d();
                 InitComboShaftSplineWide_b();
                 // FillHobForShaftShortList is also called again after a shaft is picked from the
                 // list, so it has to be safe to call more than once.
