@@ -118,7 +118,7 @@ namespace Freza.View
         /// Runs on every keyboard focus gain of the help tab and reopens the XPS file each time.
         /// Any culture other than Finnish or Swedish shows nothing.
         /// </summary>
-        private void drawing_prepare_GotKeyboardFocus(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
+        private void tabHelp_GotKeyboardFocus(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
         {
             string link = string.Empty;
             if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fi")

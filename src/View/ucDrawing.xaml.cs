@@ -121,7 +121,7 @@ namespace Freza.View
                 Drawing.Behavior = behavior;
         }
 
-        private void uc1_Initialized(object sender, EventArgs e)
+        private void ucDrawing_Loaded(object sender, EventArgs e)
         {
             // Runs on every Loaded event, and Loaded can fire again when the control is re-added
             // to the tree. Each run builds a new Settings object.

@@ -97,7 +97,7 @@ namespace Freza.View
         /// <summary>
         /// Each cleared box raises TextChanged, so the filter is recomputed and ends up removed.
         /// </summary>
-        private void button5_Copy_Click(object sender, RoutedEventArgs e)
+        private void btnClearFilter_Click(object sender, RoutedEventArgs e)
         {
             tbxObozn.Text = "";
             tbxLastWorm.Text = "";

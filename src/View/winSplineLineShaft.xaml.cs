@@ -41,7 +41,7 @@ namespace Freza.View
             dt_All = CommonValues.ConvertToDataTable<SplinedShaft>(myViewModel.ShaftShortCollection);
             dataGrid1.ItemsSource = dt_All.DefaultView;
         }
-        private void bbb_Click(object sender, RoutedEventArgs e)
+        private void SelectButton_Click(object sender, RoutedEventArgs e)
         {
             if (ParamIdSelected != null && dataGrid1.SelectedItem != null)
             {
