@@ -61,18 +61,18 @@ namespace Freza.View
                 // Only a picture is decoded; the fallback is an XPS package, which no bitmap decoder
                 // reads, so it leaves the picture as it is.
                 if (stream != null && path.EndsWith(".png"))
-                    if (this.image != null)
+                    if (this.imageDescription != null)
                     {
                         var image = new System.Windows.Media.Imaging.BitmapImage();
                         image.BeginInit();
                         image.StreamSource = stream;
                         image.EndInit();
-                        this.image.Source = image;
+                        this.imageDescription.Source = image;
                     }
                 // Clearing first means a profile with no matching resource key shows no text
                 // rather than the previous profile's description.
-                if (textBlock2 != null)
-                    textBlock2.Text = string.Empty;
+                if (textBlockDescription != null)
+                    textBlockDescription.Text = string.Empty;
                 System.Resources.ResourceManager resources = Freza.Properties.Resources.ResourceManager;
                 Model.CommonDB c = new Model.CommonDB();
                 // The description language comes from the stored language setting, not from
@@ -92,8 +92,8 @@ namespace Freza.View
                     while (enumerator.MoveNext())
                     {
                         if (enumerator.Entry.Key.ToString() == descriptionName)
-                            if (textBlock2 != null)
-                                textBlock2.Text = enumerator.Entry.Value.ToString();
+                            if (textBlockDescription != null)
+                                textBlockDescription.Text = enumerator.Entry.Value.ToString();
                     }
                 }
             }
@@ -103,7 +103,7 @@ namespace Freza.View
             }
         }
 
-        private void tabItem12_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        private void tabItemHelp_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
             string path = string.Empty;
             if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
@@ -117,7 +117,7 @@ namespace Freza.View
             // Both branches open the same file, the only reference document that ships; every
             // culture other than "ru" takes the English one.
             var xpsDoc = new System.Windows.Xps.Packaging.XpsDocument(path, System.IO.FileAccess.Read);
-            documentViewer2.Document = xpsDoc.GetFixedDocumentSequence();
+            documentViewerHelp.Document = xpsDoc.GetFixedDocumentSequence();
             // The viewer loads pages from the package as they are shown, so the package stays
             // open; only the one shown before is closed.
             if (helpDocument != null)

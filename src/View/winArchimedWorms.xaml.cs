@@ -99,9 +99,9 @@ namespace Freza.View
         /// </summary>
         private void btnClearFilter_Click(object sender, RoutedEventArgs e)
         {
-            tbxObozn.Text = "";
-            tbxLastWorm.Text = "";
-            tbxDiscription.Text = "";
+            tbxModul.Text = "";
+            tbxId.Text = "";
+            tbxCoefficient_q.Text = "";
         }
 
         /// <summary>
@@ -114,18 +114,18 @@ namespace Freza.View
             {
                 string[] masRowFind = new string[3];
 
-                string obozn = tbxObozn.Text.Trim().Replace(',', '.');
+                string obozn = tbxModul.Text.Trim().Replace(',', '.');
                 // Only a leading wildcard is used here, so the module must end with the typed
                 // text; "2" matches "12" but not "2.5". Commas become dots to match decimal
                 // text.
                 masRowFind[0] = obozn == "" ? "" : string.Format("convert( [Modul], 'System.String') like '%{0}'", obozn.Replace("'", "''"));
 
-                string name = tbxLastWorm.Text.Replace(',', '.');
+                string name = tbxId.Text.Replace(',', '.');
                 // Single quotes are doubled so the typed text stays inside the RowFilter string
                 // literal.
                 masRowFind[1] = name == "" ? "" : string.Format("convert( [ID], 'System.String') like '%{0}%'", name.Replace("'", "''"));
 
-                string discription = tbxDiscription.Text.Replace(',', '.');
+                string discription = tbxCoefficient_q.Text.Replace(',', '.');
                 masRowFind[2] = discription == "" ? "" : string.Format("convert( [CoefficientWormDiameter_q], 'System.String') like '%{0}%'", discription.Replace("'", "''"));
 
                 string rowFind = "";

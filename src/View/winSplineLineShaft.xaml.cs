@@ -39,15 +39,15 @@ namespace Freza.View
             // The grid shows a DataTable copy of the collection rather than the collection itself,
             // because the text filters work through DataView.RowFilter expressions.
             dt_All = CommonValues.ConvertToDataTable<SplinedShaft>(myViewModel.ShaftShortCollection);
-            dataGrid1.ItemsSource = dt_All.DefaultView;
+            dgShafts.ItemsSource = dt_All.DefaultView;
         }
         private void SelectButton_Click(object sender, RoutedEventArgs e)
         {
-            if (ParamIdSelected != null && dataGrid1.SelectedItem != null)
+            if (ParamIdSelected != null && dgShafts.SelectedItem != null)
             {
                 // Column 0 of the converted table is taken as the shaft id, so the first property
                 // of SplinedShaft must stay Id and stay an int, or this cast fails.
-                hobSelectedID = (int)((System.Data.DataRowView)dataGrid1.SelectedItem).Row[0];
+                hobSelectedID = (int)((System.Data.DataRowView)dgShafts.SelectedItem).Row[0];
                 ParamIdSelected(this, new ParamIdSelectedEventArgs() { Id = hobSelectedID });
             }
             Close();
@@ -55,9 +55,9 @@ namespace Freza.View
         private void DeleteButton_Click(object sender, RoutedEventArgs e)
         {
             string caption = Properties.Resources.strDeleteRow;
-            if (dataGrid1.SelectedItem == null)
+            if (dgShafts.SelectedItem == null)
                 return;
-            hobSelectedID = (int)((System.Data.DataRowView)dataGrid1.SelectedItem).Row[0];
+            hobSelectedID = (int)((System.Data.DataRowView)dgShafts.SelectedItem).Row[0];
             // The dialog text and the delete call both use this entry, so a missing id here would
             // fail on the message line below.
             mySshaft = myViewModel.ShaftShortCollection.Where(h => h.Id == hobSelectedID).FirstOrDefault();
@@ -76,7 +76,7 @@ namespace Freza.View
                     // on the old view is lost while the filter boxes keep their text.
                     dt_All = new DataTable();
                     dt_All = CommonValues.ConvertToDataTable<SplinedShaft>(myViewModel.ShaftShortCollection);
-                    dataGrid1.ItemsSource = dt_All.DefaultView;
+                    dgShafts.ItemsSource = dt_All.DefaultView;
                 }
                 else
                 {
@@ -88,17 +88,17 @@ namespace Freza.View
         {
             // Each assignment raises TextChanged, so clearing the third box leaves all three empty
             // and FilterTextChange then removes the filter.
-            tb1.Text = "";
-            tb2.Text = "";
-            tb3.Text = "";
+            tbSplinesNumber.Text = "";
+            tbDiamInternal.Text = "";
+            tbSplineWide.Text = "";
         }
         private void FilterTextChange(object sender, TextChangedEventArgs e)
         {
             // Commas become dots so that a decimal typed with a comma matches the invariant string
             // form of the numbers. Only the tooth count is trimmed.
-            string splinesNumber = tb1.Text.Trim().Replace(',', '.');
-            string diamInternal = tb2.Text.Replace(',', '.');
-            string splineWide = tb3.Text.Replace(',', '.');
+            string splinesNumber = tbSplinesNumber.Text.Trim().Replace(',', '.');
+            string diamInternal = tbDiamInternal.Text.Replace(',', '.');
+            string splineWide = tbSplineWide.Text.Replace(',', '.');
             var searchCriterias = new string[]
             {
                 splinesNumber == "" ? "" : string.Format(@"Convert(ShaftSplinesNumber, 'System.String') Like '%{0}%'", EscapeLikeValue(splinesNumber)),
