@@ -267,8 +267,8 @@ namespace Freza
                     // Names starting with "Win" are turned into a window type in this assembly's
                     // View namespace. CreateInstance returns null when no such type exists, and the
                     // cast then fails or Show throws.
-                    Window win1 = (Window)thisAssm.CreateInstance(thisType.Namespace + ".View." + sBtnName);
-                    win1.Show();
+                    Window window = (Window)thisAssm.CreateInstance(thisType.Namespace + ".View." + sBtnName);
+                    window.Show();
                 }
                 else if (sBtnName.Length >= 7 && sBtnName.Substring(0, 7) == "ViewBar")
                 {
@@ -485,7 +485,7 @@ namespace Freza
             string tempFile = fnGetConfigSourceFilePath(mnIDTemporaryPath);
             string sDirectory = fnGetConfigSourceFilePath(mnIDDefDirectory); //dataPath
             string currAssem = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            JRO.JetEngine jEtObj = new JRO.JetEngine();
+            JRO.JetEngine jetEngine = new JRO.JetEngine();
             try
             {
                 //Check to see if the directory exists
@@ -503,7 +503,7 @@ namespace Freza
                     string src = "provider = Microsoft.Jet.OLEDB.4.0; Data Source = " + fnGetConfigSourceFilePath(mnIDUserConfigSourceFile);
                     string dest = "provider = Microsoft.Jet.OLEDB.4.0; Data Source = " + fnGetConfigSourceFilePath(mnIDCompactPath);
                     //compact
-                    jEtObj.CompactDatabase(src, dest);
+                    jetEngine.CompactDatabase(src, dest);
                     //move to source with replacing
                     string srcPath = fnGetConfigSourceFilePath(mnIDUserConfigSourceFile);
                     string tmpPath = fnGetConfigSourceFilePath(mnIDCompactPath);
@@ -758,8 +758,8 @@ namespace Freza
                     // The "[;Database=path].table" form makes Jet write the new table into the
                     // external .mdb file. SELECT INTO fails if a table with that name already
                     // exists there.
-                    string who = "SELECT * INTO " + "[;Database=" + tablePath + "]." + src + " FROM " + src + "";
-                    cmd = new OleDbCommand(who);
+                    string copySql = "SELECT * INTO " + "[;Database=" + tablePath + "]." + src + " FROM " + src + "";
+                    cmd = new OleDbCommand(copySql);
 
                     cmd.Connection = myDB;
                     myDB.Open();

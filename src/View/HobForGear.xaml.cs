@@ -20,8 +20,8 @@ namespace Freza.View
                 // The view model is the Locator's instance set as the XAML DataContext, so it is
                 // there only after InitializeComponent. Its input is already loaded: the picture of
                 // the loaded input is shown at once.
-                dataContext.GearChanged += (e, k) => PrepareData();
-                dataContext.DrawingPrepared += (e, k) => { TabItemRack.IsEnabled = true; TabItemRack.Focus(); };
+                dataContext.GearChanged += (sender, args) => PrepareData();
+                dataContext.DrawingPrepared += (sender, args) => { TabItemRack.IsEnabled = true; TabItemRack.Focus(); };
                 PrepareData();
             }
             catch (System.Exception ex)

@@ -23,26 +23,26 @@ namespace Freza.View {
             // focused so it shows at once.
             _VM.DrawingPrepared += (s, ea) => { DrawingTab.IsEnabled = true; DrawingTab.Focus(); };
         }
-        private void DocumentTabSerg_OnGotFocus(object s ,KeyboardFocusChangedEventArgs s1)
+        private void DocumentTabSerg_OnGotFocus(object sender ,KeyboardFocusChangedEventArgs e)
         {
-            string StrName = String.Empty;
+            string path = String.Empty;
             if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru")
             {
-                StrName = "res/documents/SplineLine/serg_1.xps";
+                path = "res/documents/SplineLine/serg_1.xps";
             }
             else
             {
-                StrName = "res/documents/SplineLine/serg_1-en.xps";
+                path = "res/documents/SplineLine/serg_1-en.xps";
             }
             // The English document is used for every culture other than Russian; the path is
             // relative to the working directory.
-            XpsDocument _S = new XpsDocument(StrName, FileAccess.Read);
-            SergDocumentViewer.Document = _S.GetFixedDocumentSequence() as IDocumentPaginatorSource;
+            XpsDocument doc = new XpsDocument(path, FileAccess.Read);
+            SergDocumentViewer.Document = doc.GetFixedDocumentSequence() as IDocumentPaginatorSource;
             // The viewer loads pages from the package as they are shown, so the package stays
             // open; only the one shown before is closed.
             if (_helpDocument != null)
                 _helpDocument.Close();
-            _helpDocument = _S;
+            _helpDocument = doc;
         }
 
         private void HobTab_GotFocus(object sender, RoutedEventArgs e)

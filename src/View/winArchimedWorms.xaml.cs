@@ -114,19 +114,19 @@ namespace Freza.View
             {
                 string[] masRowFind = new string[3];
 
-                string obozn = tbxModul.Text.Trim().Replace(',', '.');
+                string modul = tbxModul.Text.Trim().Replace(',', '.');
                 // Only a leading wildcard is used here, so the module must end with the typed
                 // text; "2" matches "12" but not "2.5". Commas become dots to match decimal
                 // text.
-                masRowFind[0] = obozn == "" ? "" : string.Format("convert( [Modul], 'System.String') like '%{0}'", obozn.Replace("'", "''"));
+                masRowFind[0] = modul == "" ? "" : string.Format("convert( [Modul], 'System.String') like '%{0}'", modul.Replace("'", "''"));
 
-                string name = tbxId.Text.Replace(',', '.');
+                string number = tbxId.Text.Replace(',', '.');
                 // Single quotes are doubled so the typed text stays inside the RowFilter string
                 // literal.
-                masRowFind[1] = name == "" ? "" : string.Format("convert( [ID], 'System.String') like '%{0}%'", name.Replace("'", "''"));
+                masRowFind[1] = number == "" ? "" : string.Format("convert( [ID], 'System.String') like '%{0}%'", number.Replace("'", "''"));
 
-                string discription = tbxCoefficient_q.Text.Replace(',', '.');
-                masRowFind[2] = discription == "" ? "" : string.Format("convert( [CoefficientWormDiameter_q], 'System.String') like '%{0}%'", discription.Replace("'", "''"));
+                string coefficient = tbxCoefficient_q.Text.Replace(',', '.');
+                masRowFind[2] = coefficient == "" ? "" : string.Format("convert( [CoefficientWormDiameter_q], 'System.String') like '%{0}%'", coefficient.Replace("'", "''"));
 
                 string rowFind = "";
                 for (int i = 0; i < masRowFind.Length; i++)
@@ -139,7 +139,7 @@ namespace Freza.View
 
                 // Null removes the filter when all boxes are empty, since rowFind would be empty
                 // then.
-                if (string.IsNullOrEmpty(obozn) && string.IsNullOrEmpty(name) && string.IsNullOrEmpty(discription))
+                if (string.IsNullOrEmpty(modul) && string.IsNullOrEmpty(number) && string.IsNullOrEmpty(coefficient))
                 {
                     dt.DefaultView.RowFilter = null;
                 }

@@ -138,9 +138,9 @@ namespace Freza.View
             int n = 0;
             // The loop finds the row's position in the sorted view; if no row matches, n ends up
             // equal to the row count.
-            foreach (DrawingStamp ldk in PhysParams_DataGrid.ItemsSource)
+            foreach (DrawingStamp stamp in PhysParams_DataGrid.ItemsSource)
             {
-                if (ldk.ID == dsSeleted.ID) break;
+                if (stamp.ID == dsSeleted.ID) break;
 
                 n++;
             }

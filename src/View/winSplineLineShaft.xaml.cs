@@ -24,9 +24,9 @@ namespace Freza.View
         /// window with no subscriber or no selected row just closes.
         /// </summary>
         public event EventHandler<ParamIdSelectedEventArgs> ParamIdSelected;
-        private SplinedShaft mySshaft;
+        private SplinedShaft shaftToDelete;
         private HobForSplineLineViewModel myViewModel;
-        int hobSelectedID;
+        int selectedShaftId;
         DataTable dt_All;
         public winSplineLineShaft()
         {
@@ -47,8 +47,8 @@ namespace Freza.View
             {
                 // Column 0 of the converted table is taken as the shaft id, so the first property
                 // of SplinedShaft must stay Id and stay an int, or this cast fails.
-                hobSelectedID = (int)((System.Data.DataRowView)dgShafts.SelectedItem).Row[0];
-                ParamIdSelected(this, new ParamIdSelectedEventArgs() { Id = hobSelectedID });
+                selectedShaftId = (int)((System.Data.DataRowView)dgShafts.SelectedItem).Row[0];
+                ParamIdSelected(this, new ParamIdSelectedEventArgs() { Id = selectedShaftId });
             }
             Close();
         }
@@ -57,21 +57,21 @@ namespace Freza.View
             string caption = Properties.Resources.strDeleteRow;
             if (dgShafts.SelectedItem == null)
                 return;
-            hobSelectedID = (int)((System.Data.DataRowView)dgShafts.SelectedItem).Row[0];
+            selectedShaftId = (int)((System.Data.DataRowView)dgShafts.SelectedItem).Row[0];
             // The dialog text and the delete call both use this entry, so a missing id here would
             // fail on the message line below.
-            mySshaft = myViewModel.ShaftShortCollection.Where(h => h.Id == hobSelectedID).FirstOrDefault();
+            shaftToDelete = myViewModel.ShaftShortCollection.Where(h => h.Id == selectedShaftId).FirstOrDefault();
             string message = Properties.Resources.strDeleteRowQuestion + $@"
-Количество зубьев: {mySshaft.ShaftSplinesNumber}  Di: {mySshaft.ShaftDiamInternal}  De: {mySshaft.ShaftDiamExternal}  b: {mySshaft.ShaftSplineWide}  faskA = {mySshaft.ChamferDim}";
+Количество зубьев: {shaftToDelete.ShaftSplinesNumber}  Di: {shaftToDelete.ShaftDiamInternal}  De: {shaftToDelete.ShaftDiamExternal}  b: {shaftToDelete.ShaftSplineWide}  faskA = {shaftToDelete.ChamferDim}";
             MessageBoxButton button = MessageBoxButton.YesNo;
             MessageBoxResult result = System.Windows.MessageBox.Show(message, caption, button);
             if (result == MessageBoxResult.Yes)
             {
                 // User pressed Yes button
-                bool isDeleted = myViewModel.ShaftSplineLine_Delete(mySshaft.Id.ToString());
+                bool isDeleted = myViewModel.ShaftSplineLine_Delete(shaftToDelete.Id.ToString());
                 if (isDeleted)
                 {
-                    myViewModel.ShaftShortCollection.Remove(mySshaft);
+                    myViewModel.ShaftShortCollection.Remove(shaftToDelete);
                     // The table is rebuilt from the collection after removal, so any RowFilter set
                     // on the old view is lost while the filter boxes keep their text.
                     dt_All = new DataTable();
