@@ -754,7 +754,7 @@ namespace Freza
                 {
 
                     //берем текущий член списка таблиц на перенос
-                    String src = WorkArr[j].ToString();
+                    String src = WorkArr[j];
                     // The "[;Database=path].table" form makes Jet write the new table into the
                     // external .mdb file. SELECT INTO fails if a table with that name already
                     // exists there.

@@ -37,7 +37,7 @@ namespace Freza.View {
             // The English document is used for every culture other than Russian; the path is
             // relative to the working directory.
             XpsDocument doc = new XpsDocument(path, FileAccess.Read);
-            SergDocumentViewer.Document = doc.GetFixedDocumentSequence() as IDocumentPaginatorSource;
+            SergDocumentViewer.Document = doc.GetFixedDocumentSequence();
             // The viewer loads pages from the package as they are shown, so the package stays
             // open; only the one shown before is closed.
             if (_helpDocument != null)

@@ -105,10 +105,9 @@ namespace Freza.View
             OpenFileDialog dlg = new OpenFileDialog();
 			dlg.FileName = m_DrawingName;
             dlg.Filter = Properties.Resources.strFrezaDrawingFiles + "|*.xml" + "|" + Properties.Resources.strAllFiles + "|*.*";
-            var dialog = dlg;
-            if (dialog.ShowDialog().Value) 
+            if (dlg.ShowDialog().Value) 
             {
-                LoadDrawingFromFileSafely(dialog.FileName);
+                LoadDrawingFromFileSafely(dlg.FileName);
             }
         }
 
@@ -568,9 +567,7 @@ namespace Freza.View
         {
             get
             {
-                // OfType already filters and casts, so the later Where and Select leave the
-                // sequence unchanged.
-                return ButtonsStackPanel.Children.OfType<RadioButton>().Where(e => e is RadioButton).Select(e => (RadioButton) e);	
+                return ButtonsStackPanel.Children.OfType<RadioButton>();	
             }
         }
 
@@ -627,8 +624,7 @@ namespace Freza.View
 
         RadioButton getButtonForBehavior(Behavior behavior)
         {
-            RadioButton btn = ButtonsEnumerable.Where(b => b.Tag == behavior).FirstOrDefault();
-            return btn;
+            return ButtonsEnumerable.Where(b => b.Tag == behavior).FirstOrDefault();
         }
 
         private void UndoClick(object sender, RoutedEventArgs e)
