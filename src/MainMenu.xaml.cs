@@ -112,7 +112,7 @@ namespace Freza
         {
             _QuestionExit = false;
             CreateDir(false);
-            string strLang = objCommonDB.Settings_GetStringParam("languageSetting");
+            string strLang = objCommonDB.Settings_GetStringParam(Const.PARAM_LOCALE);
             if (strLang != string.Empty)
             {
                 SetLanguageByCultureName(strLang);
@@ -124,12 +124,12 @@ namespace Freza
                     SetLanguageByCultureName(_Language_EN);
                     // The chosen language is saved right away, so later starts take the stored
                     // value instead of the system culture.
-                    performAddDBSetting("languageSetting", _Language_EN, 0);
+                    performAddDBSetting(Const.PARAM_LOCALE, _Language_EN, 0);
                 }
                 else
                 {
                     SetLanguageByCultureName(_Language_RU);
-                    performAddDBSetting("languageSetting", _Language_RU, 0);
+                    performAddDBSetting(Const.PARAM_LOCALE, _Language_RU, 0);
                 }
             }
           
@@ -253,12 +253,12 @@ namespace Freza
                     if (strPropValue == "EN")
                     {
                         SetLanguageByCultureName(_Language_EN);
-                        performAddDBSetting("languageSetting", _Language_EN, 0);
+                        performAddDBSetting(Const.PARAM_LOCALE, _Language_EN, 0);
                     }
                     else if (strPropValue == "RU")
                     {
                         SetLanguageByCultureName(_Language_RU);
-                        performAddDBSetting("languageSetting", _Language_RU, 0);
+                        performAddDBSetting(Const.PARAM_LOCALE, _Language_RU, 0);
                     }
 
                 }
