@@ -112,7 +112,7 @@ namespace Freza
         {
             _QuestionExit = false;
             CreateDir(false);
-            string strLang = objCommonDB.Settings_GetStringParam("languageSetting");
+            string strLang = objCommonDB.Settings_GetStringParam(Const.PARAM_LOCALE);
             if (strLang != string.Empty)
             {
                 SetLanguageByCultureName(strLang);
@@ -124,12 +124,12 @@ namespace Freza
                     SetLanguageByCultureName(_Language_EN);
                     // The chosen language is saved right away, so later starts take the stored
                     // value instead of the system culture.
-                    performAddDBSetting("languageSetting", _Language_EN, 0);
+                    performAddDBSetting(Const.PARAM_LOCALE, _Language_EN, 0);
                 }
                 else
                 {
                     SetLanguageByCultureName(_Language_RU);
-                    performAddDBSetting("languageSetting", _Language_RU, 0);
+                    performAddDBSetting(Const.PARAM_LOCALE, _Language_RU, 0);
                 }
             }
           
@@ -253,12 +253,12 @@ namespace Freza
                     if (strPropValue == "EN")
                     {
                         SetLanguageByCultureName(_Language_EN);
-                        performAddDBSetting("languageSetting", _Language_EN, 0);
+                        performAddDBSetting(Const.PARAM_LOCALE, _Language_EN, 0);
                     }
                     else if (strPropValue == "RU")
                     {
                         SetLanguageByCultureName(_Language_RU);
-                        performAddDBSetting("languageSetting", _Language_RU, 0);
+                        performAddDBSetting(Const.PARAM_LOCALE, _Language_RU, 0);
                     }
 
                 }
@@ -267,8 +267,8 @@ namespace Freza
                     // Names starting with "Win" are turned into a window type in this assembly's
                     // View namespace. CreateInstance returns null when no such type exists, and the
                     // cast then fails or Show throws.
-                    Window win1 = (Window)thisAssm.CreateInstance(thisType.Namespace + ".View." + sBtnName);
-                    win1.Show();
+                    Window window = (Window)thisAssm.CreateInstance(thisType.Namespace + ".View." + sBtnName);
+                    window.Show();
                 }
                 else if (sBtnName.Length >= 7 && sBtnName.Substring(0, 7) == "ViewBar")
                 {
@@ -485,7 +485,7 @@ namespace Freza
             string tempFile = fnGetConfigSourceFilePath(mnIDTemporaryPath);
             string sDirectory = fnGetConfigSourceFilePath(mnIDDefDirectory); //dataPath
             string currAssem = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            JRO.JetEngine jEtObj = new JRO.JetEngine();
+            JRO.JetEngine jetEngine = new JRO.JetEngine();
             try
             {
                 //Check to see if the directory exists
@@ -503,7 +503,7 @@ namespace Freza
                     string src = "provider = Microsoft.Jet.OLEDB.4.0; Data Source = " + fnGetConfigSourceFilePath(mnIDUserConfigSourceFile);
                     string dest = "provider = Microsoft.Jet.OLEDB.4.0; Data Source = " + fnGetConfigSourceFilePath(mnIDCompactPath);
                     //compact
-                    jEtObj.CompactDatabase(src, dest);
+                    jetEngine.CompactDatabase(src, dest);
                     //move to source with replacing
                     string srcPath = fnGetConfigSourceFilePath(mnIDUserConfigSourceFile);
                     string tmpPath = fnGetConfigSourceFilePath(mnIDCompactPath);
@@ -754,12 +754,12 @@ namespace Freza
                 {
 
                     //берем текущий член списка таблиц на перенос
-                    String src = WorkArr[j].ToString();
+                    String src = WorkArr[j];
                     // The "[;Database=path].table" form makes Jet write the new table into the
                     // external .mdb file. SELECT INTO fails if a table with that name already
                     // exists there.
-                    string who = "SELECT * INTO " + "[;Database=" + tablePath + "]." + src + " FROM " + src + "";
-                    cmd = new OleDbCommand(who);
+                    string copySql = "SELECT * INTO " + "[;Database=" + tablePath + "]." + src + " FROM " + src + "";
+                    cmd = new OleDbCommand(copySql);
 
                     cmd.Connection = myDB;
                     myDB.Open();
